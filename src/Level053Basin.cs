@@ -38,8 +38,8 @@ public class Level053Basin : MonoBehaviour
 	{
 		water.SetActive (!water.activeSelf);
 
-		// When the water goes off, the collider, drag state and start position are restored so the
-		// basin can be used again.
+		// When the water goes off, the filled basin goes back to its start with its collider on (the
+		// clothes' "Basin" target) and its drag off, so it stays there.
 		if (!water.activeSelf) 
 		{
 			gameObject.GetComponent<BoxCollider2D>().enabled = true;

@@ -24,7 +24,8 @@ public class Level053Controller : MonoBehaviour
 
 	public void showClothes()
 	{
-		// The clothes appear only while the basin is not being dragged.
+		// The clothes appear only once the basin has been filled at the shower, which turns its drag
+		// off.
 		if (!basin.GetComponent<DragListener> ().isTouch) 
 		{
 			clothes.SetActive (true);

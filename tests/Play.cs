@@ -1,0 +1,121 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The host's part for a test: builds a scene's objects, then plays it with the pointer, keys and clock.
+/// </summary>
+public static class Play {
+	/// <summary>
+	/// A fresh world holding a camera and the touch input; build adds the level's objects, which
+	/// then wake together, as when a scene loads.
+	/// </summary>
+	public static void Scene (Action build) {
+		Host.Reset();
+		Host.Load(() => {
+			Make("Main Camera", 0, 0, typeof(Camera)).transform.position = new Vector3(0, 0, -10);
+			Make("ExtraManager", 0, 0, typeof(ExtraManager));
+			build();
+		});
+	}
+
+	/// <summary>
+	/// An object at (x, y) with the given components, under parent if one is given.
+	/// </summary>
+	public static GameObject Make (string name, float x, float y, params Type[] components) {
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		foreach (Type t in components) {
+			typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(go, null);
+		}
+		return go;
+	}
+
+	public static GameObject Under (this GameObject go, GameObject parent) {
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	public static T Add<T> (this GameObject go) where T : Component, new() {
+		return go.GetComponent<T>() ?? go.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// Sets a field by name, private ones too, as a scene's saved values would.
+	/// </summary>
+	public static T Set<T> (this T target, string field, object value) {
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+		return target;
+	}
+
+	/// <summary>
+	/// The door: an object named "Exit" with its Exit.
+	/// </summary>
+	public static Exit Door () {
+		return Make("Exit", 0, 4, typeof(SpriteRenderer), typeof(AudioSource), typeof(BoxCollider2D), typeof(Exit)).GetComponent<Exit>();
+	}
+
+	/// <summary>
+	/// Wires a scene call into a listener's events, as the scene's inspector does.
+	/// </summary>
+	public static T Wire<T> (this T listener, MonoBehaviour target, string method, params object[] args) where T : EventListener {
+		listener.events.Add(new EventDelegate(target, method, args));
+		return listener;
+	}
+
+	public static void Run (float seconds) {
+		Host.Advance(seconds);
+	}
+
+	static void Pointer (Vector3 world) {
+		Input.mousePosition = Camera.main.WorldToScreenPoint(world);
+	}
+
+	public static void Press (Vector3 world) {
+		Pointer(world);
+		Input.SetMouseButton(true);
+		Host.Step();
+	}
+
+	/// <summary>
+	/// Moves the held pointer to world in a few frames.
+	/// </summary>
+	public static void Move (Vector3 world, int frames = 5) {
+		Vector3 from = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		for (int i = 1; i <= frames; i++) {
+			Pointer(Vector3.Lerp(from, world, i / (float)frames));
+			Host.Step();
+		}
+	}
+
+	public static void Release () {
+		Input.SetMouseButton(false);
+		Host.Step();
+	}
+
+	public static void Tap (GameObject go) {
+		Press(go.transform.position);
+		Release();
+	}
+
+	public static void Drag (GameObject go, Vector3 to) {
+		Press(go.transform.position);
+		Move(to);
+		Release();
+	}
+
+	public static void Drag (Vector3 from, Vector3 to) {
+		Press(from);
+		Move(to);
+		Release();
+	}
+
+	public static void Key (KeyCode key) {
+		Input.SetKey(key, true);
+		Host.Step();
+		Input.SetKey(key, false);
+		Host.Step();
+	}
+}
