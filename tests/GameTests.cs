@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static Play;
+using SM = UnityEngine.SceneManagement.SceneManager;
 
 public class GameTests {
 	class Probe : MonoBehaviour {
@@ -11,10 +12,10 @@ public class GameTests {
 		void OnTouchUp (Vector2 p) { got.Add("up " + p.x + "," + p.y); }
 	}
 
-	static string Active { get { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; } }
+	static string Active { get { return SM.GetActiveScene().name; } }
 
 	static void SetScene (string scene) {
-		UnityEngine.SceneManagement.SceneManager.SetActiveScene(new UnityEngine.SceneManagement.Scene { name = scene });
+		SM.SetActiveScene(new UnityEngine.SceneManagement.Scene { name = scene });
 	}
 
 	static GameObject Button (string name, float x, float y, MonoBehaviour target, string method, params object[] args) {
