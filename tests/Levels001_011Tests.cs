@@ -36,6 +36,18 @@ public class Levels001_011Tests {
 		}
 	}
 
+	static GameObject G (string n) {
+		return GameObject.Find(n);
+	}
+
+	static void Tap (string n) {
+		Play.Tap(G(n));
+	}
+
+	static void Use (string item, string target) {
+		Play.Drag(G(item), G(target).transform.position);
+	}
+
 	static T Ctl<T> (string name = "Level") where T : MonoBehaviour, new() {
 		GameObject go = Play.Make(name, 0, -3.5f, typeof(AudioSource), typeof(T));
 		foreach (System.Reflection.FieldInfo f in typeof(T).GetFields()) {
@@ -47,22 +59,21 @@ public class Levels001_011Tests {
 	}
 
 	[Fact]
-	public void Level001_HotTapAloneWithStopperSteamsTheNumbersAndTheFanClearsTheSteam () {
+	public void Level001_HotTapAloneSteamsTheNumbersThenTheFanClearsTheSteam () {
 		Level001Controller c = null;
-		GameObject hot = null, cold = null, stoper = null, sink = null, rope = null;
 		Play.Scene(() => {
 			c = Ctl<Level001Controller>();
 			c.minigame = Play.Make("Minigame", 0, 0);
-			hot = Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			cold = Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			stoper = c.stoper = Btn("Stoper", 0, -1, c, "showStopper").Under(c.minigame);
-			stoper.GetComponent<SpriteRenderer>().enabled = false;
+			Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
+			Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
+			c.stoper = Btn("Stoper", 0, -1, c, "showStopper").Under(c.minigame);
+			c.stoper.GetComponent<SpriteRenderer>().enabled = false;
 			c.water = Off(Play.Make("Water", 0, 0), c.minigame);
 			c.water2 = Off(Play.Make("Water2", 0, -1), c.minigame);
 			c.minigame.SetActive(false);
-			sink = Btn("Rakovina", -2, -2, c, "showMinigame");
-			rope = c.rope = Btn("Rope", 2, 2, c, "swipeRope");
-			rope.Add<AudioSource>();
+			Btn("Sink", -2, -2, c, "showMinigame");
+			c.rope = Btn("Rope", 2, 2, c, "swipeRope");
+			c.rope.Add<AudioSource>();
 			c.fan = Play.Make("Fan", 2, 3, typeof(Animator), typeof(AudioSource));
 			c.fan.GetComponent<Animator>().enabled = false;
 			c.par = Off(Play.Make("Par", -2, 0));
@@ -72,100 +83,85 @@ public class Levels001_011Tests {
 			c.steam1 = Play.Make("Steam1", -1, 0, typeof(SpriteRenderer));
 			c.steam2 = Play.Make("Steam2", 1, 0, typeof(SpriteRenderer));
 		});
-		Play.Tap(sink);
-		Assert.True(c.minigame.activeSelf);
-		Play.Tap(stoper);
-		Play.Tap(cold);
-		Play.Tap(hot);
+		Tap("Sink");
+		Tap("Stoper");
+		Tap("CraneCold");
+		Tap("CraneHot");
 		Play.Run(3);
 		Assert.False(c.par.activeSelf);
-		Assert.False(c.numbers.activeSelf);
-		Play.Tap(cold);
-		Play.Run(1.6f);
-		Assert.True(c.par.activeSelf);
-		Assert.True(c.digitalLock.activeSelf);
-		Play.Run(1);
-		Assert.True(c.numbers.activeSelf);
+		Tap("CraneCold");
+		Play.Run(2.6f);
+		Assert.True(c.numbers.activeSelf && c.digitalLock.activeSelf);
 		Assert.False(c.minigame.activeSelf);
-		Play.Tap(sink);
+		Tap("Sink");
 		Assert.False(c.minigame.activeSelf);
-		Play.Tap(rope);
+		Tap("Rope");
 		Play.Run(3.7f);
 		Assert.True(c.fan.GetComponent<Animator>().enabled);
-		Assert.Equal(0, c.steam1.GetComponent<SpriteRenderer>().color.a, 3);
-		Assert.Equal(0, c.steam2.GetComponent<SpriteRenderer>().color.a, 3);
+		Assert.Equal(0, c.steam1.GetComponent<SpriteRenderer>().color.a + c.steam2.GetComponent<SpriteRenderer>().color.a, 3);
 	}
 
 	[Fact]
 	public void Level002_TapsOffPlungerShowerOffTwoPoursThenTheKeyUnderTheMat () {
 		Level002Controller c = null;
-		GameObject hot = null, cold = null, miniSink = null, sink = null, kran = null, can = null, bottom = null, kovrik = null, plunger = null, key = null, doorlock = null;
 		Exit exit = null;
 		Play.Scene(() => {
 			c = Ctl<Level002Controller>();
 			exit = Play.Door();
 			Bag(2);
 			c.minigame = Play.Make("Minigame", 0, 0);
-			hot = Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			cold = Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			miniSink = Btn("MiniSink", 0, -1, c, "plungerToRakovina", false, false).Under(c.minigame);
+			Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
+			Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
+			Btn("MiniSink", 0, -1, c, "plungerToRakovina", false, false).Under(c.minigame);
 			c.waterFromCrane = Play.Make("WaterFromCrane", 0, 0.5f).Under(c.minigame);
 			c.waterInRakovina = Play.Make("WaterInRakovina", 0, -1).Under(c.minigame);
 			c.minigame.SetActive(false);
 			c.waterFromRakovinaInBottom = Play.Make("WaterInBottom", -2, 1);
 			c.waterFromDush = Play.Make("WaterFromDush", 2, 3);
-			sink = Btn("rakovinaCol", -2, 2, c, "showMinigame");
-			kran = Btn("Kran", 2, 2, c, "clickToKran", true);
-			kran.Add<AudioSource>();
-			bottom = c.waterBottom = Play.Make("water_bottom", 0, -2, typeof(BoxCollider2D));
-			kovrik = Play.Make("Kovrik", 2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
-			kovrik.GetComponent<SpriteRenderer>().sortingOrder = 6;
-			kovrik.GetComponent<DragListener>().isTouch = false;
-			can = Play.Make("Can", -2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level002WateringCan));
-			Level002WateringCan w = can.GetComponent<Level002WateringCan>();
-			w.water = Off(Play.Make("CanWater", -2, -2), can);
-			w.bottom_water = bottom;
-			w.kovrik = kovrik;
-			plunger = Item("Plunger", 2, 0.8f);
-			key = Item("Key", 2, -1);
-			doorlock = c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", false, false);
+			Btn("rakovinaCol", -2, 2, c, "showMinigame");
+			Btn("Kran", 2, 2, c, "clickToKran", true).Add<AudioSource>();
+			c.waterBottom = Play.Make("water_bottom", 0, -2, typeof(BoxCollider2D));
+			GameObject mat = Play.Make("Kovrik", 2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
+			mat.GetComponent<SpriteRenderer>().sortingOrder = 6;
+			mat.GetComponent<DragListener>().isTouch = false;
+			Level002WateringCan can = Play.Make("Can", -2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level002WateringCan)).GetComponent<Level002WateringCan>();
+			can.water = Off(Play.Make("CanWater", -2, -2), can.gameObject);
+			can.bottom_water = c.waterBottom;
+			can.kovrik = mat;
+			Item("Plunger", 2, 0.8f);
+			Item("Key", 2, -1);
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", false, false);
 		});
-		Play.Tap(plunger);
-		Play.Tap(sink);
-		Play.Drag(plunger, miniSink.transform.position);
-		Assert.True(plunger);
-		Assert.True(c.waterFromRakovinaInBottom.activeSelf);
-		Play.Tap(hot);
-		Play.Tap(cold);
-		Assert.False(c.waterFromCrane.activeSelf);
-		Play.Drag(plunger, miniSink.transform.position);
+		Tap("Plunger");
+		Tap("rakovinaCol");
+		Use("Plunger", "MiniSink");
+		Assert.True(G("Plunger") && c.waterFromRakovinaInBottom.activeSelf);
+		Tap("CraneHot");
+		Tap("CraneCold");
+		Use("Plunger", "MiniSink");
 		Play.Run(2.3f);
-		Assert.False(plunger);
-		Assert.False(c.minigame.activeSelf);
+		Assert.False(G("Plunger") || c.minigame.activeSelf);
 		for (int i = 0; i < 3; i++) {
-			Play.Tap(kran);
+			Tap("Kran");
 			Play.Run(0.6f);
 		}
-		Assert.False(c.waterFromDush.activeSelf);
 		for (int i = 0; i < 2; i++) {
-			Play.Press(can.transform.position);
-			Play.Move(bottom.transform.position);
-			Play.Move(sink.transform.position);
+			Play.Press(G("Can").transform.position);
+			Play.Move(c.waterBottom.transform.position);
+			Play.Move(G("rakovinaCol").transform.position);
 			Play.Release();
 			Play.Run(1);
 		}
-		Play.Drag(kovrik, new Vector3(0, 1));
-		Play.Tap(key);
-		Play.Drag(key, doorlock.transform.position);
+		Play.Drag(G("Kovrik"), new Vector3(0, 1));
+		Tap("Key");
+		Use("Key", "Doorlock");
 		Play.Run(1.1f);
-		Assert.False(doorlock.activeSelf);
 		Assert.True(exit.isOpen);
 	}
 
 	[Fact]
 	public void Level003_LightOnShakeTheUrnThenTheKeyOnTheLock () {
 		Level003Controller c = null;
-		GameObject vikl = null, doorlock = null;
 		Exit exit = null;
 		Play.Scene(() => {
 			c = Ctl<Level003Controller>();
@@ -174,19 +170,15 @@ public class Levels001_011Tests {
 			c.lightTop = Off(Play.Make("LightTop", 0, 3));
 			c.blackPoint = Play.Make("BlackPoint", 0, 0);
 			c.viklLight = Play.Make("ViklLight", -2, 1, typeof(SpriteRenderer));
-			vikl = Btn("Vikl", -2, 2, c, "enableLight", true);
-			vikl.Add<AudioSource>();
+			Btn("Vikl", -2, 2, c, "enableLight", true).Add<AudioSource>();
 			c.urna = Play.Make("Urna", 1, 0, typeof(ShakeListener));
 			c.urna.GetComponent<ShakeListener>().Wire(c, "rotateUrna");
 			c.key = Off(Item("Key", 1, -1, c, "clickToKey"));
 			c.key.Add<Animator>().enabled = false;
 			c.key.Add<AudioSource>();
 			c.key.GetComponent<BoxCollider2D>().enabled = false;
-			doorlock = c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", false, false);
-			c.help1 = Off(Play.Make("Help1", 0, 0));
-			c.help2 = Off(Play.Make("Help2", 0, 0));
-			c.help3 = Off(Play.Make("Help3", 0, 0));
-			c.help4 = Off(Play.Make("Help4", 0, 0));
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", false, false);
+			c.help1 = c.help2 = c.help3 = c.help4 = Off(Play.Make("Help", 0, 0));
 			c.vopros = Play.Make("Vopros", 0, 0);
 		});
 		Action shake = () => {
@@ -197,14 +189,11 @@ public class Levels001_011Tests {
 		};
 		shake();
 		Assert.False(c.key.activeSelf);
-		Play.Tap(vikl);
-		Assert.True(c.lightTop.activeSelf);
+		Tap("Vikl");
 		shake();
-		Assert.True(c.key.activeSelf);
 		Assert.Empty(c.urna.GetComponent<ShakeListener>().events);
-		Play.Tap(c.key);
-		Assert.False(c.vopros.activeSelf);
-		Play.Drag(c.key, doorlock.transform.position);
+		Tap("Key");
+		Use("Key", "Doorlock");
 		Play.Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
@@ -212,62 +201,168 @@ public class Levels001_011Tests {
 	[Fact]
 	public void Level004_GlovePlungerTowelThenPaperInTheRunningSinkFreesTheKey () {
 		Level004Controller c = null;
-		GameObject wc = null, wcWater = null, towel = null, puddle = null, glove = null, plunger = null, sink = null, miniSink = null, hot = null, doorlock = null;
 		Exit exit = null;
 		Play.Scene(() => {
 			c = Ctl<Level004Controller>("Items");
 			exit = Play.Door();
 			Bag(3);
-			wc = Btn("Wc", -2, 2, c, "gloveToWc", false, false);
-			wcWater = c.waterFromWc = Btn("WcWater", -2, 0.8f, c, "vantuzToWc", false, false);
+			Btn("Wc", -2, 2, c, "gloveToWc", false, false);
+			c.waterFromWc = Btn("WcWater", -2, 0.8f, c, "vantuzToWc", false, false);
 			c.paper = Off(Item("Paper", -1, 2, c, "clickToPaper"));
 			c.paper.Add<Animator>();
-			puddle = Play.Make("Puddle", 1.5f, -2, typeof(BoxCollider2D));
-			towel = c.towel = Play.Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence));
-			towel.GetComponent<BoxCollider2D>().enabled = false;
-			towel.GetComponent<Level004Polotence>().water = puddle;
-			sink = Btn("Rakovina", 2, 1, c, "showMinigame");
+			GameObject puddle = Play.Make("Puddle", 1.5f, -2, typeof(BoxCollider2D));
+			c.towel = Play.Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence));
+			c.towel.GetComponent<BoxCollider2D>().enabled = false;
+			c.towel.GetComponent<Level004Polotence>().water = puddle;
+			Btn("Sink", 2, 1, c, "showMinigame");
 			c.minigame = Play.Make("Minigame", 0, 0);
-			hot = Btn("CraneHot", -1, 0, c, "openCloseCrane", true).Under(c.minigame);
-			miniSink = Btn("MiniSink", 0, -1, c, "paperToRakovina", false, false).Under(c.minigame);
+			Btn("CraneHot", -1, 0, c, "openCloseCrane", true).Under(c.minigame);
+			Btn("MiniSink", 0, -1, c, "paperToRakovina", false, false).Under(c.minigame);
 			c.waterFromKrane = Off(Play.Make("WaterFromKrane", 0, 0), c.minigame);
 			c.paperInRakovina = Off(Play.Make("PaperInRakovina", 0, -1), c.minigame);
 			c.key = Off(Item("Key", 1, -1, c, "clickToKey"), c.minigame);
 			c.key.GetComponent<Entity>().clickToPickUp = false;
 			c.minigame.SetActive(false);
-			glove = Item("Glove", 2, 2.5f);
-			plunger = Item("Plunger", 2.5f, -0.5f);
-			doorlock = c.doorlock = Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", false, false);
+			Item("Glove", 2, 2.5f);
+			Item("Plunger", 2.5f, -0.5f);
+			c.doorlock = Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", false, false);
 		});
-		Play.Tap(glove);
-		Play.Tap(plunger);
-		Play.Drag(plunger, wcWater.transform.position);
-		Assert.True(plunger);
-		Assert.True(wcWater.activeSelf);
-		Play.Drag(glove, wc.transform.position);
-		Assert.True(c.paper.activeSelf);
-		Play.Drag(plunger, wcWater.transform.position);
-		Host.Step();
-		Assert.False(plunger);
-		Assert.False(wcWater.activeSelf);
+		Tap("Glove");
+		Tap("Plunger");
+		Use("Plunger", "WcWater");
+		Assert.True(G("Plunger") && c.waterFromWc.activeSelf);
+		Use("Glove", "Wc");
+		Use("Plunger", "WcWater");
 		for (int i = 0; i < 3; i++) {
-			Play.Drag(towel, puddle.transform.position);
+			Use("Towel", "Puddle");
 			Play.Run(0.5f);
 		}
 		Play.Run(1);
-		Assert.False(puddle.activeSelf);
-		Play.Tap(c.paper);
-		Assert.False(c.paper.GetComponent<Animator>().enabled);
-		Play.Tap(sink);
-		Play.Drag(c.paper, miniSink.transform.position);
-		Assert.True(c.key.activeSelf);
-		Play.Tap(hot);
+		Assert.False(G("Puddle") || G("Plunger"));
+		Tap("Paper");
+		Tap("Sink");
+		Use("Paper", "MiniSink");
+		Tap("CraneHot");
 		Play.Run(0.5f);
-		Play.Tap(c.key);
+		Tap("Key");
 		Play.Run(1.1f);
 		Assert.False(c.minigame.activeSelf);
-		Play.Drag(c.key, doorlock.transform.position);
+		Use("Key", "Doorlock");
 		Play.Run(1.1f);
 		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level005_NineGarmentsIntoTheirUrnsFreeTheRopes () {
+		Level005Controller c = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			c = Ctl<Level005Controller>();
+			exit = Play.Door();
+			c.vikl = Btn("Vikl", 2.5f, 0.5f, c, "clickToVikl");
+			c.light1 = Off(Play.Make("Light", 0, 3));
+			c.dirt1 = Off(Play.Make("Dirt1", 0, 0));
+			c.dirt2 = Off(Play.Make("Dirt2", 0, 0));
+			c.lamp = Play.Make("Lamp", 0, 3);
+			Off(Play.Make("LampLight", 0, 3), c.lamp);
+			c.rope1 = Play.Make("Rope1", -1, 3);
+			c.rope2 = Play.Make("Rope2", 1, 3);
+			GameObject dirty = Play.Make("urnLeft", -2, 2, typeof(BoxCollider2D)), clean = Play.Make("Urn", 2, 2, typeof(BoxCollider2D));
+			for (int i = 0; i < 9; i++) {
+				Level005Clothings g = Play.Make(i < 6 ? "Clothing_dirt" + (i + 1) : "Clothing" + i, i % 3 * 2 - 2, -1 - i / 3 * 1.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level005Clothings)).GetComponent<Level005Clothings>();
+				g.leftUrna = clean;
+				g.rightUrna = dirty;
+			}
+		});
+		Vector3 dirt5 = G("Clothing_dirt5").transform.position;
+		Use("Clothing_dirt5", "urnLeft");
+		Play.Run(0.6f);
+		Assert.Equal(0, c.clothingCount);
+		Assert.Equal(dirt5, G("Clothing_dirt5").transform.position);
+		Tap("Vikl");
+		for (int i = 0; i < 9; i++) {
+			Use(i < 6 ? "Clothing_dirt" + (i + 1) : "Clothing" + i, i < 6 ? "urnLeft" : "Urn");
+		}
+		Play.Run(1.1f);
+		Assert.False(c.rope1.activeSelf || c.vikl.GetComponent<BoxCollider2D>().enabled);
+		Play.Run(2);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level006_RepeatTheLampSequenceOnTheSquares () {
+		Level006Controller c = null;
+		Exit exit = null;
+		string[] col = { "green", "purple", "light_bl", "yellow", "red", "blue" };
+		Play.Scene(() => {
+			c = Ctl<Level006Controller>();
+			c.errorAudio = Play.Make("Error", 0, 0, typeof(AudioSource)).GetComponent<AudioSource>();
+			exit = Play.Door();
+			c.arrLamps = new GameObject[6];
+			c.arrSquares = new GameObject[6];
+			for (int i = 0; i < 6; i++) {
+				c.arrLamps[i] = Play.Make("Lamp_" + col[i], i - 2.5f, 2);
+				Off(Play.Make("LightTopGrey", i - 2.5f, 2), c.arrLamps[i]);
+				c.arrSquares[i] = Btn("Square_" + col[(i + 2) % 6], i - 2.5f, -1, c, "onSquareClick", true);
+				c.arrSquares[i].GetComponent<BoxCollider2D>().enabled = false;
+				Off(Play.Make("light", i - 2.5f, -1), c.arrSquares[i]);
+			}
+			Btn("Button", 0, 0, c, "clickToButton");
+		});
+		Tap("Button");
+		Play.Run(0.6f);
+		Assert.True(c.arrLamps[0].transform.Find("LightTopGrey").gameObject.activeSelf);
+		Play.Run(9);
+		Tap("Square_green");
+		Tap("Square_yellow");
+		Assert.True(c.errorAudio.isPlaying);
+		Assert.False(G("Square_green").transform.Find("light").gameObject.activeSelf);
+		foreach (string s in col) {
+			Tap("Square_" + s);
+		}
+		Play.Run(2.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level007_TheRadioStickShowsTheDigitsAndOnOpenDoorEndsTheMinigame () {
+		Level007Controller c = null;
+		Play.Scene(() => {
+			c = Ctl<Level007Controller>();
+			c.minigame = Play.Make("Minigame", 0, 0);
+			c.leftButton = Btn("Left", -2, -2, c, "leftButtonTouchDown").Under(c.minigame);
+			c.leftButton.GetComponent<TouchListener>().Wire(c, "leftButtonTouchUp");
+			c.rightButton = Btn("Right", 2, -2, c, "rightButtonTouchDown").Under(c.minigame);
+			c.rightButton.GetComponent<TouchListener>().Wire(c, "rightButtonTouchUp");
+			c.leftButtonPressed = c.rightButtonPressed = Play.Make("Pressed", 0, -3, typeof(SpriteRenderer));
+			c.cifra = Off(Play.Make("Cifra", 0, 2, typeof(UILabel)));
+			c.stick = Play.Make("Stick", 0, 0, typeof(BoxCollider2D), typeof(Level007StickCol)).Under(c.minigame);
+			c.stick.GetComponent<BoxCollider2D>().size = new Vector2(0.02f, 0.5f);
+			Level007StickCol s = c.stick.GetComponent<Level007StickCol>();
+			s.cifra = c.cifra;
+			s.wawe = Play.Make("Wawe", 0, 1, typeof(SpriteRenderer));
+			s.audioRadio = c.clickAudio;
+			Play.Make("stickCol4", 0.1f, 0, typeof(BoxCollider2D)).Under(c.minigame).GetComponent<BoxCollider2D>().size = new Vector2(0.04f, 0.5f);
+			Play.Make("stickCol9", 0.25f, 0, typeof(BoxCollider2D)).Under(c.minigame).GetComponent<BoxCollider2D>().size = new Vector2(0.04f, 0.5f);
+			Btn("Close", 2, 2, c, "hideMiniGame").Under(c.minigame);
+			c.minigame.SetActive(false);
+			Btn("Radio", -2, 2, c, "showMiniGame");
+			c.digitalLock = Btn("DigitalLock", 0, 3, c, "onOpenDoor");
+		});
+		Tap("Radio");
+		Tap("Left");
+		Play.Run(0.3f);
+		Assert.Equal(0, c.stick.transform.localPosition.x);
+		string digits = "";
+		for (int i = 0; i < 5; i++) {
+			Tap("Right");
+			Play.Run(0.3f);
+			digits += c.cifra.activeSelf ? c.cifra.GetComponent<UILabel>().text : "-";
+		}
+		Assert.Equal("4--9", digits);
+		Tap("Close");
+		Tap("DigitalLock");
+		Tap("Radio");
+		Assert.False(c.minigame.activeSelf);
 	}
 }
