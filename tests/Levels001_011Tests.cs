@@ -365,4 +365,181 @@ public class Levels001_011Tests {
 		Tap("Radio");
 		Assert.False(c.minigame.activeSelf);
 	}
+
+	[Fact]
+	public void Level008_SawdustOnTheTapeBrushedThreeTimesThenScannedOpensTheSafe () {
+		Level008Controller c = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			c = Ctl<Level008Controller>();
+			exit = Play.Door();
+			Bag(3);
+			c.knifeOnTable1 = Btn("KnifeOnTable1", -1, 2, c, "clicToKnife");
+			c.knifeOnTable2 = Item("Knife", -1, 1);
+			c.knifeOnTable2.GetComponent<SpriteRenderer>().enabled = false;
+			Btn("Bear", 0, 2, c, "showBearGame");
+			c.miniGameBear = Play.Make("MiniGameBear", 0, 0);
+			c.bear = Btn("BearMini", 0, -1, c, "knifeToBear", false, false).Under(c.miniGameBear);
+			c.sawdustBear = Off(Btn("SawdustBear", 1, -1, c, "clickToSawdust"), c.miniGameBear);
+			Btn("CloseBear", 2, -2, c, "hideBearGame").Under(c.miniGameBear);
+			c.miniGameBear.SetActive(false);
+			c.sawdust = Item("Opilki", 2, 1);
+			c.sawdust.GetComponent<SpriteRenderer>().enabled = false;
+			Item("Scotch", 2.5f, -1);
+			Btn("Wineglass", -2, 0, c, "scotchToWineglass", false, false);
+			c.scotchInWineglass = Off(Btn("ScotchInWineglass", -2, -1, c, "clickToScotch"));
+			c.scotchInTable = Off(Btn("ScotchInTable", -1, -2.5f, c, "sawdustToScotch", false, false));
+			c.scotchInTable.Add<AudioSource>();
+			c.sawdustInSkotch = Off(Play.Make("Sawdust", -1, -2.5f, typeof(SpriteRenderer), typeof(BoxCollider2D)));
+			c.markToSafe = Off(Play.Make("Mark", -1, -2.5f));
+			c.scotchInTable2 = Item("Tape", 1, -2.5f);
+			c.scotchInTable2.GetComponent<SpriteRenderer>().enabled = false;
+			Off(Play.Make("MarkToSafe", 1, -2.5f), c.scotchInTable2);
+			Level008Kist brush = Play.Make("Brush", 2.5f, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level008Kist)).GetComponent<Level008Kist>();
+			brush.scotchInTable = Off(Btn("Print", -1, -2.5f, c, "clickToScotchInTable"));
+			brush.scotchInTable.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			Btn("Scaner", -2, 3, c, "scotchToScaner", false, false);
+			c.scaner = Off(Play.Make("ScanerLight", -2, 3));
+			c.scotchInScaner = Off(Play.Make("ScotchInScaner", -2, 3));
+			c.seifCap = Play.Make("SeifCap", 2, 3);
+			c.doorlock = Off(Btn("Doorlock", 2, 3, c, "openDoor"));
+		});
+		Tap("KnifeOnTable1");
+		Tap("Knife");
+		Tap("Bear");
+		Use("Knife", "BearMini");
+		Tap("SawdustBear");
+		Tap("CloseBear");
+		Tap("Opilki");
+		Tap("Scotch");
+		Use("Scotch", "Wineglass");
+		Tap("ScotchInWineglass");
+		Use("Opilki", "ScotchInTable");
+		for (int i = 0; i < 3; i++) {
+			Assert.Null(G("Print"));
+			Use("Brush", "Sawdust");
+			Play.Run(0.4f);
+		}
+		Tap("Print");
+		Tap("Tape");
+		Use("Tape", "Scaner");
+		Play.Run(4.6f);
+		Assert.Equal(0.2f, c.seifCap.transform.localScale.x, 3);
+		Tap("Doorlock");
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level009_BatteriesAfterTheMagnetThenTheTapedMagnetCarFetchesTheKey () {
+		Level009Controller c = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			c = Ctl<Level009Controller>();
+			exit = Play.Door();
+			Bag(3);
+			Btn("Remote", -2, 2, c, "showMinigame");
+			Item("Otvertka", 2, 2);
+			Item("Batteries", 2, 1);
+			Item("Scotch", 2, 0);
+			c.minigame = Play.Make("Minigame", 0, 0);
+			c.arrBolts = new[] { Play.Make("Bolt1", -1.3f, -1.5f).Under(c.minigame), Play.Make("Bolt2", 0.5f, -1.5f).Under(c.minigame) };
+			c.remoteCap = Btn("RemoteCap", -1, -1.5f, c, "otvertkaToBolt", false, false).Under(c.minigame);
+			Btn("RemoteBody", 1, -1.5f, c, "bateriesToRemote", false, false).Under(c.minigame);
+			c.magnit = Item("Magnit", 0, -2.5f, c, "clickToMagnit").Under(c.minigame);
+			c.magnit.GetComponent<Entity>().clickToPickUp = false;
+			c.bateriesInRemote = Off(Play.Make("BateriesInRemote", 1, -1.5f), c.minigame);
+			c.light = Play.Make("Light", 0, -0.5f, typeof(SpriteRenderer)).Under(c.minigame);
+			c.minigame.SetActive(false);
+			c.car = Btn("Car", 0, 1, c, "magnitToCar", false, false);
+			c.car.Add<Animator>();
+			c.car.Add<AudioSource>();
+			Btn("magnetCol", 0, 1.9f, c, "scotchToCar", false, false).Under(c.car);
+			c.magnitInCar = Off(Play.Make("MagnitInCar", -1.05f, -1.3f, typeof(BoxCollider2D), typeof(DragListener), typeof(Level009Magnet)));
+			c.magnitInCar.GetComponent<Level009Magnet>().car = c.car;
+			c.scotchInCar = Off(Play.Make("ScotchInCar", 0, 1.9f), c.car);
+			c.key = Off(Item("Key", 2, -1));
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", false, false);
+		});
+		Tap("Otvertka");
+		Tap("Batteries");
+		Tap("Scotch");
+		Tap("Remote");
+		Use("Batteries", "RemoteBody");
+		Assert.False(c.bateriesInRemote.activeSelf);
+		Use("Otvertka", "RemoteCap");
+		Tap("Magnit");
+		Use("Batteries", "RemoteBody");
+		Play.Run(1.1f);
+		Assert.False(c.minigame.activeSelf);
+		Use("Magnit", "Car");
+		Use("MagnitInCar", "magnetCol");
+		Use("Scotch", "magnetCol");
+		Assert.True(c.scotchInCar.activeSelf);
+		Tap("Remote");
+		Assert.Equal(new[] { "goToKey" }, c.car.GetComponent<Animator>().triggers);
+		c.key.SetActive(true);
+		Tap("Key");
+		Use("Key", "Doorlock");
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level010_ThreeRoundsOfTheShownSquaresOpenTheDoor () {
+		Level010Controller c = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			c = Ctl<Level010Controller>();
+			c.errorAudio = Play.Make("Error", 0, 0, typeof(AudioSource)).GetComponent<AudioSource>();
+			exit = Play.Door();
+			c.arrSquare = new GameObject[9];
+			for (int i = 0; i < 9; i++) {
+				c.arrSquare[i] = Btn("Sq" + (char)('A' + i), i % 3 * 1.5f - 1.5f, i / 3 * 1.5f - 2, c, "clickToSquare", true);
+				c.arrSquare[i].Add<PolygonCollider2D>().enabled = false;
+				UnityEngine.Object.Destroy(c.arrSquare[i].GetComponent<BoxCollider2D>());
+				c.arrSquare[i].GetComponent<SpriteRenderer>().enabled = false;
+			}
+			c.arrLights = new[] { Play.Make("L1", -1, 3, typeof(SpriteRenderer)), Play.Make("L2", 0, 3, typeof(SpriteRenderer)), Play.Make("L3", 1, 3, typeof(SpriteRenderer)) };
+		});
+		Func<List<GameObject>> watch = () => {
+			List<GameObject> seen = new List<GameObject>();
+			for (int f = 0; f < 2000 && !c.arrSquare[0].GetComponent<PolygonCollider2D>().enabled; f++) {
+				Host.Step();
+				seen.AddRange(Array.FindAll(c.arrSquare, s => s.GetComponent<SpriteRenderer>().enabled && !seen.Contains(s)));
+			}
+			return seen;
+		};
+		List<GameObject> shown = watch();
+		Assert.Equal(4, shown.Count);
+		Play.Tap(Array.Find(c.arrSquare, s => s != shown[0]));
+		Assert.True(c.errorAudio.isPlaying);
+		Assert.Equal(Color.red, c.arrLights[0].GetComponent<SpriteRenderer>().color);
+		for (int round = 0; round < 3; round++) {
+			Play.Run(1.1f);
+			shown = watch();
+			Assert.Equal(4 + 2 * round, shown.Count);
+			shown.ForEach(Play.Tap);
+		}
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level011_EachPictureSlidesAsideWhenTapped () {
+		Level011Controller c = null;
+		Play.Scene(() => {
+			c = Ctl<Level011Controller>();
+			for (int i = 1; i <= 4; i++) {
+				Btn("Picture0" + i, 0, 3 - i * 1.5f, c, "clickToPaint", true);
+			}
+		});
+		for (int i = 1; i <= 4; i++) {
+			Tap("Picture0" + i);
+		}
+		Play.Run(0.3f);
+		Tap("Picture02");
+		Play.Run(0.3f);
+		Assert.Equal(new[] { -3f, 3, 3, -3 }, Array.ConvertAll(new[] { 1, 2, 3, 4 }, i => G("Picture0" + i).transform.position.x));
+	}
 }
