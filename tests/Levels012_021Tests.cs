@@ -202,4 +202,310 @@ public class Levels012_021Tests {
 		Play.Tap(letter);
 		Assert.True(c.letterBig.activeSelf);
 	}
+
+	[Fact]
+	public void Level015_UmbrellaFetchesKeyForDoor () {
+		Level015Controller c = null;
+		GameObject can = null, umbrella = null, cleaner = null, cable = null, blue = null, uwk = null;
+		Inventory inv = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Ctl<Level015Controller>();
+			inv = Bag(4);
+			can = c.waterCan = Btn("waterCan", -2, 1, c, "waterCanToBottom");
+			c.umbrella_part = Go("umbrella_part", 1.4f, -1.5f);
+			umbrella = c.umbrella = Off(Item("umbrella", 1.4f, -1.5f));
+			cleaner = Item("cleanerItem", -2, -2);
+			cable = Item("cable", 2, -2);
+			c.cleaner = Off(Go("cleaner", 0, 1));
+			c.kabel = Off(Go("kabel", 1, 1));
+			c.sparks = Btn("sparks", 2, 1, c, "kabelToCleaner", false);
+			blue = c.akvarium_blue = Btn("akvarium_blue", 0, 1, c, "showAkvariumWhithLight");
+			blue.AddComponent<SpriteRenderer>().sortingOrder = 1;
+			c.akvarium_green = Btn("akvarium_green", 0, 1, c, "cleanerToAkvarium", false);
+			c.akvarium_green.AddComponent<SpriteRenderer>().sortingOrder = 2;
+			c.akvarium_green.AddComponent<AudioSource>();
+			uwk = c.umbrellaWithKey = Btn("umbrellaWithKey", -1.5f, 2.5f, c, "unbrellaToAkvarium", false);
+			uwk.AddComponent<SpriteRenderer>().enabled = false;
+			uwk.AddComponent<Animator>().enabled = false;
+			c.key = Off(Item("key", -1.5f, 2.5f).Under(uwk));
+			c.key.GetComponent<BoxCollider2D>().enabled = false;
+			c.doorlock = Btn("doorlock", 1.5f, 3, c, "openDoor", false);
+		});
+		Play.Tap(can);
+		Play.Run(0.3f);
+		foreach (GameObject item in new[] { umbrella, cleaner, cable }) {
+			Play.Tap(item);
+		}
+		Play.Drag(umbrella, At(uwk));
+		Assert.Same(umbrella.GetComponent<Entity>(), inv.getEntity[0].get());
+		Assert.False(c.key.activeSelf || c.key.GetComponent<BoxCollider2D>().enabled);
+		Play.Drag(cleaner, At(c.akvarium_green));
+		Play.Drag(cable, At(c.sparks));
+		Assert.True(c.cleaner.activeSelf && c.kabel.activeSelf && !c.sparks.activeSelf);
+		Play.Run(5);
+		Play.Tap(blue);
+		Assert.True(c.key.activeSelf);
+		Play.Drag(umbrella, At(uwk));
+		Assert.Null(inv.getEntity[0].get());
+		c.hideUmbrella();
+		Play.Tap(c.key);
+		Play.Drag(c.key, At(c.doorlock));
+		Assert.False(exit.isOpen);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level016_DialCodeFridgeFireValveOpenDoor () {
+		Level016Controller c = null;
+		GameObject dial = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Ctl<Level016Controller>();
+			c.errorAudio = c.gameObject.AddComponent<AudioSource>();
+			c.padLock = Go("padLock", 2, -1, typeof(Animator));
+			c.zamok = Off(Go("zamok", 0, 0));
+			dial = c.dial = Go("dial", 0, 0, typeof(BoxCollider2D), typeof(AudioSource), typeof(Level016Dial)).Under(c.zamok);
+			dial.GetComponent<BoxCollider2D>().size = new Vector2(3, 3);
+			Sc(Go("45", 1, 0, typeof(BoxCollider2D)).Under(dial), 0.4f, 0.4f);
+			Sc(Go("62", 0, 1, typeof(BoxCollider2D)).Under(dial), 0.4f, 0.4f);
+			Sc(Go("line", 0, 1, typeof(BoxCollider2D), typeof(Level016LineCollider)).Under(c.zamok), 0.2f, 0.6f);
+			c.chain = Go("chain", 2, -2);
+			c.zamokInHolodilnik = Btn("zamokInHolodilnik", 2, -2, c, "showZamok");
+			c.fridgeDoor = Btn("fridgeDoor", 2, -3, c, "openFridge");
+			c.fridgeDoor.AddComponent<Animator>().enabled = false;
+			c.fire = Btn("fire", -2, -2, c, "hideFire");
+			c.vitijka = Btn("vitijka", -2, -3, c, "clickToVitijka");
+			c.vitijka.AddComponent<AudioSource>();
+			c.vitijka.GetComponent<BoxCollider2D>().enabled = false;
+			c.smoke = Go("smoke", -2, 2, typeof(SpriteRenderer));
+			c.sensorLight = Go("sensorLight", -1, 3, typeof(SpriteRenderer), typeof(AudioSource));
+		});
+		Play.Tap(c.zamokInHolodilnik);
+		Play.Tap(dial);
+		Assert.True(c.errorAudio.isPlaying);
+		Assert.Equal("", c.currentPass2);
+		Play.Drag(new Vector3(1, -1), new Vector3(1, 1));
+		Assert.Equal("45", c.currentPass2);
+		Assert.Contains("open", c.padLock.GetComponent<Animator>().triggers);
+		Play.Drag(new Vector3(1, 1), new Vector3(1, -1));
+		Assert.Equal("4562", c.currentPass2);
+		Play.Run(1.6f);
+		Assert.False(c.chain.activeSelf || c.zamok.activeSelf);
+		Play.Tap(c.fridgeDoor);
+		Assert.True(c.fridgeDoor.GetComponent<Animator>().enabled);
+		Play.Tap(c.fire);
+		Play.Tap(c.vitijka);
+		Play.Run(6.6f);
+		Assert.Equal(Color.green, c.sensorLight.GetComponent<SpriteRenderer>().color);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level017_LastPegJumpOpensDoor () {
+		Level017Controller c = null;
+		GameObject[] cells = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Ctl<Level017Controller>("Board");
+			c.desk = Off(Go("desk", 0, 0).Under(c.gameObject));
+			c.desk2 = Btn("desk2", 0, -2, c, "scaleMinigame");
+			c.bigCollider = Off(Go("bigCollider", 0, 0));
+			cells = c.arrEmptyCells = new[] { "point0", "point1", "point27" }.Select((n, i) => Go(n, i * 0.4f - 0.4f, 0, typeof(CircleCollider2D), typeof(Level017Point)).Under(c.desk)).ToArray();
+			GameObject probe = Go("probe", 5, 5, typeof(CircleCollider2D), typeof(Level017Collider)).Under(c.desk);
+			c.circle = Go("peg", 50, 50, typeof(CircleCollider2D), typeof(DragListener), typeof(Level017Circle));
+			c.circle.GetComponent<Level017Circle>().collider = probe;
+			Off(Go("colliders", 50, 50).Under(c.circle));
+			foreach (GameObject go in cells.Concat(new[] { c.circle, probe })) {
+				go.GetComponent<CircleCollider2D>().radius = go == probe ? 0.1f : 0.15f;
+			}
+		});
+		Action<GameObject, GameObject> jump = (peg, cell) => {
+			Play.Press(At(peg));
+			Play.Move(At(cell), 20);
+			Play.Release();
+		};
+		Play.Tap(c.desk2);
+		Play.Run(0.4f);
+		Assert.True(c.desk.activeSelf);
+		GameObject a = c.arrCircles[0], b = c.arrCircles[1];
+		jump(b, cells[2]);
+		Play.Run(0.3f);
+		Assert.Equal(0f, At(b).x, 3);
+		jump(a, cells[2]);
+		Play.Run(0.4f);
+		Assert.False(b.activeSelf);
+		Assert.Equal(0.4f, At(a).x, 3);
+		Play.Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level018_CornBurnsWhileThiefAwayOpensDoor () {
+		Level018Controller c = null;
+		GameObject corn = null, oven = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag(1);
+			c = Ctl<Level018Controller>();
+			c.trief = Go("trief", 0, 1, typeof(AudioSource));
+			c.paket = Btn("paket", 2, 0, c, "paketToBottom");
+			c.paketInBottom = Off(Go("paketInBottom", 2, -2));
+			corn = Item("corn", 2, -2).Under(c.paketInBottom);
+			c.fire = Off(Go("fire", -2, 0));
+			oven = Btn("microwave", -2, 0, c, "cornToMicroWawe", false);
+		});
+		Play.Tap(c.paket);
+		Assert.True(c.paket.activeSelf && !c.paketInBottom.activeSelf);
+		Play.Run(5);
+		Play.Tap(c.paket);
+		Play.Tap(corn);
+		Play.Drag(corn, At(oven));
+		Assert.True(c.fire.activeSelf);
+		Play.Run(7);
+		Assert.Equal(-3.5f, At(c.trief).x, 3);
+		Assert.False(c.fire.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level019_CoinSlidesPastTurnedShipToExit () {
+		Level019Controller c = null;
+		GameObject coin = null, ship = null, button = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Ctl<Level019Controller>("minigame");
+			c.minigame = c.gameObject;
+			c.blackPoint = Go("blackPoint", 0, 0);
+			coin = Sc(Go("coinMain", -1, 0, typeof(BoxCollider2D), typeof(Level019Coin)).Under(c.minigame), 0.2f, 0.2f);
+			c.arrCoins = new[] { coin };
+			foreach (string n in new[] { "colliderA", "colliderB", "collider2Exit" }) {
+				Sc(Go(n, c.minigame.transform.childCount - 2, 0, typeof(BoxCollider2D)).Under(c.minigame), 0.2f, 0.2f);
+			}
+			ship = Go("ship", 0.5f, 1, typeof(CircleCollider2D), typeof(Level019Ship)).Under(c.minigame);
+			Sc(Go("col1", 0.5f, 0, typeof(BoxCollider2D)).Under(ship), 0.2f, 0.2f);
+			button = Go("minigameButton", -2, -3, typeof(BoxCollider2D), typeof(TouchListener));
+			button.GetComponent<TouchListener>().Wire(c, "scaleMinigame", button);
+			c.transform.position = new Vector3(1, -3, 0);
+			c.transform.localScale = new Vector3(0.3f, 0.3f, 1);
+		});
+		Play.Tap(button);
+		Play.Run(0.3f);
+		Assert.False(button.activeSelf);
+		Assert.Equal(Vector3.one, c.transform.localScale);
+		Level019Coin coinMain = coin.GetComponent<Level019Coin>();
+		coinMain.moveRight();
+		Play.Run(0.7f);
+		coinMain.moveRight();
+		Play.Run(0.7f);
+		Assert.Equal(Vector3.zero, coin.transform.localPosition);
+		Play.Tap(ship);
+		Play.Run(0.6f);
+		coinMain.moveRight();
+		Play.Run(4.5f);
+		Assert.False(c.blackPoint.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level020_ThreeTracedWordsOpenDoor () {
+		Level020Controller c = null;
+		GameObject[] b = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Ctl<Level020Controller>();
+			c.errorAudio = c.gameObject.AddComponent<AudioSource>();
+			c.wordCollider = Sc(Go("wordCollider", -5, -5, typeof(BoxCollider2D), typeof(Level020WordCollider)), 0.2f, 0.2f);
+			c.wordCollider.GetComponent<Level020WordCollider>().sprButtonBlue = new Sprite();
+			c.sprGraySquare = new Sprite();
+			c.text1stick = Off(Go("stick1", 0, 3));
+			c.text2stick = Off(Go("stick2", 0, 3));
+			c.text3stick = Off(Go("stick3", 0, 3));
+			c.minigame = Go("minigame", 0, 0, typeof(BoxCollider2D));
+			c.minigame.GetComponent<BoxCollider2D>().enabled = false;
+			b = c.arrButtons = "CATDOGSUN".Select((l, i) => {
+				GameObject go = Sc(Go("Button" + i, i % 3 - 1, 1 - i / 3, typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Level020Button)).Under(c.minigame), 0.8f, 0.8f);
+				Go("Text", 0, 0, typeof(Text)).Under(Go("Canvas", 0, 0).Under(go)).GetComponent<Text>().text = l.ToString();
+				return go;
+			}).ToArray();
+			c.arrTexts = new[] { "cat", "dog", "sun" }.Select(w => Go("word", 0, 3, typeof(Text)).GetComponent<Text>().Set("text", w)).ToArray();
+			c.arrCollors = new[] { Color.red, Color.green, Color.magenta };
+		});
+		Play.Drag(b[0], At(b[1]));
+		Assert.True(c.errorAudio.isPlaying);
+		Assert.True(b[0].GetComponent<BoxCollider2D>().enabled && !c.text1stick.activeSelf);
+		Assert.Same(c.sprGraySquare, b[1].GetComponent<SpriteRenderer>().sprite);
+		for (int i = 0; i < 9; i += 3) {
+			Play.Drag(b[i], At(b[i + 2]));
+		}
+		Assert.True(c.text1stick.activeSelf && c.text2stick.activeSelf && c.text3stick.activeSelf);
+		Assert.False(b[4].GetComponent<BoxCollider2D>().enabled);
+		Play.Run(3.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level021_CupFlowerCardThenPatternOpensDoor () {
+		Level021Controller c = null;
+		GameObject cup = null, stand = null, button = null, pc = null;
+		Level021Square[] cells = null;
+		Exit exit = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag(3);
+			c = Ctl<Level021Controller>();
+			cup = Item("cup", -2, -2);
+			c.cupInCooler = Off(Item("cupInCooler", -2, 0.5f));
+			c.cupInCooler.GetComponent<BoxCollider2D>().enabled = false;
+			c.waterInCooler = Off(Go("waterInCooler", -2, 1));
+			stand = Btn("coolerStand", -2, 0.5f, c, "cupToCooler", false);
+			button = Btn("coolerButton", -2, 1.5f, c, "clickToCooler");
+			c.flower = Sc(Btn("flower", 2, 0, c, "cupToFlower", false), 0.5f, 0.5f);
+			c.cupInFlower = Off(Go("cupInFlower", 2, 0));
+			c.vint = Go("vint", 0, 2, typeof(Animator));
+			c.beidj = Go("beidj", 1, 2, typeof(Animator));
+			c.card = Item("card", 1, 2);
+			c.card.GetComponent<BoxCollider2D>().enabled = false;
+			pc = Btn("pc", 0, -1, c, "cardToPC", false);
+			c.minigameOnPC = Off(Btn("minigameOnPC", 0, -1, c, "showMinigame"));
+			c.minigameOnPC.AddComponent<SpriteRenderer>().sortingOrder = 1;
+			c.minigame = Off(Go("minigame", 0, 0));
+			cells = Enumerable.Range(0, 6).Select(i => Go("cell" + i, i % 3 - 1, 2 - i / 3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Level021Square)).Under(c.minigame).GetComponent<Level021Square>()).ToArray();
+			c.arrSquare = cells.Select(s => s.gameObject).ToArray();
+			cells[1].сellEmpty = cells[4].сellEmpty = true;
+			foreach (Level021Square s in cells) {
+				s.GetComponent<SpriteRenderer>().sortingOrder = 3;
+			}
+		});
+		Play.Tap(cup);
+		Play.Tap(button);
+		Assert.False(c.waterInCooler.activeSelf);
+		Play.Drag(cup, At(stand));
+		Play.Tap(button);
+		Assert.True(c.cupInCooler.activeSelf && c.waterInCooler.activeSelf);
+		Play.Run(1.1f);
+		Play.Tap(c.cupInCooler);
+		Play.Drag(c.cupInCooler, At(c.flower));
+		Assert.True(c.cupInFlower.activeSelf);
+		Play.Run(5.6f);
+		Assert.True(c.card.GetComponent<BoxCollider2D>().enabled);
+		Play.Tap(c.card);
+		Play.Drag(c.card, At(pc));
+		Play.Tap(c.minigameOnPC);
+		Assert.True(c.minigame.activeSelf);
+		foreach (Level021Square s in cells.Where(s => !s.сellEmpty)) {
+			Play.Tap(s.gameObject);
+		}
+		Assert.False(cells[0].GetComponent<BoxCollider2D>().enabled);
+		Play.Run(3.6f);
+		Assert.False(c.minigame.activeSelf);
+		Assert.True(exit.isOpen);
+	}
 }
