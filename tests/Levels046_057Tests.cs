@@ -136,4 +136,101 @@ public class Levels046_057Tests {
 		Play.Run(2.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level050_HexesDroppedOnHexagonsOpenTheDoor () {
+		Level050Controller c = null;
+		Exit exit = null;
+		GameObject[] hex = new GameObject[4];
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Level<Level050Controller>();
+			c.arrHexagons = new GameObject[4];
+			for (int i = 0; i < 4; i++) {
+				c.arrHexagons[i] = Play.Make("hexagon" + i, 1.5f * i - 2.25f, 1, typeof(CircleCollider2D), typeof(Level050Hexagon));
+				hex[i] = Play.Make("Hex" + i, 1.5f * i - 2.25f, -1.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level050Hex));
+				hex[i].GetComponent<Level050Hex>().hexColor = i < 3 ? "red" : "blue";
+			}
+			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
+			c.clickAudio = Audio();
+			c.magicAudio = Audio();
+		});
+		Play.Drag(hex[3], new Vector3(0, -3));
+		Assert.Equal(new Vector3(2.25f, -1.5f), hex[3].transform.position);
+		for (int i = 0; i < 4; i++) {
+			Play.Drag(hex[i], c.arrHexagons[i].transform.position);
+			Play.Run(0.5f);
+		}
+		Assert.True(c.bigCollider.activeSelf);
+		Play.Run(3.2f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level051_PencilOverTheSheetRevealsIt () {
+		Level051Controller c = null;
+		GameObject pencil = null, box = null;
+		Play.Scene(() => {
+			c = Level<Level051Controller>();
+			c.pencilContainer = Off(Play.Make("PencilContainer", -1, 1));
+			Play.Make("Pencil", -1, 1, typeof(Animator)).Under(c.pencilContainer).GetComponent<Animator>().enabled = false;
+			Bag();
+			c.list = On("List", 0, 1, c, "pencilToBoard", true);
+			pencil = Item("Pencil", 1.5f, -1.5f);
+			pencil.GetComponent<SpriteRenderer>().enabled = false;
+			box = On("Box", -1.5f, -1.5f, c, "clickToPencil", false, pencil);
+		});
+		Play.Tap(box);
+		Assert.True(pencil.GetComponent<SpriteRenderer>().enabled);
+		Play.Tap(pencil);
+		Play.Drag(pencil, c.list.transform.position);
+		Assert.True(c.pencilContainer.activeSelf);
+		Play.Run(1.8f);
+		Assert.Equal(0, c.list.transform.localScale.x, 3);
+		Assert.True(c.pencilContainer.transform.Find("Pencil").GetComponent<Animator>().enabled);
+		Assert.False(c.pencilContainer.activeSelf);
+	}
+
+	[Fact]
+	public void Level052_RocksMovedOntoTheirRings () {
+		Level052Controller c = null;
+		Exit exit = null;
+		GameObject red = null, blue = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Level<Level052Controller>();
+			Level052Cell[] cells = new Level052Cell[3];
+			string[] colors = { "Red", "Blue", "Green" };
+			for (int i = 0; i < 3; i++) {
+				cells[i] = Play.Make("Ring" + colors[i], i == 2 ? 0 : 2 * i - 1, i == 2 ? 1.5f : 0, typeof(BoxCollider2D), typeof(Level052Cell)).GetComponent<Level052Cell>();
+				cells[i].ringColor = colors[i];
+			}
+			for (int i = 0; i < 3; i++) {
+				cells[i].arrAvailableCells = new[] { cells[(i + 1) % 3].gameObject, cells[(i + 2) % 3].gameObject };
+			}
+			red = Play.Make("RockRed", 1, 0, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level052Rock));
+			blue = Play.Make("RockBlue", -1, 0, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level052Rock));
+			foreach (GameObject r in new[] { red, blue }) {
+				r.GetComponent<CircleCollider2D>().radius = 0.25f;
+				r.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			}
+			c.arrRocks = new[] { red, blue };
+			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
+			c.clickAudio = Audio();
+			c.magicAudio = Audio();
+		});
+		Play.Run(0.1f);
+		Play.Tap(red);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(0, 1.5f), red.transform.position);
+		Assert.False(red.GetComponent<Level052Rock>().isTrueColor);
+		Play.Tap(blue);
+		Play.Run(0.6f);
+		Play.Tap(red);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(-1, 0), red.transform.position);
+		Assert.True(c.bigCollider.activeSelf);
+		Play.Run(2.8f);
+		Assert.True(exit.isOpen);
+	}
 }
