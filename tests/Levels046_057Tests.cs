@@ -233,4 +233,106 @@ public class Levels046_057Tests {
 		Play.Run(2.8f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level053_ShowerLaundryGlovesKeyAndLock () {
+		Level053Controller c = null;
+		Exit exit = null;
+		GameObject basin = null, gloves = null;
+		GameObject[] wash = new GameObject[5];
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			c = Level<Level053Controller>();
+			c.gameObject.AddComponent<ShakeListener>().Wire(c, "showClothes");
+			c.basin = basin = Play.Make("Basin", 0, -1, typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level053Basin));
+			basin.GetComponent<Level053Basin>().water = Off(Play.Make("Water", 2.5f, -1));
+			Play.Make("basinCollider", 2.5f, -1.5f, typeof(BoxCollider2D));
+			c.clothes = Off(Play.Make("Clothes", 0, 0));
+			GameObject powder = Off(Play.Make("PowderInBasin", 0, -1)), foam = Off(Play.Make("Foam", 0, -1));
+			string[] names = { "Powder", "Shirt", "Socks", "Pants", "Dress" };
+			for (int i = 0; i < 5; i++) {
+				wash[i] = Play.Make(names[i], 1.2f * i - 2.4f, 2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level053Clothes)).Under(c.clothes);
+				wash[i].GetComponent<Level053Clothes>().Set("powder", powder).Set("foam", foam);
+			}
+			c.powderPart = Play.Make("PowderPart", -2, 2);
+			c.women1 = On("Woman", 1.5f, 0.5f, c, "womanWithGlowes", true);
+			c.women2 = Off(Play.Make("Woman2", 1.5f, 0.5f));
+			c.zajigalka = Off(Play.Make("Zajigalka", 1.5f, 0.5f));
+			c.matches = Off(Play.Make("Matches", 1.5f, 0.5f));
+			c.key = Off(Item("Key", 1.5f, 0.5f));
+			c.key.GetComponent<Entity>().Wire(c, "clickToKey");
+			c.doorlock = Off(On("Doorlock", 0, 2.5f, c, "openDoor", true));
+			gloves = Item("Gloves", -1.5f, -2.5f);
+			c.magicAudio = c.clickAudio = c.audioWater = c.audioWaterDrop = Audio();
+		});
+		Play.Run(0.1f);
+		Input.acceleration = new Vector3(2, 0, 0);
+		Play.Run(0.1f);
+		Assert.False(c.clothes.activeSelf);
+		Input.acceleration = Vector3.zero;
+		Play.Drag(basin, new Vector3(2.5f, -1.5f));
+		Play.Run(2.6f);
+		Assert.Equal(new Vector3(0, -1), basin.transform.position);
+		Assert.False(basin.GetComponent<DragListener>().isTouch);
+		Input.acceleration = new Vector3(2, 0, 0);
+		Play.Run(0.1f);
+		Assert.True(c.clothes.activeSelf && !c.powderPart.activeSelf);
+		Play.Tap(gloves);
+		foreach (GameObject w in wash) {
+			Play.Drag(w, basin.transform.position);
+			Play.Run(0.6f);
+		}
+		Assert.Equal(4, c.clothesCount);
+		Play.Drag(gloves, c.women1.transform.position);
+		Play.Run(2.2f);
+		Assert.True(gloves == null && c.zajigalka.activeSelf && c.matches.activeSelf && c.doorlock.activeSelf);
+		Play.Tap(c.key);
+		Play.Drag(c.key, c.doorlock.transform.position);
+		Assert.False(c.doorlock.activeSelf);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level054_TilesSlidUntilThePathIsWhole () {
+		Level054Controller c = null;
+		Exit exit = null;
+		GameObject button = null, t1 = null, t2 = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Level<Level054Controller>();
+			c.desk = Off(Play.Make("Desk", 0, 0));
+			c.emptySquare = Play.Make("empty", -0.775f, 0, typeof(BoxCollider2D)).Under(c.desk);
+			c.emptySquare.GetComponent<BoxCollider2D>().enabled = false;
+			t1 = Play.Make("Tile1", 0, 0, typeof(BoxCollider2D), typeof(Level054Square)).Under(c.desk);
+			t2 = Play.Make("Tile2", 0.775f, 0, typeof(BoxCollider2D), typeof(Level054Square)).Under(c.desk);
+			foreach (GameObject g in new[] { c.emptySquare, t1, t2 }) {
+				g.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
+			}
+			Play.Make("cols1", 0, 0, typeof(CircleCollider2D)).Under(t1).GetComponent<CircleCollider2D>().radius = 0.1f;
+			Play.Make("cols2", 0.775f, 0, typeof(CircleCollider2D)).Under(t2).GetComponent<CircleCollider2D>().radius = 0.1f;
+			c.arrColliders = new GameObject[2];
+			for (int i = 0; i < 2; i++) {
+				c.arrColliders[i] = Play.Make("Slot" + i, 0.775f * i - 0.775f, 0, typeof(CircleCollider2D), typeof(Level054Colliders)).Under(c.desk);
+				c.arrColliders[i].GetComponent<CircleCollider2D>().radius = 0.1f;
+			}
+			c.ball = Off(Play.Make("Ball", 0, 1));
+			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
+			c.magicAudio = c.swipeAudio = Audio();
+			button = On("DeskButton", 2, -2, c, "showDesk", false);
+		});
+		Play.Tap(button);
+		Play.Run(0.1f);
+		Play.Tap(t2);
+		Play.Run(0.3f);
+		Assert.Equal(new Vector3(0.775f, 0), t2.transform.position);
+		Play.Tap(t1);
+		Play.Run(0.3f);
+		Play.Tap(t2);
+		Play.Run(0.3f);
+		Assert.True(c.ball.activeSelf);
+		Play.Run(5.5f);
+		Assert.True(exit.isOpen);
+	}
 }
