@@ -17,9 +17,11 @@ public class InventorySlot : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Empties the slot; the item it held is destroyed.
+	/// Empties the slot; the item it held is switched off, as scripts test it with activeSelf
+	/// (Level056Controller.cardToLock), and destroyed.
 	/// </summary>
 	public void remove () {
+		entity.gameObject.SetActive (false);
 		Destroy (entity.gameObject);
 		entity = null;
 	}

@@ -335,4 +335,86 @@ public class Levels046_057Tests {
 		Play.Run(5.5f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level055_LinkedSlidersLightBothMarkers () {
+		Level055Controller c = null;
+		Exit exit = null;
+		GameObject[] s = new GameObject[2];
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Level<Level055Controller>();
+			c.curtain = Play.Make("Curtain", 0, 3);
+			c.arrCollider = new Level055LightColider[2];
+			for (int i = 0; i < 2; i++) {
+				s[i] = Play.Make("Slider" + i, 2 * i - 1, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Level055Slider));
+				s[i].GetComponent<SpriteRenderer>().sortingOrder = 1;
+				Play.Make("slider_colider", 2 * i - 1, 0, typeof(CircleCollider2D)).Under(s[i]).GetComponent<CircleCollider2D>().radius = 0.1f;
+				c.arrCollider[i] = Play.Make("Light" + i, 2 * i - 1, 1, typeof(SpriteRenderer), typeof(AudioSource), typeof(BoxCollider2D), typeof(Level055LightColider)).GetComponent<Level055LightColider>();
+				c.arrCollider[i].GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+			}
+			for (int i = 0; i < 2; i++) {
+				Level055Slider sl = s[i].GetComponent<Level055Slider>();
+				sl.secondObj = s[1 - i];
+				sl.dragAreaFrom = new Vector2(0, -2);
+				sl.dragAreaTo = new Vector2(0, 2);
+				sl.deltaDragSecondPos = i;
+			}
+		});
+		Play.Drag(s[0], new Vector3(-1, 1));
+		Assert.True(c.arrCollider[0].isOpened);
+		Play.Drag(s[1], new Vector3(1, 1));
+		Assert.True(c.arrCollider[1].isOpened);
+		Assert.Equal(1.8f, s[0].transform.position.y, 3);
+		Assert.False(c.arrCollider[0].isOpened || c.isLevelComplete);
+		Play.Drag(s[0], new Vector3(-1, 1));
+		Assert.True(c.isLevelComplete);
+		Play.Run(0.6f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level056_CartridgeCopiesAndCardOpenTheDoor () {
+		Level056Controller c = null;
+		Exit exit = null;
+		GameObject bag = null, card = null;
+		GameObject[] lists = new GameObject[3];
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			c = Level<Level056Controller>();
+			for (int i = 0; i < 3; i++) {
+				c.Set("list" + (i + 1), lists[i] = Off(Play.Make("List" + i, -3, -1.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level056List))));
+			}
+			bag = On("Bag", 2, -2, c, "clickToBag", false);
+			On("Printer", 0, 1.5f, c, "katridjToPrinter", true);
+			c.sprNum0 = new Sprite { name = "num0" };
+			c.sprNum1 = new Sprite { name = "num1" };
+			c.sprNum2 = new Sprite { name = "num2" };
+			c.number = Play.Make("Number", 0, 2.5f, typeof(SpriteRenderer));
+			c.number.GetComponent<SpriteRenderer>().sprite = c.sprNum0;
+			c.katridj = Item("Katridj", 2, 0.5f);
+			card = Item("Card", 1, 0.5f);
+			On("Lock", 2.2f, 2.2f, c, "cardToLock", true);
+			c.card2 = Off(Play.Make("Card2", 2.2f, 2.2f));
+			c.man = Play.Make("Man", -1, 0);
+			c.beepAudio = c.listAudio = c.xeroxAudio = Audio();
+		});
+		Play.Tap(bag);
+		Play.Run(0.7f);
+		Play.Tap(c.katridj);
+		Play.Tap(card);
+		Play.Drag(card, new Vector3(2.2f, 2.2f));
+		Assert.False(c.card2.activeSelf);
+		Play.Drag(c.katridj, new Vector3(0, 1.5f));
+		Assert.Equal("num2", c.number.GetComponent<SpriteRenderer>().sprite.name);
+		Play.Drag(lists[0], new Vector3(0, 1.5f));
+		Play.Drag(lists[1], new Vector3(0, 1.5f));
+		Assert.Equal("num0", c.number.GetComponent<SpriteRenderer>().sprite.name);
+		Play.Run(5f);
+		Play.Drag(card, new Vector3(2.2f, 2.2f));
+		Assert.True(c.card2.activeSelf);
+		Play.Run(3.1f);
+		Assert.True(exit.isOpen);
+	}
 }
