@@ -417,4 +417,51 @@ public class Levels046_057Tests {
 		Play.Run(3.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level057_RowsTappedUntilTheImageIsWhole () {
+		Level057Controller c = null;
+		Exit exit = null;
+		GameObject[] img = new GameObject[3];
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Level<Level057Controller>();
+			c.arrImages = img;
+			float[] x = { 0.96f, 0.96f, 0, 0, 0.96f, 0 }, y = { 0, -0.96f, -0.96f, 0, 0, -0.96f };
+			for (int i = 0; i < 3; i++) {
+				img[i] = Play.Make("img" + i, x[i], y[i], typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Level057Image)).Under(c.gameObject);
+				img[i].GetComponent<SpriteRenderer>().sortingOrder = 1;
+				Off(Play.Make("collider", x[i], y[i], typeof(CircleCollider2D), typeof(Level057Collider))).Under(img[i]);
+				Play.Make("img" + i + "colz", x[i + 3], y[i + 3], typeof(CircleCollider2D)).Under(c.gameObject);
+			}
+			Play.Make("empty", 0, 0, typeof(BoxCollider2D)).Under(c.gameObject);
+			for (int i = 0; i < 4; i++) {
+				Play.Make("Border", i < 2 ? 2.88f * i - 0.96f : 0.48f, i < 2 ? -0.48f : 2.88f * i - 7.68f, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>().size = i < 2 ? new Vector2(0.9f, 1.9f) : new Vector2(1.9f, 0.9f);
+			}
+			foreach (GameObject g in new[] { img[0], img[1], img[2], GameObject.Find("empty") }) {
+				g.GetComponent<BoxCollider2D>().size = new Vector2(0.9f, 0.9f);
+			}
+			c.bigCollider = Off(Play.Make("bigKol", 0.48f, -0.48f, typeof(SpriteRenderer), typeof(BoxCollider2D)));
+			c.bigCollider.GetComponent<SpriteRenderer>().sortingOrder = 5;
+			c.bigCollider.GetComponent<BoxCollider2D>().size = new Vector2(2, 2);
+			c.finishImage1 = Play.Make("Finish1", 0, -2);
+			c.finishImage2 = Play.Make("Finish2", 1, -2);
+			c.magicAudio = c.clickAudio = Audio();
+		});
+		GameObject first = img[0];
+		Play.Tap(first);
+		Play.Run(0.6f);
+		Assert.True(first.GetComponent<Level057Image>().isTruePos);
+		Play.Tap(first);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(0.96f, 0), first.transform.position);
+		Assert.False(first.GetComponent<Level057Image>().isTruePos);
+		Play.Tap(first);
+		Play.Run(0.6f);
+		Play.Tap(img[1]);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(0.96f, 0), img[1].transform.position);
+		Play.Run(5f);
+		Assert.True(exit.isOpen);
+	}
 }
