@@ -48,8 +48,7 @@ public class Levels046_057Tests {
 				c.arrHexagons[i] = Play.Make("Hexagon" + i, 1.5f * i - 1.5f, 0, typeof(CircleCollider2D), typeof(Level046Hexagon)).Under(c.gameObject);
 			}
 			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
-			c.clickAudio = Audio();
-			c.magicAudio = Audio();
+			c.clickAudio = c.magicAudio = Audio();
 		});
 		Play.Run(0.1f);
 		GameObject h = c.arrHexagons[0];
@@ -117,8 +116,7 @@ public class Levels046_057Tests {
 				c.arrIcons[i] = Play.Make("Icon" + i, 1.5f * i - 1.5f, 0, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level048Icon));
 				c.arrIcons[i].GetComponent<Level048Icon>().trueColor = colors[i];
 			}
-			c.clickAudio = Audio();
-			c.magicAudio = Audio();
+			c.clickAudio = c.magicAudio = Audio();
 		});
 		Play.Run(0.1f);
 		Level048Icon first = c.arrIcons[0].GetComponent<Level048Icon>();
@@ -152,8 +150,7 @@ public class Levels046_057Tests {
 				hex[i].GetComponent<Level050Hex>().hexColor = i < 3 ? "red" : "blue";
 			}
 			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
-			c.clickAudio = Audio();
-			c.magicAudio = Audio();
+			c.clickAudio = c.magicAudio = Audio();
 		});
 		Play.Drag(hex[3], new Vector3(0, -3));
 		Assert.Equal(new Vector3(2.25f, -1.5f), hex[3].transform.position);
@@ -216,8 +213,7 @@ public class Levels046_057Tests {
 			}
 			c.arrRocks = new[] { red, blue };
 			c.bigCollider = Off(Play.Make("bigCollider", 0, 0));
-			c.clickAudio = Audio();
-			c.magicAudio = Audio();
+			c.clickAudio = c.magicAudio = Audio();
 		});
 		Play.Run(0.1f);
 		Play.Tap(red);
