@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class Levels073_100Tests {
+	static Inventory Bag () {
+		Inventory bag = Play.Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>();
+		bag.getEntity = new[] { Play.Make("Slot", -2, -4, typeof(InventorySlot)).Under(bag.gameObject).GetComponent<InventorySlot>() };
+		return bag;
+	}
+
+	static GameObject Lock (MonoBehaviour level) {
+		GameObject doorlock = Play.Make("Doorlock", -2, 2, typeof(BoxCollider2D), typeof(TouchListener));
+		doorlock.GetComponent<TouchListener>().Wire(level, "openDoor").isTouch = false;
+		return doorlock;
+	}
+
+	static GameObject Item (string name, float x, float y) {
+		GameObject item = Play.Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+		item.GetComponent<SpriteRenderer>().sortingOrder = 1;
+		return item;
+	}
+
+	[Fact]
+	public void Level073_TiltShowsNumberAndHidesPassword () {
+		GameObject password = null, number = null;
+		Play.Scene(() => {
+			Level073Toolbar bar = Play.Make("Toolbar", 0, 0, typeof(Level073Toolbar)).GetComponent<Level073Toolbar>();
+			bar.textPassword = password = Play.Make("Password", 0, 1);
+			bar.textNumber = number = Play.Make("Number", 0, 1);
+		});
+		Input.acceleration = new Vector3(0, 0.4f, -0.9f);
+		Play.Run(1);
+		Assert.Equal(0, number.transform.localScale.y);
+		Assert.Equal(1, password.transform.localScale.y);
+		Input.acceleration = new Vector3(0, 0.9f, -0.4f);
+		Play.Run(0.5f);
+		Assert.Equal(1, number.transform.localScale.y);
+		Assert.Equal(0, password.transform.localScale.y);
+	}
+
+	[Fact]
+	public void Level075_MatchLightsGasIceMeltsKeyOpensDoor () {
+		Exit exit = null;
+		GameObject box = null, match = null, fire = null, fireGas = null, ice = null, key = null, doorlock = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			Level075Controller level = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level075Controller)).GetComponent<Level075Controller>();
+			doorlock = level.doorlock = Lock(level);
+			box = Play.Make("Matches", 2, -3, typeof(BoxCollider2D), typeof(TouchListener));
+			box.GetComponent<TouchListener>().Wire(level, "matchesToBottom", box);
+			match = level.match = Play.Make("Match", 0, -1, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Match));
+			GameObject head = Play.Make("MatchHead", 0, -0.6f, typeof(BoxCollider2D), typeof(Level075MatchCol)).Under(match);
+			head.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+			fire = Play.Make("Fire", 0, -0.5f).Under(match);
+			GameObject sparks = Play.Make("Sparks", 0, -0.6f).Under(match);
+			fireGas = Play.Make("FireGas", 2, 0.4f, typeof(BoxCollider2D));
+			Level075Match m = match.GetComponent<Level075Match>();
+			m.sparks = sparks;
+			m.fire = fire;
+			m.matchCollider = head;
+			Level075MatchCol col = head.GetComponent<Level075MatchCol>();
+			col.sparks = sparks;
+			col.fireMatch = fire;
+			col.fireGas = fireGas;
+			col.match = match;
+			Play.Make("matchCol", -2, -0.6f, typeof(BoxCollider2D));
+			Play.Make("gasCollider", 2, -0.6f, typeof(BoxCollider2D));
+			ice = Play.Make("Ice", 0, 2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Ice));
+			key = Item("key", 0, 2).Under(ice);
+			key.GetComponent<BoxCollider2D>().enabled = false;
+			foreach (GameObject hidden in new[] { fire, sparks, fireGas, match }) {
+				hidden.SetActive(false);
+			}
+		});
+		Play.Tap(box);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(1.05f, -1.34f, 0), box.transform.position);
+		Play.Drag(match, new Vector3(2, -1, 0));
+		Assert.False(fireGas.activeSelf);
+		Play.Run(0.3f);
+		Play.Press(match.transform.position);
+		Play.Move(new Vector3(-2, -1, 0));
+		Play.Move(new Vector3(-2.3f, -1, 0), 3);
+		Play.Release();
+		Play.Run(0.5f);
+		Assert.True(fire.activeSelf);
+		Play.Drag(match, new Vector3(2, -1, 0));
+		Assert.True(fireGas.activeSelf);
+		Assert.False(match.activeSelf);
+		Play.Drag(ice, fireGas.transform.position);
+		Play.Run(1.1f);
+		Play.Tap(key);
+		Play.Drag(key, doorlock.transform.position);
+		Assert.False(doorlock.activeSelf);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level090_WeightsStartClockBirdBringsKey () {
+		Exit exit = null;
+		GameObject clock = null, key = null, doorlock = null, icon = null;
+		Level090Controller level = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level090Controller));
+			level = items.GetComponent<Level090Controller>();
+			level.clickAudio = items.AddComponent<AudioSource>();
+			doorlock = level.doorlock = Lock(level);
+			icon = Play.Make("ClockIcon", 2, 0, typeof(BoxCollider2D), typeof(TouchListener));
+			icon.GetComponent<TouchListener>().Wire(level, "showClock");
+			clock = level.clockContainer = Play.Make("Clock", 0, 0);
+			level.leftPozunok = Play.Make("WeightLeft", -1, 0).Under(clock);
+			level.rightPolzunok = Play.Make("WeightRight", 1, 0).Under(clock);
+			level.mayatnik = Play.Make("Pendulum", 0, -1, typeof(Animator)).Under(clock);
+			level.littleMayatnik = Play.Make("LittlePendulum", 0, 1, typeof(Animator)).Under(clock);
+			level.clockDoor = Play.Make("ClockDoor", 0, 2, typeof(Animator)).Under(clock);
+			level.bird = Play.Make("Bird", 0, 2).Under(clock);
+			key = Item("Key", 0, 2).Under(level.bird);
+			key.GetComponent<Entity>().Wire(level, "clickToKey");
+			foreach (GameObject a in new[] { level.mayatnik, level.littleMayatnik, level.clockDoor }) {
+				a.GetComponent<Animator>().enabled = false;
+			}
+			level.bird.SetActive(false);
+			clock.SetActive(false);
+		});
+		Play.Tap(icon);
+		Assert.True(clock.activeSelf);
+		level.swipePolzunok();
+		Play.Run(2.1f);
+		Assert.Equal(-0.7f, level.leftPozunok.transform.position.y, 4);
+		Assert.True(level.clockDoor.GetComponent<Animator>().enabled);
+		Play.Tap(key);
+		Assert.False(clock.activeSelf);
+		Play.Drag(key, doorlock.transform.position);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level091_BallSlidesOverDiamonds () {
+		Exit exit = null;
+		GameObject ball = null, swipe = null;
+		GameObject[] diamonds = null;
+		Level091Controller level = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level091Controller));
+			level = desk.GetComponent<Level091Controller>();
+			level.magicAudio = desk.AddComponent<AudioSource>();
+			level.swipeAudio = desk.AddComponent<AudioSource>();
+			level.moveDistance = 1;
+			swipe = level.swipeCollider = Play.Make("SwipeCollider", 0, 0, typeof(BoxCollider2D));
+			diamonds = level.arrDiamonds = new[] { Play.Make("lunka1", 0, 0, typeof(BoxCollider2D)), Play.Make("lunka2", 1, 2, typeof(BoxCollider2D)) };
+			Play.Make("orangeSquare1", 0, 3, typeof(BoxCollider2D));
+			Play.Make("orangeSquare2", 3, 2, typeof(BoxCollider2D));
+			ball = level.ball = Play.Make("Ball", 0, -2, typeof(CircleCollider2D), typeof(Level091Ball));
+			ball.GetComponent<CircleCollider2D>().radius = 0.4f;
+			GameObject probe = Play.Make("BallCollider", 0, -2, typeof(BoxCollider2D), typeof(Level091BallCollider)).Under(ball);
+			probe.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 10);
+			probe.GetComponent<BoxCollider2D>().offset = new Vector2(0, 5);
+			probe.SetActive(false);
+			ball.GetComponent<Level091Ball>().ballCollider = probe;
+		});
+		Play.Run(0.1f);
+		level.swipeLeft();
+		Play.Run(0.3f);
+		Assert.Equal(new Vector3(0, -2, 0), ball.transform.position);
+		Assert.True(swipe.activeSelf);
+		level.swipeTop();
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(0, 2, 0), ball.transform.position);
+		level.swipeRight();
+		Play.Run(0.6f);
+		Assert.False(diamonds[0].activeSelf || diamonds[1].activeSelf);
+		Play.Run(3);
+		Assert.False(swipe.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level092_OpenDoorFlattensHouses () {
+		Exit exit = null;
+		GameObject[] houses = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Level092Controller level = Play.Make("Items", 0, 0, typeof(Level092Controller)).GetComponent<Level092Controller>();
+			houses = new[] { level.dom1 = Play.Make("Dom1", -2, 0), level.dom2 = Play.Make("Dom2", 0, 0), level.dom3 = Play.Make("Dom3", 2, 0) };
+			exit.Wire(level, "onOpenDoor");
+		});
+		Play.Run(1);
+		Assert.Equal(Vector3.one, houses[0].transform.localScale);
+		exit.open();
+		Play.Run(0.5f);
+		Assert.True(exit.isOpen);
+		Assert.All(houses, h => Assert.Equal(new Vector3(0, 1, 0), h.transform.localScale));
+	}
+
+	[Fact]
+	public void Level093_UmbrellaInBucketCleanerFetchesKey () {
+		Exit exit = null;
+		GameObject cleaner = null, umbrella = null, key = null, big = null, keyItem = null, doorlock = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			Level093Controller level = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level093Controller)).GetComponent<Level093Controller>();
+			doorlock = level.doorlock = Lock(level);
+			cleaner = level.cleaner = Play.Make("Cleaner", -2, -2, typeof(Animator), typeof(PolygonCollider2D), typeof(Level093CleverCleaner));
+			umbrella = Play.Make("Umbrella", 0, -2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level093Umbrella));
+			umbrella.GetComponent<Level093Umbrella>().umbrellaPart = Play.Make("UmbrellaPart", 2, 0.5f);
+			umbrella.GetComponent<Level093Umbrella>().umbrellaPart.SetActive(false);
+			Play.Make("Bucket", 2, 0, typeof(BoxCollider2D));
+			key = Play.Make("key", 2, -2, typeof(BoxCollider2D));
+			big = level.cleanerBig = Play.Make("CleanerBig", 0, 1);
+			keyItem = Item("Key", 0, 1).Under(big);
+			keyItem.GetComponent<Entity>().Wire(level, "clickToKey");
+			big.SetActive(false);
+			Level093CleverCleaner c = cleaner.GetComponent<Level093CleverCleaner>();
+			c.umbrella = umbrella;
+			c.key = key;
+			c.clenerBig = big;
+		});
+		Animator route = cleaner.GetComponent<Animator>();
+		Play.Tap(cleaner);
+		Play.Drag(umbrella, new Vector3(2, 0, 0));
+		Assert.False(umbrella.activeSelf);
+		Play.Tap(cleaner);
+		Assert.Equal(new List<string> { "start" }, route.triggers);
+		Play.Run(9);
+		Play.Tap(cleaner);
+		Assert.Equal("toKey", route.triggers[1]);
+		cleaner.transform.position = key.transform.position;
+		Play.Run(0.1f);
+		Assert.False(key.activeSelf);
+		Play.Tap(cleaner);
+		Assert.True(big.activeSelf);
+		Play.Tap(keyItem);
+		Assert.False(big.activeSelf || cleaner.GetComponent<PolygonCollider2D>().enabled);
+		Play.Drag(keyItem, doorlock.transform.position);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+}
