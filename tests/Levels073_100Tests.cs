@@ -244,4 +244,116 @@ public class Levels073_100Tests {
 		Play.Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level094_MainBlockReachesExitFreesKey () {
+		Exit exit = null;
+		GameObject main = null, block = null, key = null, doorlock = null;
+		Level094Contoller level = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			Bag();
+			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level094Contoller));
+			level = items.GetComponent<Level094Contoller>();
+			level.magicAudio = items.AddComponent<AudioSource>();
+			level.swipeAudio = items.AddComponent<AudioSource>();
+			doorlock = level.doorlock = Lock(level);
+			main = level.mainBlock = Play.Make("ButtonMain", 0, 0, typeof(BoxCollider2D), typeof(Level094Button));
+			block = Play.Make("Button1", 0.68f, 0, typeof(BoxCollider2D), typeof(Level094Button));
+			level.arrBlocks = new[] { main, block };
+			foreach (GameObject b in new[] { main, block, Play.Make("exit", 1.36f, 0, typeof(BoxCollider2D)) }) {
+				b.GetComponent<BoxCollider2D>().size = new Vector2(0.6f, 0.6f);
+			}
+			Play.Make("keyContainer", 0, 0);
+			key = level.key = Item("Key", 1.36f, 1.5f);
+			key.GetComponent<BoxCollider2D>().enabled = false;
+		});
+		level.swipeRight(main);
+		Play.Run(0.3f);
+		Assert.Equal(Vector3.zero, main.transform.position);
+		level.swipeBottom(block);
+		Play.Run(0.3f);
+		level.swipeRight(main);
+		Play.Run(0.3f);
+		level.swipeRight(main);
+		Play.Run(1.5f);
+		Assert.Equal(-1.4f, key.transform.position.y, 4);
+		Play.Tap(key);
+		Play.Drag(key, doorlock.transform.position);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level095_OneStrokeLoopOfAlternatingSigns () {
+		Exit exit = null;
+		GameObject main = null;
+		Level095Point[] points = new Level095Point[4];
+		Level095Controller level = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level095Controller));
+			level = desk.GetComponent<Level095Controller>();
+			level.magicAudio = level.clickAudio = desk.AddComponent<AudioSource>();
+			level.dontClickColider = Play.Make("DontClick", 0, 0);
+			main = level.mainColider = Play.Make("MainCollider", 0, 0);
+			GameObject handle = Play.Make("colliderMain", 0, -3, typeof(BoxCollider2D), typeof(Level095Collider));
+			handle.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+			string[] names = { "plus1", "minuse2", "plus3", "minuse4" };
+			for (int i = 0; i < 4; i++) {
+				GameObject p = Play.Make(names[i], i % 3 == 0 ? -1 : 1, i < 2 ? -1 : 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level095Point));
+				p.GetComponent<CircleCollider2D>().radius = 0.2f;
+				p.GetComponent<SpriteRenderer>().sortingOrder = 1;
+				points[i] = p.GetComponent<Level095Point>();
+				points[i].colliderMain = handle;
+				points[i].ln1 = Play.Make("line" + (i + 1), p.transform.position.x, p.transform.position.y, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(p).GetComponent<LineRenderer>();
+				points[i].ln1.positionCount = 2;
+			}
+			level.arrCircles = Array.ConvertAll(points, p => p.gameObject);
+		});
+		level.updatePointsInStart();
+		Play.Run(1.1f);
+		Assert.False(level.dontClickColider.activeSelf);
+		Play.Press(points[0].transform.position);
+		Play.Move(points[2].transform.position);
+		Assert.True(points[0].isLn1Active && !points[0].isUsed && !points[2].isLn1Active);
+		foreach (int i in new[] { 1, 2, 3, 0 }) {
+			Play.Move(points[i].transform.position);
+		}
+		Play.Release();
+		Assert.False(main.activeSelf);
+		Play.Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level096_BoxOnGoalCell () {
+		Exit exit = null;
+		GameObject box = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level096Controller));
+			Level096Controller level = desk.GetComponent<Level096Controller>();
+			level.magicAudio = level.clickAudio = desk.AddComponent<AudioSource>();
+			box = Play.Make("box03", 0, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level096Box));
+			box.transform.position = new Vector3(0, -2, -1);
+			box.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
+			level.arrBoxes = new[] { box };
+			level.arrCells = new[] { Play.Make("cell01_1", -1, 0, typeof(BoxCollider2D), typeof(Level096Cell)), Play.Make("cell01_2", 1, 0, typeof(BoxCollider2D), typeof(Level096Cell)) };
+			level.arrColliders = new[] { Play.Make("goal", 1, 0, typeof(BoxCollider2D), typeof(Level096Colliders)).GetComponent<Level096Colliders>() };
+			foreach (GameObject c in level.arrCells) {
+				c.GetComponent<BoxCollider2D>().size = new Vector2(0.9f, 0.9f);
+			}
+		});
+		Play.Run(0.1f);
+		Play.Drag(box, new Vector3(-1, 0, 0));
+		Play.Run(1.5f);
+		Assert.Equal(new Vector3(-1, 0, -1), box.transform.position);
+		Assert.True(box.GetComponent<BoxCollider2D>().enabled);
+		Play.Drag(box, new Vector3(1, 0, 0));
+		Play.Run(0.3f);
+		Assert.False(box.GetComponent<BoxCollider2D>().enabled);
+		Play.Run(3.2f);
+		Assert.True(exit.isOpen);
+	}
 }
