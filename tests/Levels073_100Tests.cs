@@ -356,4 +356,95 @@ public class Levels073_100Tests {
 		Play.Run(3.2f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level097_TwelveBouncesOnMatchingColours () {
+		Exit exit = null;
+		GameObject ball = null, left = null;
+		UILabel score = null;
+		string[] names = { "red", "blue", "orange", "pink", "green", "yellow" };
+		List<Color> colors = new List<Color> { Color.red, new Color(0, 0, 1, 1), new Color(1, 0.5f, 0, 1), new Color(1, 0.7f, 0.8f, 1), Color.green, new Color(1, 1, 0, 1) };
+		Action build = () => {
+			exit = Play.Door();
+			Play.Make("ScenesManager", 0, 0, typeof(ScenesManager), typeof(RestartLevel));
+			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level097Controller));
+			Level097Controller level = items.GetComponent<Level097Controller>();
+			level.clickAudio = items.AddComponent<AudioSource>();
+			level.colorWheel = Play.Make("ColorWheel", 0, -3);
+			for (int k = 0; k < 6; k++) {
+				double a = (90 + 60 * k) * Math.PI / 180;
+				Play.Make("color" + names[k], (float)Math.Cos(a), -3 + (float)Math.Sin(a), typeof(BoxCollider2D)).Under(level.colorWheel).GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+			}
+			left = Play.Make("Left", -2, -4.5f, typeof(BoxCollider2D), typeof(TouchListener));
+			left.GetComponent<TouchListener>().Wire(level, "clickToLeft");
+			ball = Play.Make("Ball", 0, 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(AudioSource), typeof(Level097Ball));
+			ball.GetComponent<CircleCollider2D>().radius = 0.3f;
+			ball.GetComponent<SpriteRenderer>().color = Color.red;
+			Level097Ball b = ball.GetComponent<Level097Ball>();
+			b.colors = colors;
+			b.magicAudio = b.errorAudio = b.springAudio = ball.GetComponent<AudioSource>();
+			b.scoreText = score = Play.Make("Score", 0, 3, typeof(UILabel)).GetComponent<UILabel>();
+			score.text = "12";
+		};
+		Play.Scene(build);
+		Play.Tap(left);
+		Play.Run(1.3f);
+		Assert.Equal("12", score.text);
+		Play.Run(0.5f);
+		Assert.True(ball == null);
+		Play.Scene(build);
+		int turns = 0;
+		for (int hit = 11; hit >= 0; hit--) {
+			for (int k = colors.IndexOf(ball.GetComponent<SpriteRenderer>().color); (k + turns) % 6 != 0; turns++) {
+				Play.Tap(left);
+			}
+			for (int t = 0; t < 100 && score.text != "" + hit; t++) {
+				Host.Step();
+			}
+			Play.Run(0.3f);
+		}
+		Assert.False(ball.activeSelf);
+		Play.Run(2.5f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level100_MergeTo256OrFillTheBoard () {
+		Exit exit = null;
+		GameObject menu = null;
+		Level100Controller level = null;
+		Action<Func<int, int>> board = value => Play.Scene(() => {
+			exit = Play.Door();
+			menu = Play.Make("Menu", 0, 0);
+			menu.SetActive(false);
+			Play.Make("Settings", 2, 4, typeof(Settings)).GetComponent<Settings>().menu = menu;
+			GameObject desk = Play.Make("Desk", 0, 0, typeof(BoxCollider2D), typeof(AudioSource), typeof(Level100Controller));
+			level = desk.GetComponent<Level100Controller>();
+			level.finishAudio = level.clickAudio = level.errorAudio = desk.AddComponent<AudioSource>();
+			level.arrColor = new Color[11];
+			level.arrCell = new CellLevel100[25];
+			for (int i = 0; i < 25; i++) {
+				CellLevel100 cell = level.arrCell[i] = Play.Make("Cell" + i, i % 5 - 2, 2 - i / 5, typeof(CellLevel100)).Under(desk).GetComponent<CellLevel100>();
+				cell.square = Play.Make("Square", 0, 0, typeof(SpriteRenderer)).Under(cell.gameObject);
+				cell.label = Play.Make("Label", 0, 0, typeof(UILabel)).Under(cell.gameObject).GetComponent<UILabel>();
+				cell.value = value(i);
+			}
+		});
+		int[] top = { 8, 8, 4, 2, 4 };
+		board(i => i < 5 ? top[i] : (i / 5 + i % 5) % 2 == 0 ? 32 : 64);
+		Play.Run(0.6f);
+		Assert.False(menu.activeSelf);
+		level.goLeft();
+		Play.Run(0.2f);
+		Assert.Equal(2, level.arrCell[4].value);
+		Assert.True(menu.activeSelf);
+		board(i => i < 2 ? 128 : 0);
+		Play.Run(0.6f);
+		level.goLeft();
+		Assert.Equal(256, level.arrCell[0].value);
+		Play.Run(3.4f);
+		Assert.False(exit.isOpen);
+		Play.Run(0.2f);
+		Assert.True(exit.isOpen);
+	}
 }
