@@ -156,6 +156,15 @@ public class EventDelegate {
 		this.parameters = parameters;
 	}
 
+	/// <summary>
+	/// A copy for a copied tree: a target or argument inside the tree points at its copy.
+	/// </summary>
+	internal EventDelegate Copy (Dictionary<object, object> map) {
+		object t;
+		return new EventDelegate(map.TryGetValue(target, out t) ? (MonoBehaviour)t : target, methodName,
+			parameters.Select(p => p != null && map.TryGetValue(p, out t) ? t : p).ToArray());
+	}
+
 	public void Execute () {
 		MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 			.First(m => m.Name == methodName && m.GetParameters().Length == parameters.Length);

@@ -94,6 +94,9 @@ namespace UnityEngine {
 			for (int i = 0; i < list.Count; i++) {
 				object mapped;
 				object v = list[i] != null && map.TryGetValue(list[i], out mapped) ? mapped : list[i];
+				if (v is EventDelegate) {
+					v = ((EventDelegate)v).Copy(map);
+				}
 				if (list is Array) {
 					copy[i] = v;
 				} else {

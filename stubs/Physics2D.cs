@@ -16,6 +16,20 @@ namespace UnityEngine {
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
 
 		/// <summary>
+		/// The Rigidbody2D on this object or the nearest parent holding one.
+		/// </summary>
+		public Rigidbody2D attachedRigidbody {
+			get {
+				for (Transform t = transform; t != null; t = t.parent) {
+					if (t.GetComponent<Rigidbody2D>() != null) {
+						return t.GetComponent<Rigidbody2D>();
+					}
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// World bounds: the shape's corners, moved by the offset, through the object's transform.
 		/// </summary>
 		internal Bounds WorldBounds () {
@@ -107,7 +121,8 @@ namespace UnityEngine {
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
-					if (live[i].gameObject != live[j].gameObject && Overlap(bounds[live[i]], bounds[live[j]])) {
+					Rigidbody2D body = live[i].attachedRigidbody;
+					if (live[i].gameObject != live[j].gameObject && (body == null || body != live[j].attachedRigidbody) && Overlap(bounds[live[i]], bounds[live[j]])) {
 						now.Add(Tuple.Create(live[i], live[j]));
 					}
 				}
@@ -118,8 +133,8 @@ namespace UnityEngine {
 			foreach (Tuple<Collider2D, Collider2D> pair in now.Where(p => !contacts.Contains(p)).ToList()) {
 				if (pair.Item1.Live && pair.Item2.Live) {
 					contacts.Add(pair);
-					pair.Item1.gameObject.SendMessage("OnTriggerEnter2D", pair.Item2, SendMessageOptions.DontRequireReceiver);
-					pair.Item2.gameObject.SendMessage("OnTriggerEnter2D", pair.Item1, SendMessageOptions.DontRequireReceiver);
+					Send(pair.Item1, "OnTriggerEnter2D", pair.Item2);
+					Send(pair.Item2, "OnTriggerEnter2D", pair.Item1);
 				}
 			}
 		}
@@ -137,8 +152,19 @@ namespace UnityEngine {
 
 		static void End (Tuple<Collider2D, Collider2D> pair) {
 			if (contacts.Remove(pair)) {
-				pair.Item1.gameObject.SendMessage("OnTriggerExit2D", pair.Item2, SendMessageOptions.DontRequireReceiver);
-				pair.Item2.gameObject.SendMessage("OnTriggerExit2D", pair.Item1, SendMessageOptions.DontRequireReceiver);
+				Send(pair.Item1, "OnTriggerExit2D", pair.Item2);
+				Send(pair.Item2, "OnTriggerExit2D", pair.Item1);
+			}
+		}
+
+		/// <summary>
+		/// To the collider's object, and to its Rigidbody2D's object when that is a parent.
+		/// </summary>
+		static void Send (Collider2D to, string message, Collider2D other) {
+			to.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+			Rigidbody2D body = to.attachedRigidbody;
+			if (body != null && body.gameObject != to.gameObject) {
+				body.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}
