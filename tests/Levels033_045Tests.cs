@@ -256,4 +256,97 @@ public class Levels033_045Tests {
 		Play.Run(3.3f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level042_SoapsSwappedOntoTheirDishes () {
+		Level042Controller c = null;
+		Exit exit = null;
+		GameObject[] soaps = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Controller<Level042Controller>();
+			c.magicAudio = c.clickAudio = c.swipeAudio = c.GetComponent<AudioSource>();
+			c.bigCollider = Off(Box("bigCollider", 0, 0, 6));
+			string[] colors = { "red", "blue", "green" };
+			float[] xs = { 0, 1, 0 }, ys = { 0, 0, 2 };
+			for (int i = 0; i < 3; i++) {
+				Box("SoapDish_" + colors[i], xs[i], ys[i], 0.8f, typeof(Level042SoapDish)).GetComponent<Level042SoapDish>().trueSoupColor = colors[i];
+			}
+			soaps = c.arrSoaps = new[] { Box("soap_red", 1, 0, 0.8f, typeof(SpriteRenderer), typeof(Level042Soap)),
+				Box("soap_blue", 0, 0, 0.8f, typeof(SpriteRenderer), typeof(Level042Soap)), Box("soap_green", 0, 2, 0.8f, typeof(SpriteRenderer), typeof(Level042Soap)) };
+			foreach (GameObject soap in soaps) {
+				soap.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			}
+		});
+		Play.Tap(soaps[0]);
+		Play.Tap(soaps[2]);
+		Play.Run(1);
+		Assert.True(soaps[2].GetComponent<SpriteRenderer>().color == Color.white);
+		Assert.False(soaps[0].GetComponent<SpriteRenderer>().color == Color.white);
+		Assert.True(soaps[0].transform.position == new Vector3(1, 0, 0));
+		Play.Tap(soaps[1]);
+		Play.Run(3.9f);
+		Assert.True(soaps.All(s => s.GetComponent<Level042Soap>().isTruePos));
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level044_TilesOfOneTurnSwapIntoPlace () {
+		Level044Controller c = null;
+		Exit exit = null;
+		GameObject[] tiles = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Controller<Level044Controller>();
+			c.magicAudio = c.clickAudio = c.errorAudio = c.GetComponent<AudioSource>();
+			c.bigCollider = Off(Box("bigCollider", 0, 0, 6));
+			float[] xs = { 0, 1, 0 }, ys = { 0, 0, 2 };
+			for (int i = 0; i < 3; i++) {
+				Box("slot_t" + i, xs[i], ys[i], 0.8f);
+			}
+			tiles = c.arrTriengles = new[] { Box("t0", 1, 0, 0.8f, typeof(SpriteRenderer), typeof(Level044Tile)),
+				Box("t1", 0, 0, 0.8f, typeof(SpriteRenderer), typeof(Level044Tile)), Box("t2", 0, 2, 0.8f, typeof(SpriteRenderer), typeof(Level044Tile)) };
+			tiles[2].transform.rotation = Quaternion.Euler(0, 0, 90);
+			foreach (GameObject tile in tiles) {
+				tile.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			}
+		});
+		Play.Tap(tiles[0]);
+		Play.Tap(tiles[2]);
+		Play.Run(1);
+		Assert.True(tiles[0].GetComponent<SpriteRenderer>().color == Color.white);
+		Assert.True(tiles[0].transform.position == new Vector3(1, 0, 0));
+		Play.Tap(tiles[0]);
+		Play.Tap(tiles[1]);
+		Play.Run(4.2f);
+		Assert.True(tiles.All(t => t.GetComponent<Level044Tile>().isTruePos));
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level045_PieceDroppedOnTheDesk () {
+		Level045Controller c = null;
+		Exit exit = null;
+		GameObject piece = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Controller<Level045Controller>();
+			c.magicAudio = c.clickAudio = c.touchAudio = c.GetComponent<AudioSource>();
+			c.bigCollider = Off(Box("bigCollider", 0, 0, 6));
+			Box("col1", 0, 1, 1);
+			Box("Collider_1", 1, 1, 1);
+			piece = Box("Detail1", -1.5f, -2, 0.8f, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(DragListener), typeof(Level045Detail));
+			piece.GetComponent<Rigidbody2D>().isKinematic = true;
+			Off(Box("topCollider", -1.5f, -2, 0.2f, typeof(Level045TopCollider)).Under(piece));
+			c.details = new[] { piece };
+		});
+		Play.Drag(piece, new Vector3(0.5f, 1, 0));
+		Play.Run(0.5f);
+		Assert.True(piece.transform.position == new Vector3(-1.5f, -2, 0));
+		Assert.False(piece.GetComponent<Level045Detail>().isCollisedWithDesk);
+		Play.Drag(piece, new Vector3(0, 1, 0));
+		Play.Run(3.5f);
+		Assert.True(piece.transform.position == new Vector3(0, 1, 0));
+		Assert.True(exit.isOpen);
+	}
 }
