@@ -291,6 +291,54 @@ public class Levels033_045Tests {
 	}
 
 	[Fact]
+	public void Level043_BallFillsEveryHexagon () {
+		Level043Controller c = null;
+		Exit exit = null;
+		GameObject desk = null;
+		GameObject[] arrows = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Controller<Level043Controller>();
+			c.magicAudio = c.clickAudio = c.breakAudio = c.swipeAudio = c.GetComponent<AudioSource>();
+			c.figura = Box("hexagon", 10, 10, 0.36f, typeof(SpriteRenderer), typeof(Level043Hexagon));
+			c.hexagonContainer = Off(Play.Make("hexagons", 0, 0));
+			c.emptyBall = Off(Play.Make("emptyBall", 10, 10));
+			c.blackCircle = Play.Make("blackCircle", 10, 10);
+			c.ball = Play.Make("ball", 0, 0, typeof(Rigidbody2D), typeof(Level043Ball));
+			c.ball.GetComponent<Rigidbody2D>().isKinematic = true;
+			c.colliderContainer = Play.Make("colliderContainer", 0, 0).Under(c.ball);
+			c.ballCollider = c.ball.GetComponent<Level043Ball>().ballCollider = Box("ballCollider", 0, 0, 0.1f).Under(c.colliderContainer);
+			float[] dx = { 0.51f, -0.51f, 0.255f, -0.255f, 0.255f, -0.255f }, dy = { 0, 0, 0.38f, 0.38f, -0.38f, -0.38f };
+			arrows = c.arrArrows = Enumerable.Range(0, 6).Select(i => Box("arrow", dx[i], dy[i], 0.2f, typeof(SpriteRenderer), typeof(Animator), typeof(Level043Arrow)).Under(c.ball)).ToArray();
+			for (int i = 0; i < 6; i++) {
+				arrows[i].transform.rotation = Quaternion.Euler(0, 0, (float)(Math.Atan2(-dy[i], -dx[i]) * 180 / Math.PI));
+				arrows[i].GetComponent<SpriteRenderer>().sortingOrder = 2;
+			}
+			Off(c.ball);
+			float[] rowX = { -1.84f, -2.1f, -1.84f, -1.58f }, rowY = { 1.38f, 1, 0.62f, 0.24f };
+			int[] rowN = { 8, 9, 8, 7 };
+			for (int r = 0; r < 4; r++) {
+				Box("break", rowX[r] - 0.51f, rowY[r], 0.36f);
+				Box("break", rowX[r] + 0.51f * rowN[r], rowY[r], 0.36f);
+			}
+			c.mainBallHexName = "hexagon26";
+			c.blackCirclePos = Enumerable.Range(0, 61).Where(i => i < 26 || i > 42).ToArray();
+			desk = c.desk2 = Box("desk2", 0, -3, 1, typeof(TouchListener));
+			desk.GetComponent<TouchListener>().Wire(c, "scaleMinigame");
+		});
+		Play.Tap(desk);
+		Play.Run(0.6f);
+		foreach (int i in new[] { 0, 5, 1 }) {
+			Play.Tap(arrows[i]);
+			Play.Run(0.6f);
+			Assert.False(arrows[0].activeSelf);
+		}
+		Assert.True(c.ball.transform.position == GameObject.Find("hexagon35").transform.position);
+		Play.Run(3.4f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
 	public void Level044_TilesOfOneTurnSwapIntoPlace () {
 		Level044Controller c = null;
 		Exit exit = null;
