@@ -1,0 +1,77 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Levels023_032Tests {
+	/// <summary>
+	/// The scene's touch-down wiring (a held stick), which TouchListener, running on release, lacks.
+	/// </summary>
+	class Down : EventListener {
+		void OnTouchDown () { executeEvents(); }
+	}
+
+	static GameObject Off (GameObject go) {
+		go.SetActive(false);
+		return go;
+	}
+
+	static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, params object[] args) {
+		return Play.Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(level, method, args);
+	}
+
+	static Inventory Bag (int slots) {
+		Inventory inv = Play.Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>();
+		inv.getEntity = Enumerable.Range(0, slots).Select(i => Play.Make("Slot", i - 2, -4, typeof(InventorySlot)).GetComponent<InventorySlot>()).ToArray();
+		return inv;
+	}
+
+	[Fact]
+	public void Level023_LockThiefUmbrella () {
+		Level023Controller c = null;
+		Exit exit = null;
+		TouchListener lck = null, shelf = null, half = null;
+		GameObject umbrella = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level023Controller)).GetComponent<Level023Controller>();
+			c.gudokAudio = c.gameObject.AddComponent<AudioSource>();
+			c.sirenaAudio = c.gameObject.AddComponent<AudioSource>();
+			c.manCryAudio = c.gameObject.AddComponent<AudioSource>();
+			Bag(1);
+			c.balls = Off(Play.Make("Balls", 1, -2.5f));
+			c.birds = Off(Play.Make("Birds", 0, 0));
+			c.doorlock = Play.Make("Doorlock", 1, 4);
+			c.triefNormal = Play.Make("Trief", 2, 1);
+			TouchListener thief = Button("TriefKilled", 0, -1, c, "umbrellaToTrief");
+			thief.isTouch = false;
+			c.triefKilled = Off(thief.gameObject);
+			c.triefKilled.AddComponent<AudioSource>();
+			lck = Button("Lock", 0, 2.5f, c, "onOpenDoor");
+			lck.isTouch = false;
+			c.lockCollider = lck.gameObject;
+			shelf = Button("Shelf", 2, -2, c, "showBalls");
+			half = Button("UmbrellaHalf", -2, 1, c, "showUmbrella");
+			half.gameObject.AddComponent<SpriteRenderer>().sortingOrder = 3;
+			c.umbrellaHalf = half.gameObject;
+			umbrella = c.umbrella = Play.Make("Umbrella", -2, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+			umbrella.GetComponent<SpriteRenderer>().enabled = false;
+			umbrella.GetComponent<SpriteRenderer>().sortingOrder = 2;
+		});
+		Play.Tap(lck.gameObject);
+		Play.Run(5.1f);
+		Assert.False(c.triefKilled.activeSelf);
+
+		Play.Tap(shelf.gameObject);
+		Play.Tap(lck.gameObject);
+		Play.Run(5.1f);
+		Assert.True(c.triefKilled.activeSelf);
+		Play.Tap(half.gameObject);
+		Play.Tap(umbrella);
+		Play.Drag(umbrella, c.triefKilled.transform.position);
+		Assert.True(c.birds.activeSelf);
+		Play.Run(3.1f);
+		Assert.False(umbrella);
+		Assert.False(c.doorlock.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+}
