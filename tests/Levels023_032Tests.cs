@@ -74,4 +74,50 @@ public class Levels023_032Tests {
 		Assert.False(c.doorlock.activeSelf);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level024_MiniGolfPowerMeter () {
+		Level024Controller c = null;
+		Exit exit = null;
+		GameObject ball = null, stick = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level024Controller)).GetComponent<Level024Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.cup = Button("Cup", -2, 2.5f, c, "cupToBottom").gameObject;
+			c.cupBottom = Off(Play.Make("CupBottom", -2, 2.5f));
+			c.ballInCup = Off(Button("BallInCup", -2, 2, c, "showBall").gameObject);
+			c.hockeyStick = Button("HockeyStick", 2, 2, c, "hockeyStickToInventory").gameObject;
+			ball = c.ball = Play.Make("Ball", -2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Level024Ball));
+			Off(Play.Make("flyBall", -2, -1)).Under(ball);
+			stick = c.hockeyStickLeft = Button("HockeyStickLeft", -3, -1, c, "onStickTouchUp").Wire(c, "showHockeyStickLeft").gameObject;
+			stick.AddComponent<Down>().Wire(c, "onStickTouchDown");
+			foreach (GameObject go in new[] { ball, stick, c.hockeyStick }) {
+				go.Add<SpriteRenderer>().enabled = false;
+			}
+			c.hp = Play.Make("Hp", 2.5f, 1).Under(Play.Make("Meter", 2.5f, 1));
+			c.hole = Play.Make("hole", -0.68f, -1, typeof(BoxCollider2D));
+			c.hole.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+		});
+		Play.Tap(c.cup);
+		Play.Run(0.8f);
+		Play.Tap(c.ballInCup);
+		Play.Tap(c.hockeyStick);
+		Play.Tap(stick);
+		Assert.True(stick.GetComponent<SpriteRenderer>().enabled);
+
+		Play.Tap(stick);
+		Play.Run(0.7f);
+		Assert.Equal(-2f, ball.transform.position.x);
+		Assert.True(stick.GetComponent<BoxCollider2D>().enabled);
+
+		Play.Press(stick.transform.position);
+		Play.Run(0.44f);
+		Play.Release();
+		Play.Run(0.7f);
+		Assert.True(ball.GetComponent<Level024Ball>().isCollised);
+		Assert.False(stick.GetComponent<BoxCollider2D>().enabled);
+		Play.Run(2.7f);
+		Assert.True(exit.isOpen);
+	}
 }
