@@ -15,6 +15,11 @@ public class Levels023_032Tests {
 		return go;
 	}
 
+	static GameObject Sized (GameObject go, float size) {
+		go.Add<BoxCollider2D>().size = new Vector2(size, size);
+		return go;
+	}
+
 	static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, params object[] args) {
 		return Play.Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(level, method, args);
 	}
@@ -118,6 +123,65 @@ public class Levels023_032Tests {
 		Assert.True(ball.GetComponent<Level024Ball>().isCollised);
 		Assert.False(stick.GetComponent<BoxCollider2D>().enabled);
 		Play.Run(2.7f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level025_ThreeRingColours () {
+		Level025Controller c = null;
+		Exit exit = null;
+		GameObject blue = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level025Controller)).GetComponent<Level025Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudioLoop = c.gameObject.AddComponent<AudioSource>();
+			c.desk2 = Button("Desk", 0, -3.5f, c, "scaleMinigame").gameObject;
+			c.minigame = Off(Play.Make("Minigame", 0, 0));
+			c.finishCollider = Off(Play.Make("FinishCollider", 0, 0));
+			GameObject[] rings = new[] { "CircleTop", "CircleCenter", "CircleBottom" }.Select((n, i) => Play.Make(n, 0, 2 - 2 * i, typeof(CircleCollider2D), typeof(TouchListener)).Under(c.minigame)).ToArray();
+			foreach (GameObject r in rings) {
+				r.GetComponent<TouchListener>().Wire(c, "clickToCircle", r);
+			}
+			c.CircleTop = rings[0];
+			c.CircleCenter = rings[1];
+			c.CircleBottom = rings[2];
+			GameObject colliders = Off(Play.Make("Colliders", 0, -2).Under(rings[2]));
+			GameObject Slot (string n, float x, float y, GameObject ring) {
+				return Sized(Play.Make(n, x, y, typeof(Level025Collider)), 0.4f).Under(ring);
+			}
+			GameObject Piece (string n, float x, float y, GameObject ring) {
+				GameObject go = Sized(Play.Make(n, x, y, typeof(SpriteRenderer), typeof(Level025Cell)), 0.3f).Under(ring);
+				go.GetComponent<SpriteRenderer>().sortingOrder = 1;
+				go.GetComponent<Level025Cell>().colliders = colliders;
+				go.GetComponent<Level025Cell>().bottomCircle = rings[2];
+				Off(Sized(Play.Make("cellCollider", x, y, typeof(Level025CellCollider)), 1.2f)).Under(go);
+				return go;
+			}
+			c.arrTopCircleCollider = new[] { Slot("col1Top", 1, 2, rings[0]) };
+			c.arrCenterCircleCollider = new[] { Slot("col1Center", 1, 0, rings[1]) };
+			c.arrBottomCircleCollider = new[] { Slot("col1Bottom", 1, -2, rings[2]) };
+			Slot("col1TopB", 0, 1, rings[0]);
+			Piece("yellow", 1, 2, rings[0]);
+			Piece("green", 1, -2, rings[2]);
+			blue = Piece("blue", 0, 1, rings[0]);
+		});
+		Play.Tap(c.desk2);
+		Play.Run(0.3f);
+		Assert.True(c.minigame.activeSelf);
+
+		Play.Tap(blue);
+		Play.Run(0.6f);
+		Assert.Equal(new Vector3(0, 1, 0), blue.transform.position);
+
+		Play.Tap(c.CircleCenter);
+		Play.Run(0.8f);
+		Play.Tap(blue);
+		Play.Run(0.8f);
+		Assert.Same(blue, c.arrCenterCircleCollider[0].GetComponent<Level025Collider>().collisedObj);
+		Assert.True(c.finishCollider.activeSelf);
+		Play.Run(3.1f);
 		Assert.True(exit.isOpen);
 	}
 }
