@@ -184,4 +184,49 @@ public class Levels023_032Tests {
 		Play.Run(3.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level026_ToysBoyTablet () {
+		Level026Controller c = null;
+		GameObject stairs = null, bear = null, batteries = null;
+		Play.Scene(() => {
+			c = Play.Make("Items", 0, 0, typeof(Level026Controller)).GetComponent<Level026Controller>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			Bag(1);
+			c.boyLook = Off(Play.Make("BoyLook", -2, 2));
+			c.boyLookTablet = Play.Make("BoyLookTablet", -2, 2);
+			c.planshetOnBoy = Play.Make("PlanshetOnBoy", -2, 2);
+			Play.Make("Boy02", -2, 2, typeof(BoxCollider2D));
+			TouchListener car = Button("Car", 2, 1, c, "bateriesToCar");
+			car.isTouch = false;
+			c.car = car.gameObject;
+			c.stairsInCar = Off(Play.Make("Stairs", 2, 1)).Under(c.car);
+			c.lights = Off(Play.Make("Lights", 2, 1)).Under(c.car);
+			c.planshetOnTable = Off(Button("PlanshetOnTable", 0, 0, c, "clickToPlanshet").gameObject);
+			c.bigPlanshet = Off(Play.Make("BigPlanshet", 0, 0));
+			c.digitalLock = Off(Play.Make("DigitalLock", 0, 0));
+			stairs = Play.Make("Stairs", 0, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level026Igrushki));
+			bear = Play.Make("Bear", 1.5f, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level026Igrushki));
+			batteries = Play.Make("Batteries", -1.5f, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+			batteries.GetComponent<SpriteRenderer>().sortingOrder = 2;
+		});
+		Play.Drag(bear, new Vector3(-2, 2, 0));
+		Play.Run(2.3f);
+		Assert.Equal(new Vector3(1.5f, -2, 0), bear.transform.position);
+		Assert.True(c.boyLookTablet.activeSelf);
+		Assert.False(c.planshetOnTable.activeSelf);
+
+		Play.Tap(batteries);
+		Play.Drag(batteries, c.car.transform.position);
+		Assert.True(c.lights.activeSelf);
+		Play.Drag(stairs, c.car.transform.position);
+		Assert.True(c.stairsInCar.activeSelf);
+		Assert.False(stairs.activeSelf);
+		Play.Drag(bear, new Vector3(-2, 2, 0));
+		Play.Run(0.7f);
+		Assert.False(c.car.activeSelf);
+		Play.Tap(c.planshetOnTable);
+		Assert.True(c.bigPlanshet.activeSelf);
+		Assert.True(c.digitalLock.activeSelf);
+	}
 }
