@@ -229,4 +229,58 @@ public class Levels023_032Tests {
 		Assert.True(c.bigPlanshet.activeSelf);
 		Assert.True(c.digitalLock.activeSelf);
 	}
+
+	[Fact]
+	public void Level027_GuitarsHockeyShotKey () {
+		Level027Controller c = null;
+		Exit exit = null;
+		GameObject stick = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level027Controller)).GetComponent<Level027Controller>();
+			c.swipeAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c.coinAudio = c.gameObject.AddComponent<AudioSource>();
+			Bag(1);
+			c.arrSrGuitars = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+			c.guitar = Button("Guitar", 2, -2, c, "clickToGuitar").gameObject;
+			c.guitar.AddComponent<SpriteRenderer>();
+			c.ball = Play.Make("Ball", -1, -2, typeof(SpriteRenderer), typeof(AudioSource));
+			Off(Play.Make("flyBall", -1, -2)).Under(c.ball);
+			stick = c.hockeyStick = Button("HockeyStick", -2, -2, c, "onStickTouchUp").gameObject;
+			stick.AddComponent<SpriteRenderer>();
+			stick.AddComponent<Down>().Wire(c, "onStickTouchDown");
+			c.hp = Play.Make("Hp", 2.5f, 1).Under(Play.Make("Meter", 2.5f, 1));
+			c.toolbar = Off(Play.Make("Toolbar", 2.5f, 1));
+			c.alveolusColl = Play.Make("Alveolus", 2, -0.7f);
+			c.fan = Play.Make("Fan", -2, 3);
+			c.key = Off(Play.Make("Key", 1, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity)));
+			c.key.GetComponent<SpriteRenderer>().sortingOrder = 3;
+			c.key.GetComponent<Entity>().clickToPickUp = false;
+			TouchListener doorlock = Button("Doorlock", 0, 2.5f, c, "openDoor");
+			doorlock.isTouch = false;
+			c.doorlock = doorlock.gameObject;
+		});
+		for (int i = 0; i < 3; i++) {
+			Play.Tap(c.guitar);
+			Play.Run(0.15f);
+		}
+		Assert.Same(c.arrSrGuitars[3], c.guitar.GetComponent<SpriteRenderer>().sprite);
+
+		Play.Tap(stick);
+		Play.Run(1.3f);
+		Assert.Equal(new Vector3(-1, -2, 0), c.ball.transform.position);
+		Assert.True(stick.GetComponent<BoxCollider2D>().enabled);
+
+		Play.Press(stick.transform.position);
+		Play.Run(0.66f);
+		Play.Release();
+		Play.Run(2.7f);
+		Assert.False(c.guitar.GetComponent<BoxCollider2D>().enabled);
+		Play.Tap(c.key);
+		Play.Drag(c.key, c.doorlock.transform.position);
+		Assert.False(c.doorlock.activeSelf);
+		Play.Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
 }
