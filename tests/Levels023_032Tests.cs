@@ -283,4 +283,40 @@ public class Levels023_032Tests {
 		Play.Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level028_NumberGridSums () {
+		Level028Controller c = null;
+		Exit exit = null;
+		float[] xs = { -1.3f, -0.65f, 0, 0.65f, 1.3f }, ys = { -0.5f, 0.25f, 1, 1.75f, 2.5f };
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level028Controller)).GetComponent<Level028Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c.deskCollider = Off(Play.Make("DeskCollider", 0, 1));
+			GameObject Num (float x, float y, int n) {
+				GameObject go = Play.Make("Number", x, y, typeof(SpriteRenderer), typeof(Level028Button));
+				Play.Make("Text", x, y, typeof(UnityEngine.UI.Text)).Under(Play.Make("Canvas", x, y).Under(go)).GetComponent<UnityEngine.UI.Text>().text = n.ToString();
+				return go;
+			}
+			c.arrButtons = Enumerable.Range(0, 25).Select(i => Sized(Num(xs[i % 5], ys[i / 5], 1), 0.6f)).ToArray();
+			c.arrPassesHor = Enumerable.Range(0, 10).Select(i => Num(xs[i / 2], i % 2 == 0 ? 3.2f : -1.2f, 4)).ToArray();
+			c.arrPassesVer = Enumerable.Range(0, 10).Select(i => Num(i % 2 == 0 ? -2 : 2, ys[4 - i / 2], 4)).ToArray();
+		});
+		for (int i = 0; i < 4; i++) {
+			Play.Tap(c.arrButtons[i * 6]);
+		}
+		Play.Tap(c.arrButtons[19]);
+		Play.Run(0.3f);
+		Assert.Equal(Color.green, c.arrPassesHor[8].GetComponent<SpriteRenderer>().color);
+		Assert.Equal(Color.white, c.arrPassesVer[2].GetComponent<SpriteRenderer>().color);
+		Assert.False(c.deskCollider.activeSelf);
+
+		Play.Tap(c.arrButtons[19]);
+		Play.Tap(c.arrButtons[24]);
+		Assert.True(c.deskCollider.activeSelf);
+		Play.Run(4.1f);
+		Assert.True(exit.isOpen);
+	}
 }
