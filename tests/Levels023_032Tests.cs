@@ -319,4 +319,40 @@ public class Levels023_032Tests {
 		Play.Run(4.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level029_JigsawRotateArrow () {
+		Level029Controller c = null;
+		Exit exit = null;
+		GameObject a = null, b = null, slotB = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level029Controller)).GetComponent<Level029Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c.minigame = Play.Make("Minigame", 0, 0);
+			c.picture = Off(Play.Make("Picture", 0, 2));
+			c.arrow = Sized(Play.Make("Arrow", -5, -5, typeof(Level029Arrows)), 0.5f);
+			a = Sized(Play.Make("PieceA", -1.5f, -2, typeof(SpriteRenderer), typeof(DragListener), typeof(Level029Piece)), 0.8f).Under(c.minigame);
+			b = Sized(Play.Make("PieceB", 1.5f, -2, typeof(SpriteRenderer), typeof(DragListener), typeof(Level029Piece)), 0.8f).Under(c.minigame);
+			b.transform.rotation = Quaternion.Euler(0, 0, 270);
+			c.pieces = new[] { a, b };
+			Play.Make("SlotPieceA", -1, 2, typeof(SpriteRenderer), typeof(BoxCollider2D)).GetComponent<SpriteRenderer>().enabled = false;
+			slotB = Play.Make("SlotPieceB", 1, 2, typeof(SpriteRenderer), typeof(BoxCollider2D));
+			slotB.GetComponent<SpriteRenderer>().enabled = false;
+		});
+		Play.Drag(b, slotB.transform.position);
+		Play.Run(0.4f);
+		Assert.Equal(new Vector3(1.5f, -2, 0), b.transform.position);
+		Assert.False(slotB.GetComponent<SpriteRenderer>().enabled);
+
+		Play.Tap(c.arrow);
+		Play.Drag(b, slotB.transform.position);
+		Assert.True(slotB.GetComponent<SpriteRenderer>().enabled);
+		Assert.False(b.activeSelf);
+		Play.Drag(a, new Vector3(-1, 2, 0));
+		Assert.True(c.picture.activeSelf);
+		Play.Run(4.4f);
+		Assert.True(exit.isOpen);
+	}
 }
