@@ -104,10 +104,11 @@ namespace UnityEngine {
 			}
 			List<Collider2D> live = Live();
 			Dictionary<Collider2D, Bounds> bounds = live.ToDictionary(c => c, c => c.WorldBounds());
+			Dictionary<Collider2D, Rigidbody2D> bodies = live.ToDictionary(c => c, c => Body(c));
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
-					if (live[i].gameObject != live[j].gameObject && Overlap(bounds[live[i]], bounds[live[j]])) {
+					if (live[i].gameObject != live[j].gameObject && (bodies[live[i]] == null || bodies[live[i]] != bodies[live[j]]) && Overlap(bounds[live[i]], bounds[live[j]])) {
 						now.Add(Tuple.Create(live[i], live[j]));
 					}
 				}
@@ -122,6 +123,19 @@ namespace UnityEngine {
 					pair.Item2.gameObject.SendMessage("OnTriggerEnter2D", pair.Item1, SendMessageOptions.DontRequireReceiver);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The Rigidbody2D a collider moves with, its object's or the nearest parent's; colliders of
+		/// one body never touch each other.
+		/// </summary>
+		static Rigidbody2D Body (Collider2D c) {
+			for (Transform t = c.transform; t != null; t = t.parent) {
+				if (t.GetComponent<Rigidbody2D>() != null) {
+					return t.GetComponent<Rigidbody2D>();
+				}
+			}
+			return null;
 		}
 
 		/// <summary>

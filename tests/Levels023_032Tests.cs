@@ -355,4 +355,37 @@ public class Levels023_032Tests {
 		Play.Run(4.4f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level030_SlidingBlocks () {
+		Level030Contoller c = null;
+		Exit exit = null;
+		GameObject main = null, blocker = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level030Contoller)).GetComponent<Level030Contoller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.swipeAudio = c.gameObject.AddComponent<AudioSource>();
+			main = c.mainBlock = Sized(Play.Make("mainButton", -0.96f, 0, typeof(Level030Button)), 0.9f);
+			main.AddComponent<Rigidbody2D>().isKinematic = true;
+			Sized(Play.Make("mainButtonFinishCollider", -0.96f, 0), 0.5f).Under(main);
+			blocker = Sized(Play.Make("Button1", 0.96f, 0, typeof(Level030Button)), 0.9f);
+			c.arrBlocks = new[] { main, blocker };
+			Sized(Play.Make("TopCollider", 0.96f, 0.96f), 0.9f);
+			Sized(Play.Make("Finish", 1.92f, 0, typeof(Level033FinishChecker)), 0.5f);
+		});
+		c.swipeTop(blocker);
+		Play.Run(0.4f);
+		Assert.Equal(new Vector3(0.96f, 0, 0), blocker.transform.position);
+
+		c.swipeBottom(blocker);
+		Play.Run(0.4f);
+		for (int i = 0; i < 3; i++) {
+			c.swipeRight(main);
+			Play.Run(0.4f);
+		}
+		Assert.True(c.isFinish);
+		Play.Run(3.6f);
+		Assert.True(exit.isOpen);
+	}
 }
