@@ -388,4 +388,32 @@ public class Levels023_032Tests {
 		Play.Run(3.6f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level031_RotatingIconPairs () {
+		Level031Controller c = null;
+		Exit exit = null;
+		GameObject[] icons = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level031Controller)).GetComponent<Level031Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			icons = c.arrIcons = Enumerable.Range(0, 3).Select(i => Play.Make("Icon", 1.5f * i - 1.5f, 0, typeof(CircleCollider2D), typeof(Level031Icon))).ToArray();
+			for (int i = 0; i < 3; i++) {
+				icons[i].transform.rotation = Quaternion.Euler(0, 0, i == 1 ? 270 : 315);
+				icons[i].GetComponent<Level031Icon>().secondIcon = icons[(i + 1) % 3];
+			}
+		});
+		Play.Tap(icons[0]);
+		Play.Tap(icons[1]);
+		Play.Run(0.5f);
+		Assert.Equal(new[] { 0f, 315, 315 }, icons.Select(g => g.transform.rotation.eulerAngles.z));
+
+		Play.Tap(icons[1]);
+		Play.Run(0.5f);
+		Assert.False(icons[0].GetComponent<CircleCollider2D>().enabled);
+		Play.Run(4);
+		Assert.True(exit.isOpen);
+	}
 }
