@@ -416,4 +416,66 @@ public class Levels023_032Tests {
 		Play.Run(4);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level032_BleachSpotsCook () {
+		Level032Controller c = null;
+		Exit exit = null;
+		GameObject bleach = null, radio = null;
+		GameObject[] pieces = null, spots = null, tools = null;
+		AudioSource bg = null;
+		Play.Scene(() => {
+			exit = Play.Door();
+			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level032Controller)).GetComponent<Level032Controller>();
+			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c.audioDoor = c.gameObject.AddComponent<AudioSource>();
+			bg = Play.Make("BgSound", 0, 0, typeof(AudioSource)).GetComponent<AudioSource>();
+			bg.tag = "BgSoundObject";
+			bg.loop = true;
+			bg.Play();
+			Bag(2);
+			pieces = Enumerable.Range(0, 2).Select(i => Play.Make("Piece", i - 2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity))).ToArray();
+			foreach (GameObject p in pieces) {
+				p.GetComponent<Entity>().Wire(c, "entityToInvenory");
+			}
+			bleach = c.bleachWithSponge = Off(Play.Make("Bleach", 2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity)));
+			bleach.GetComponent<SpriteRenderer>().sortingOrder = 2;
+			spots = Enumerable.Range(0, 6).Select(i => Sized(Play.Make("Spot", i - 2.5f, 1, typeof(TouchListener)), 0.8f)).ToArray();
+			foreach (GameObject spot in spots) {
+				spot.GetComponent<TouchListener>().Wire(c, "removeSpot", spot).isTouch = false;
+			}
+			radio = Button("Radio", 2, -1, c, "playMusik").gameObject;
+			c.musik = Off(Play.Make("Musik", 2, -1));
+			c.cook1 = Play.Make("Cook01", 0, 2.5f);
+			c.cook2 = Off(Play.Make("Cook02", 0, 2.5f, typeof(BoxCollider2D)));
+			c.cook2.GetComponent<BoxCollider2D>().enabled = false;
+			GameObject scoop = Off(Play.Make("ScoopOnCook", 0, 2.5f)).Under(c.cook2), blade = Off(Play.Make("BladeOnCook", 0, 2.5f)).Under(c.cook2);
+			tools = new[] { "Scoop", "Blade" }.Select((n, i) => Play.Make(n, i - 2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level032Objects))).ToArray();
+			foreach (GameObject t in tools) {
+				t.GetComponent<Level032Objects>().Set("scoop", scoop).Set("blade", blade);
+			}
+		});
+		Play.Tap(pieces[0]);
+		Play.Tap(pieces[1]);
+		Play.Run(1.1f);
+		Assert.False(pieces[0]);
+		Assert.Same(bleach, Object.FindObjectOfType<Inventory>().getEntity[0].get().gameObject);
+
+		for (int i = 0; i < 6; i++) {
+			if (i == 3 || i == 4) {
+				Play.Tap(radio);
+				Assert.Equal(i == 4, c.cook2.activeSelf);
+			}
+			Play.Drag(bleach, spots[i].transform.position);
+			Assert.False(spots[i].activeSelf);
+		}
+		Assert.False(bg.isPlaying);
+		Play.Run(0.1f);
+		Assert.False(bleach);
+		foreach (GameObject t in tools) {
+			Play.Drag(t, c.cook2.transform.position);
+		}
+		Play.Run(2.6f);
+		Assert.True(exit.isOpen);
+	}
 }
