@@ -15,6 +15,14 @@ public class Levels023_032Tests {
 		return go;
 	}
 
+	static T Items<T> () where T : Component, new() {
+		return Play.Make("Items", 0, 0, typeof(AudioSource)).AddComponent<T>();
+	}
+
+	static AudioSource Sound (Component c) {
+		return c.gameObject.AddComponent<AudioSource>();
+	}
+
 	static GameObject Sized (GameObject go, float size) {
 		go.Add<BoxCollider2D>().size = new Vector2(size, size);
 		return go;
@@ -38,10 +46,10 @@ public class Levels023_032Tests {
 		GameObject umbrella = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level023Controller)).GetComponent<Level023Controller>();
-			c.gudokAudio = c.gameObject.AddComponent<AudioSource>();
-			c.sirenaAudio = c.gameObject.AddComponent<AudioSource>();
-			c.manCryAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level023Controller>();
+			c.gudokAudio = Sound(c);
+			c.sirenaAudio = Sound(c);
+			c.manCryAudio = Sound(c);
 			Bag(1);
 			c.balls = Off(Play.Make("Balls", 1, -2.5f));
 			c.birds = Off(Play.Make("Birds", 0, 0));
@@ -87,8 +95,8 @@ public class Levels023_032Tests {
 		GameObject ball = null, stick = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level024Controller)).GetComponent<Level024Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level024Controller>();
+			c.magicAudio = Sound(c);
 			c.cup = Button("Cup", -2, 2.5f, c, "cupToBottom").gameObject;
 			c.cupBottom = Off(Play.Make("CupBottom", -2, 2.5f));
 			c.ballInCup = Off(Button("BallInCup", -2, 2, c, "showBall").gameObject);
@@ -101,8 +109,7 @@ public class Levels023_032Tests {
 				go.Add<SpriteRenderer>().enabled = false;
 			}
 			c.hp = Play.Make("Hp", 2.5f, 1).Under(Play.Make("Meter", 2.5f, 1));
-			c.hole = Play.Make("hole", -0.68f, -1, typeof(BoxCollider2D));
-			c.hole.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+			c.hole = Sized(Play.Make("hole", -0.68f, -1), 0.2f);
 		});
 		Play.Tap(c.cup);
 		Play.Run(0.8f);
@@ -112,6 +119,7 @@ public class Levels023_032Tests {
 		Assert.True(stick.GetComponent<SpriteRenderer>().enabled);
 
 		Play.Tap(stick);
+		Assert.False(stick.GetComponent<BoxCollider2D>().enabled);
 		Play.Run(0.7f);
 		Assert.Equal(-2f, ball.transform.position.x);
 		Assert.True(stick.GetComponent<BoxCollider2D>().enabled);
@@ -133,10 +141,10 @@ public class Levels023_032Tests {
 		GameObject blue = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level025Controller)).GetComponent<Level025Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudioLoop = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level025Controller>();
+			c.magicAudio = Sound(c);
+			c.clickAudio = Sound(c);
+			c.clickAudioLoop = Sound(c);
 			c.desk2 = Button("Desk", 0, -3.5f, c, "scaleMinigame").gameObject;
 			c.minigame = Off(Play.Make("Minigame", 0, 0));
 			c.finishCollider = Off(Play.Make("FinishCollider", 0, 0));
@@ -190,8 +198,8 @@ public class Levels023_032Tests {
 		Level026Controller c = null;
 		GameObject stairs = null, bear = null, batteries = null;
 		Play.Scene(() => {
-			c = Play.Make("Items", 0, 0, typeof(Level026Controller)).GetComponent<Level026Controller>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level026Controller>();
+			c.clickAudio = Sound(c);
 			Bag(1);
 			c.boyLook = Off(Play.Make("BoyLook", -2, 2));
 			c.boyLookTablet = Play.Make("BoyLookTablet", -2, 2);
@@ -237,10 +245,10 @@ public class Levels023_032Tests {
 		GameObject stick = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level027Controller)).GetComponent<Level027Controller>();
-			c.swipeAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
-			c.coinAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level027Controller>();
+			c.swipeAudio = Sound(c);
+			c.clickAudio = Sound(c);
+			c.coinAudio = Sound(c);
 			Bag(1);
 			c.arrSrGuitars = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() };
 			c.guitar = Button("Guitar", 2, -2, c, "clickToGuitar").gameObject;
@@ -268,6 +276,7 @@ public class Levels023_032Tests {
 		Assert.Same(c.arrSrGuitars[3], c.guitar.GetComponent<SpriteRenderer>().sprite);
 
 		Play.Tap(stick);
+		Assert.False(stick.GetComponent<BoxCollider2D>().enabled);
 		Play.Run(1.3f);
 		Assert.Equal(new Vector3(-1, -2, 0), c.ball.transform.position);
 		Assert.True(stick.GetComponent<BoxCollider2D>().enabled);
@@ -291,9 +300,9 @@ public class Levels023_032Tests {
 		float[] xs = { -1.3f, -0.65f, 0, 0.65f, 1.3f }, ys = { -0.5f, 0.25f, 1, 1.75f, 2.5f };
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level028Controller)).GetComponent<Level028Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level028Controller>();
+			c.magicAudio = Sound(c);
+			c.clickAudio = Sound(c);
 			c.deskCollider = Off(Play.Make("DeskCollider", 0, 1));
 			GameObject Num (float x, float y, int n) {
 				GameObject go = Play.Make("Number", x, y, typeof(SpriteRenderer), typeof(Level028Button));
@@ -327,9 +336,9 @@ public class Levels023_032Tests {
 		GameObject a = null, b = null, slotB = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level029Controller)).GetComponent<Level029Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level029Controller>();
+			c.magicAudio = Sound(c);
+			c.clickAudio = Sound(c);
 			c.minigame = Play.Make("Minigame", 0, 0);
 			c.picture = Off(Play.Make("Picture", 0, 2));
 			c.arrow = Sized(Play.Make("Arrow", -5, -5, typeof(Level029Arrows)), 0.5f);
@@ -363,9 +372,9 @@ public class Levels023_032Tests {
 		GameObject main = null, blocker = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level030Contoller)).GetComponent<Level030Contoller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.swipeAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level030Contoller>();
+			c.magicAudio = Sound(c);
+			c.swipeAudio = Sound(c);
 			main = c.mainBlock = Sized(Play.Make("mainButton", -0.96f, 0, typeof(Level030Button)), 0.9f);
 			main.AddComponent<Rigidbody2D>().isKinematic = true;
 			Sized(Play.Make("mainButtonFinishCollider", -0.96f, 0), 0.5f).Under(main);
@@ -396,9 +405,9 @@ public class Levels023_032Tests {
 		GameObject[] icons = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level031Controller)).GetComponent<Level031Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.clickAudio = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level031Controller>();
+			c.magicAudio = Sound(c);
+			c.clickAudio = Sound(c);
 			icons = c.arrIcons = Enumerable.Range(0, 3).Select(i => Play.Make("Icon", 1.5f * i - 1.5f, 0, typeof(CircleCollider2D), typeof(Level031Icon))).ToArray();
 			for (int i = 0; i < 3; i++) {
 				icons[i].transform.rotation = Quaternion.Euler(0, 0, i == 1 ? 270 : 315);
@@ -426,9 +435,9 @@ public class Levels023_032Tests {
 		AudioSource bg = null;
 		Play.Scene(() => {
 			exit = Play.Door();
-			c = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level032Controller)).GetComponent<Level032Controller>();
-			c.magicAudio = c.gameObject.AddComponent<AudioSource>();
-			c.audioDoor = c.gameObject.AddComponent<AudioSource>();
+			c = Items<Level032Controller>();
+			c.magicAudio = Sound(c);
+			c.audioDoor = Sound(c);
 			bg = Play.Make("BgSound", 0, 0, typeof(AudioSource)).GetComponent<AudioSource>();
 			bg.tag = "BgSoundObject";
 			bg.loop = true;
