@@ -118,11 +118,11 @@ namespace UnityEngine {
 			}
 			List<Collider2D> live = Live();
 			Dictionary<Collider2D, Bounds> bounds = live.ToDictionary(c => c, c => c.WorldBounds());
+			Dictionary<Collider2D, Rigidbody2D> bodies = live.ToDictionary(c => c, c => c.attachedRigidbody);
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
-					Rigidbody2D body = live[i].attachedRigidbody;
-					if (live[i].gameObject != live[j].gameObject && (body == null || body != live[j].attachedRigidbody) && Overlap(bounds[live[i]], bounds[live[j]])) {
+					if (live[i].gameObject != live[j].gameObject && (bodies[live[i]] == null || bodies[live[i]] != bodies[live[j]]) && Overlap(bounds[live[i]], bounds[live[j]])) {
 						now.Add(Tuple.Create(live[i], live[j]));
 					}
 				}
