@@ -107,7 +107,7 @@ namespace UnityEngine {
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
-					if (live[i].gameObject != live[j].gameObject && Overlap(bounds[live[i]], bounds[live[j]])) {
+					if (live[i].gameObject != live[j].gameObject && Overlap(bounds[live[i]], bounds[live[j]]) && (!Body(live[i]) || Body(live[i]) != Body(live[j]))) {
 						now.Add(Tuple.Create(live[i], live[j]));
 					}
 				}
@@ -118,8 +118,8 @@ namespace UnityEngine {
 			foreach (Tuple<Collider2D, Collider2D> pair in now.Where(p => !contacts.Contains(p)).ToList()) {
 				if (pair.Item1.Live && pair.Item2.Live) {
 					contacts.Add(pair);
-					pair.Item1.gameObject.SendMessage("OnTriggerEnter2D", pair.Item2, SendMessageOptions.DontRequireReceiver);
-					pair.Item2.gameObject.SendMessage("OnTriggerEnter2D", pair.Item1, SendMessageOptions.DontRequireReceiver);
+					Send(pair.Item1, "OnTriggerEnter2D", pair.Item2);
+					Send(pair.Item2, "OnTriggerEnter2D", pair.Item1);
 				}
 			}
 		}
@@ -137,8 +137,33 @@ namespace UnityEngine {
 
 		static void End (Tuple<Collider2D, Collider2D> pair) {
 			if (contacts.Remove(pair)) {
-				pair.Item1.gameObject.SendMessage("OnTriggerExit2D", pair.Item2, SendMessageOptions.DontRequireReceiver);
-				pair.Item2.gameObject.SendMessage("OnTriggerExit2D", pair.Item1, SendMessageOptions.DontRequireReceiver);
+				Send(pair.Item1, "OnTriggerExit2D", pair.Item2);
+				Send(pair.Item2, "OnTriggerExit2D", pair.Item1);
+			}
+		}
+
+		/// <summary>
+		/// The Rigidbody2D a collider moves with: on its object or the nearest parent's; colliders of
+		/// one body do not touch each other.
+		/// </summary>
+		static Rigidbody2D Body (Collider2D c) {
+			for (Transform t = c.transform; t != null; t = t.parent) {
+				Rigidbody2D body = t.gameObject.GetComponent<Rigidbody2D>();
+				if (body) {
+					return body;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// A contact message goes to the collider's object and to its body's object.
+		/// </summary>
+		static void Send (Collider2D c, string message, Collider2D other) {
+			c.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+			Rigidbody2D body = Body(c);
+			if (body && body.gameObject != c.gameObject) {
+				body.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}

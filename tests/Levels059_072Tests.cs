@@ -70,4 +70,95 @@ public class Levels059_072Tests {
 		Assert.Equal(new Vector3(-1, 0, 0), a.transform.localPosition);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level060_DragPointSoTheLineCoversEveryCircle () {
+		Level060Controller c = null;
+		GameObject point = null, preview = null;
+		Level060Circles[] circles = null;
+		Sprite pink = new Sprite(), green = new Sprite();
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
+			c = board.AddComponent<Level060Controller>();
+			c.magicAudio = c.magicAudio2 = c.clickAudio = c.swipeAudio = board.GetComponent<AudioSource>();
+			c.screenCollider = Make("ScreenCollider", 0, 0);
+			c.screenCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			point = Make("Point", -1, 1.5f, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(DragListener), typeof(Level060Point)).Under(board);
+			point.transform.localScale = Vector3.one * 0.4f;
+			point.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			LineRenderer line = Make("line1", 0, 0, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(board).GetComponent<LineRenderer>();
+			line.positionCount = 2;
+			line.SetPosition(0, point.transform.position);
+			line.SetPosition(1, new Vector3(-2, 0, 0));
+			point.GetComponent<Level060Point>().ln1 = line;
+			circles = new[] { 1, -1 }.Select(x => {
+				GameObject o = Make("circle", x, 0, typeof(SpriteRenderer), typeof(CircleCollider2D)).Under(board);
+				o.transform.localScale = Vector3.one * 0.4f;
+				o.GetComponent<SpriteRenderer>().sprite = pink;
+				return o.AddComponent<Level060Circles>().Set("sprPink", pink).Set("sprGreen", green);
+			}).ToArray();
+			c.arrCircles = circles.Select(o => o.gameObject).ToArray();
+			board.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		Assert.True(circles[1].isCollised && !circles[0].isCollised);
+		Drag(point, new Vector3(-1.5f, 2, 0));
+		Assert.False(circles[1].isCollised);
+		Assert.Same(pink, circles[1].GetComponent<SpriteRenderer>().sprite);
+		Assert.False(c.screenCollider.activeSelf);
+		Drag(point, new Vector3(2, 0, 0));
+		Assert.True(c.screenCollider.activeSelf);
+		Assert.Same(green, circles[0].GetComponent<SpriteRenderer>().sprite);
+		Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level061_SwipePlateNextToItsTwin () {
+		Level061Controller c = null;
+		GameObject preview = null;
+		Level061Plate p1 = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
+			c = board.AddComponent<Level061Controller>();
+			c.magicAudio = c.swipeAudio = c.audioDrop = c.clickAudio = board.GetComponent<AudioSource>();
+			c.timeToBottom = 0.1f;
+			c.bigCollider = Make("BigCollider", 0, 0);
+			c.bigCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			GameObject Plate (float x) {
+				GameObject p = Box("PlateA_" + x, x, 0, 0.5f, 0.5f, board);
+				p.GetComponent<BoxCollider2D>().isTrigger = true;
+				p.AddComponent<Rigidbody2D>().isKinematic = true;
+				p.AddComponent<Level061Plate>();
+				Box("collider", x, 0, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
+				Box("miniCollider", x, 0, 1.4f, 0.4f, p).SetActive(false);
+				return p;
+			}
+			c.arrPlates = new[] { Plate(0), Plate(1.02f) };
+			p1 = c.arrPlates[0].GetComponent<Level061Plate>();
+			Box("ButtonL", -0.51f, 0, 0.5f, 0.5f, board);
+			Box("ButtonR", 1.53f, 0, 0.5f, 0.5f, board);
+			board.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		p1.swipeLeft();
+		Assert.True(c.bigCollider.activeSelf);
+		Run(0.3f);
+		Assert.False(c.bigCollider.activeSelf);
+		Assert.Equal(0, p1.transform.position.x);
+		Assert.False(p1.isDeleted);
+		p1.swipeRight();
+		Run(0.8f);
+		Assert.True(c.arrPlates.All(p => p.GetComponent<Level061Plate>().isDeleted));
+		Run(3.2f);
+		Assert.True(exit.isOpen);
+	}
 }
