@@ -15,6 +15,22 @@ public class Levels059_072Tests {
 		return Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(target, method, args);
 	}
 
+	static GameObject Takes (string name, float x, float y, MonoBehaviour target, string method) {
+		TouchListener t = Button(name, x, y, target, method);
+		t.isTouch = false;
+		return t.gameObject;
+	}
+
+	static GameObject Item (string name, float x, float y) {
+		GameObject go = Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+		go.GetComponent<SpriteRenderer>().sortingOrder = 1;
+		return go;
+	}
+
+	static void Slots () {
+		Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>().getEntity = new[] { -2, -1 }.Select(x => Make("Slot", x, -4, typeof(InventorySlot)).GetComponent<InventorySlot>()).ToArray();
+	}
+
 	[Fact]
 	public void Level059_SwipeBallsIntoHoles () {
 		Level059Controller c = null;
@@ -159,6 +175,83 @@ public class Levels059_072Tests {
 		Run(0.8f);
 		Assert.True(c.arrPlates.All(p => p.GetComponent<Level061Plate>().isDeleted));
 		Run(3.2f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level064_GlovesBlockThePipeTowelDriesThePuddle () {
+		Level064Controller c = null;
+		GameObject scissors = null, gloves = null, pipe = null, towel = null;
+		Vector3 puddle = new Vector3(-1, -2, 0);
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			c = items.AddComponent<Level064Controller>();
+			c.doorAudio = items.GetComponent<AudioSource>();
+			scissors = Item("Scissors", 2, -2);
+			gloves = c.gloves = Takes("Gloves", -2, 1, c, "scissorsToGloves");
+			c.glovesPart = Item("GlovesPart", -2, 2.2f).Under(gloves);
+			c.glovesPart.GetComponent<Entity>().clickToPickUp = false;
+			pipe = Takes("Pipe", 0, 2, c, "glovesPartToPipe");
+			c.glovesInPipe = Make("GlovesInPipe", 0, 2);
+			c.glovesInPipe.SetActive(false);
+			c.rain = Make("Rain", 0, 1);
+			towel = c.towel = Make("Towel", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level064Towel));
+			towel.GetComponent<BoxCollider2D>().enabled = false;
+			towel.GetComponent<Level064Towel>().water = Make("Water", puddle.x, puddle.y);
+			Make("Puddle", puddle.x, puddle.y, typeof(BoxCollider2D));
+		});
+		GameObject water = towel.GetComponent<Level064Towel>().water;
+		Drag(towel, puddle);
+		Assert.Equal(new Vector3(2, 0, 0), towel.transform.position);
+		Assert.Equal(Vector3.one, water.transform.localScale);
+		Tap(scissors);
+		Drag(scissors, gloves.transform.position);
+		Assert.False(gloves.activeSelf);
+		Drag(c.glovesPart, pipe.transform.position);
+		Assert.False(c.rain.activeSelf);
+		for (int i = 0; i < 3; i++) {
+			Drag(towel, puddle);
+			Run(0.5f);
+		}
+		Assert.Equal(0.125f, water.transform.localScale.x, 3);
+		Run(1.6f);
+		Assert.False(water.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level065_MoveTheJacketOffTheKey () {
+		Level065Jacket j = null;
+		GameObject key = null, doorlock = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			Make("Items", 0, 0, typeof(AudioSource));
+			key = Item("key", 0, -0.3f);
+			key.transform.localScale = Vector3.one * 0.5f;
+			j = Make("Jacket", 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level065Jacket)).GetComponent<Level065Jacket>();
+			j.transform.localScale = new Vector3(1.5f, 2, 1);
+			j.GetComponent<SpriteRenderer>().sortingOrder = 2;
+			j.GetComponent<DragListener>().lockX = true;
+			j.clickAudio = j.GetComponent<AudioSource>();
+			j.doorlock = doorlock = Takes("Doorlock", 0, 3, j, "openDoor");
+		});
+		Drag(j.gameObject, new Vector3(0, 0.5f, 0));
+		Run(0.2f);
+		Assert.Equal(Vector3.zero, j.transform.position);
+		Assert.True(j.GetComponent<DragListener>().lockX);
+		Assert.False(key.GetComponent<Entity>().clickToPickUp);
+		Drag(j.gameObject, new Vector3(2, 2, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(2, -1.8f, 0), j.transform.position);
+		Tap(key);
+		Drag(key, doorlock.transform.position);
+		Assert.False(doorlock.activeSelf);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 }
