@@ -254,4 +254,81 @@ public class Levels059_072Tests {
 		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level067_SwapTilesOntoTheirSlots () {
+		Level067Controller c = null;
+		GameObject preview = null, tile = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject desk = Make("Desk", 0, 0, typeof(AudioSource));
+			c = desk.AddComponent<Level067Controller>();
+			c.magicAudio = c.clickAudio = c.swipeAudio = desk.GetComponent<AudioSource>();
+			c.screenCollider = Make("ScreenCollider", 0, 0);
+			c.screenCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			c.arrImages = new[] { "01img", "02img" }.Select((n, i) => Make(n, 1 - 2 * i, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level067Image)).Under(desk)).ToArray();
+			tile = c.arrImages[0];
+			Box("01slot", -1, 0, 1, 1, desk);
+			Box("02slot", 1, 0, 1, 1, desk);
+			desk.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		Drag(tile, new Vector3(0, -2, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(1, 0, 0), tile.transform.position);
+		Assert.False(c.screenCollider.activeSelf);
+		Drag(tile, new Vector3(-1, 0, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(1, 0, 0), c.arrImages[1].transform.position);
+		Assert.True(c.screenCollider.activeSelf);
+		Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level068_CanePillowAndCageRevealTheClues () {
+		Level068Controller c = null;
+		Level068Trost cane = null;
+		GameObject pillow = null, cage = null, pass2 = null;
+		Scene(() => {
+			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
+			c = room.AddComponent<Level068Controller>();
+			c.clickAudio = room.GetComponent<AudioSource>();
+			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", (object)null).gameObject;
+			c.passCollider.SetActive(false);
+			c.paint = Button("Paint", 1.5f, 2, c, "paintToBottom").gameObject;
+			pillow = Box("Pillow", 1.5f, -3, 1, 1);
+			cage = Box("Cage", -2, 0, 1, 1);
+			pass2 = Make("Pass2", 1.5f, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
+			pass2.GetComponent<TouchListener>().Wire(c, "clickToPass", pass2);
+			cane = Make("Cane", -2, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level068Trost)).GetComponent<Level068Trost>();
+			cane.clickAudio = cane.breakAudio = cane.GetComponent<AudioSource>();
+			cane.pass2 = pass2;
+			cane.feathers = Make("Feathers", 1.5f, -3);
+			cane.feathers.transform.localScale = Vector3.zero;
+			cane.feathers.SetActive(false);
+		});
+		Tap(c.paint);
+		Run(0.6f);
+		Assert.Equal(-0.35f, c.paint.transform.position.y, 3);
+		Drag(cane.gameObject, new Vector3(0, -1, 0));
+		Run(0.3f);
+		Assert.Equal(new Vector3(-2, -3, 0), cane.transform.position);
+		Assert.True(pillow.activeSelf);
+		Drag(cane.gameObject, pillow.transform.position);
+		Run(0.3f);
+		Drag(cane.gameObject, cage.transform.position);
+		Run(1);
+		Assert.False(pillow.activeSelf || cage.activeSelf);
+		Assert.True(cane.feathers.activeSelf);
+		Assert.Equal(new Vector3(2, -1.55f, 0), pass2.transform.position);
+		Tap(pass2);
+		Run(0.3f);
+		Assert.True(c.passCollider.activeSelf);
+		Assert.Equal(new Vector3(0, 1, -1), pass2.transform.position);
+		Assert.Equal(Vector3.one, pass2.transform.localScale);
+	}
 }
