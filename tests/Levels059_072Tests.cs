@@ -331,4 +331,83 @@ public class Levels059_072Tests {
 		Assert.Equal(new Vector3(0, 1, -1), pass2.transform.position);
 		Assert.Equal(Vector3.one, pass2.transform.localScale);
 	}
+
+	[Fact]
+	public void Level069_GiveTheGentlemanWhatHeAsksFor () {
+		Level069Controller c = null;
+		GameObject man = null;
+		GameObject[] items = null, asks = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
+			c = room.AddComponent<Level069Controller>();
+			c.magicAudio = c.clickAudio = room.GetComponent<AudioSource>();
+			man = c.man = Make("Gentleman", 0, 1.5f, typeof(BoxCollider2D), typeof(Level069Gentleman));
+			GameObject Hidden (string n) {
+				GameObject g = Make(n, 0, 1.5f);
+				g.SetActive(false);
+				return g;
+			}
+			c.headFet = Hidden("HeadFet");
+			c.headScarf = Hidden("HeadScarf");
+			c.trostHand = Hidden("TrostHand");
+			asks = new[] { c.fetHatInDialog = Hidden("FetHatInDialog"), c.scarfInDialog = Hidden("ScarfInDialog"), c.trostinDialog = Hidden("TrostInDialog") };
+			c.arrObjInDialog = asks.ToList();
+			items = new[] { "FetHat", "Scarf", "Cane_1" }.Select((n, i) => Make(n, 2 * i - 2, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level069Objects))).ToArray();
+		});
+		Run(0.6f);
+		Func<GameObject> asked = () => items[Array.FindIndex(asks, a => a.activeSelf)];
+		GameObject wrong = items.First(i => i != asked());
+		Vector3 home = wrong.transform.position;
+		Drag(wrong, man.transform.position);
+		Run(0.4f);
+		Assert.Equal(home, wrong.transform.position);
+		Assert.Equal(3, c.arrObjInDialog.Count);
+		for (int i = 0; i < 3; i++) {
+			Drag(asked(), man.transform.position);
+			Run(0.4f);
+		}
+		Assert.True(c.headFet.activeSelf && c.headScarf.activeSelf && c.trostHand.activeSelf);
+		Run(2);
+		Assert.False(man.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level070_CarryTheRedButtonIntoTheBlueOne () {
+		Level070BlackSqaure2 b = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			b = Make("Square", 0, 0, typeof(BoxCollider2D), typeof(Level070BlackSqaure2)).Under(items).GetComponent<Level070BlackSqaure2>();
+			b.magicAudio = b.swipeAudio = items.GetComponent<AudioSource>();
+			b.swipeCollider = Make("SwipeCollider", 0, 0);
+			b.collider = Make("Probe", 5, 5, typeof(BoxCollider2D), typeof(Level070Collider)).Under(items);
+			b.collider.GetComponent<Level070Collider>().mainBlock = b.gameObject;
+			GameObject Btn (string n, float x) {
+				GameObject g = Box(n, x, 0, 0.6f, 0.6f, items);
+				g.AddComponent<Level070Button>();
+				Box("colliders", x + 0.6f, 0, 0.1f, 1, g);
+				Box("exit", x - 0.6f, 0, 0.1f, 1, g);
+				return g;
+			}
+			b.buttonRed = Btn("button_red", 1.25f);
+			b.buttonBlue = Btn("button_blue", 2.5f);
+			Box("collider_wall", -1.25f, 0, 1, 1, items);
+		});
+		b.swipeLeft();
+		Run(0.5f);
+		Assert.Equal(Vector3.zero, b.transform.position);
+		b.swipeRight();
+		Run(0.6f);
+		Assert.Same(b.transform, b.buttonRed.transform.parent);
+		Assert.True(b.swipeCollider.activeSelf);
+		b.swipeRight();
+		Run(0.5f);
+		Assert.Same(b.buttonBlue, b.buttonRed.GetComponent<Level070Button>().bigButton);
+		Run(3.1f);
+		Assert.True(exit.isOpen);
+	}
 }
