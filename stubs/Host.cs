@@ -42,12 +42,12 @@ namespace UnityEngine {
 		/// Ends every object, pending call, contact and input: a fresh, empty world.
 		/// </summary>
 		public static void Reset () {
+			Physics2D.contacts.Clear();
 			foreach (GameObject go in GameObject.all.ToList()) {
 				go.DestroyNow();
 			}
 			invokes.Clear();
 			destroyQueue.Clear();
-			Physics2D.contacts.Clear();
 			Input.Clear();
 			frame = 0;
 			Time.time = 0;
