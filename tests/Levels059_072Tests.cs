@@ -410,4 +410,92 @@ public class Levels059_072Tests {
 		Run(3.1f);
 		Assert.True(exit.isOpen);
 	}
+
+	[Fact]
+	public void Level071_SlingshotDownsThePlaneForTheKey () {
+		Level071Controller c = null;
+		Level071Ball ball = null;
+		GameObject sling = null, table = null, key = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			c = items.AddComponent<Level071Controller>();
+			c.clickAudio = items.GetComponent<AudioSource>();
+			sling = Make("SlingShot", -2, -1.5f, typeof(BoxCollider2D), typeof(TouchListener));
+			sling.GetComponent<TouchListener>().Wire(c, "clickToSling", sling);
+			c.sling2 = Box("SlingShot_2", -2, -1.5f, 1, 1);
+			c.basket = Make("Basket", 1.5f, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
+			c.basket.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			c.basket.GetComponent<BoxCollider2D>().enabled = false;
+			table = Make("table", 1.5f, -3, typeof(PolygonCollider2D));
+			table.transform.localScale = new Vector3(2, 1, 1);
+			c.hp = Make("Hp", 2, 0);
+			ball = Box("Ball", 1.5f, -3, 0.4f, 0.4f, c.basket).AddComponent<Level071Ball>();
+			ball.gameObject.AddComponent<SpriteRenderer>().sortingOrder = 2;
+			ball.gameObject.AddComponent<DragListener>().isTouch = false;
+			ball.clickAudio = ball.breakAudio = ball.breakAudio2 = ball.gameObject.AddComponent<AudioSource>();
+			ball.toolbar = Make("Toolbar", 2, 0);
+			ball.hp = c.hp;
+			ball.basket = c.basket;
+			ball.picture = Box("Picture", 2, 2, 1, 1);
+			ball.key = key = Item("Key", -1, 0.5f);
+			ball.picture.GetComponent<BoxCollider2D>().enabled = key.GetComponent<BoxCollider2D>().enabled = false;
+			Box("Plane", -1, 0.5f, 1, 1);
+			Level071SlingCollider probe = Box("SlingCollider", 1.5f, -3, 0.4f, 0.4f).AddComponent<Level071SlingCollider>();
+			probe.hp = c.hp;
+			probe.ball = ball.gameObject;
+			c.doorlock = Takes("Doorlock", 0, 3, c, "openDoor");
+			foreach (GameObject g in new[] { c.sling2, c.hp, ball.toolbar }) {
+				g.SetActive(false);
+			}
+		});
+		Tap(sling);
+		Drag(new Vector3(1.9f, -3.3f, 0), new Vector3(1.9f, -1.3f, 0));
+		Assert.False(table.GetComponent<PolygonCollider2D>().enabled);
+		Vector3 home = ball.transform.position;
+		Drag(ball.gameObject, new Vector3(0, -3, 0));
+		Run(0.3f);
+		Assert.Equal(home, ball.transform.position);
+		Press(home);
+		Move(c.sling2.transform.position);
+		Run(0.1f);
+		Assert.True(ball.toolbar.activeSelf && c.hp.activeSelf);
+		c.hp.transform.position = new Vector3(2, 1.5f, 0);
+		Release();
+		Run(0.6f);
+		Assert.False(ball.gameObject.activeSelf);
+		Tap(key);
+		Drag(key, c.doorlock.transform.position);
+		Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level072_ProtractorShowsTheAngle () {
+		Level072Transporter t = null;
+		Scene(() => {
+			t = Make("Protractor", 0, -3, typeof(BoxCollider2D), typeof(DragListener), typeof(Level072Transporter)).GetComponent<Level072Transporter>();
+			t.blackLine = Make("BlackLine", 0, 0);
+			t.blackLine.SetActive(false);
+			t.angleText = Make("AngleText", 0, 4, typeof(UnityEngine.UI.Text)).GetComponent<UnityEngine.UI.Text>();
+			Box("Tip", 0, -2.4f, 0.2f, 0.2f, t.gameObject).AddComponent<Level072Collider>();
+			Box("Ruler", -1.5f, 1, 1, 1);
+			Box("angle30", 1.5f, 1, 1, 1);
+		});
+		Drag(t.gameObject, new Vector3(-1.5f, 0.4f, 0));
+		Assert.False(t.blackLine.activeSelf);
+		Assert.Equal(new Vector3(0, -3, 0), t.transform.position);
+		Press(t.transform.position);
+		Move(new Vector3(1.5f, 0.4f, 0));
+		Run(0.1f);
+		Assert.True(t.blackLine.activeSelf);
+		Assert.Equal("30", t.angleText.text);
+		Release();
+		Run(0.1f);
+		Assert.Equal(new Vector3(0, -3, 0), t.transform.position);
+		Assert.False(t.blackLine.activeSelf);
+		Assert.Equal("30", t.angleText.text);
+	}
 }
