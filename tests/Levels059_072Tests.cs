@@ -1,0 +1,501 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class Levels059_072Tests {
+	static GameObject Box (string name, float x, float y, float w, float h, GameObject parent = null) {
+		GameObject go = Make(name, x, y, typeof(BoxCollider2D));
+		go.GetComponent<BoxCollider2D>().size = new Vector2(w, h);
+		return parent == null ? go : go.Under(parent);
+	}
+
+	static TouchListener Button (string name, float x, float y, MonoBehaviour target, string method, params object[] args) {
+		return Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(target, method, args);
+	}
+
+	static GameObject Takes (string name, float x, float y, MonoBehaviour target, string method) {
+		TouchListener t = Button(name, x, y, target, method);
+		t.isTouch = false;
+		return t.gameObject;
+	}
+
+	static GameObject Item (string name, float x, float y) {
+		GameObject go = Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+		go.GetComponent<SpriteRenderer>().sortingOrder = 1;
+		return go;
+	}
+
+	static void Slots () {
+		Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>().getEntity = new[] { -2, -1 }.Select(x => Make("Slot", x, -4, typeof(InventorySlot)).GetComponent<InventorySlot>()).ToArray();
+	}
+
+	[Fact]
+	public void Level059_SwipeBallsIntoHoles () {
+		Level059Controller c = null;
+		GameObject a = null, menu = null, preview = null;
+		Exit exit = null;
+		void Build () => Scene(() => {
+			exit = Door();
+			menu = Make("Menu", 0, 0);
+			menu.SetActive(false);
+			Make("Settings", 2.5f, 4.5f, typeof(Settings)).GetComponent<Settings>().menu = menu;
+			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
+			c = board.AddComponent<Level059Controller>();
+			c.magicAudio = c.swipeAudio = c.clickAudio = c.dropAudio = board.GetComponent<AudioSource>();
+			c.moveDistance = 1;
+			c.moveColliderDistance = 0.6f;
+			c.desk1 = Make("Desk1", 0, 0).Under(board);
+			c.swipeCollider = Make("SwipeCollider", 0, 0);
+			preview = c.desk2 = Button("Desk2", 0, -3, c, "scaleMinigame").gameObject;
+			preview.transform.localScale = Vector3.one * 0.3f;
+			GameObject Ball (float x, float y) {
+				GameObject b = Box("ball", x, y, 0.8f, 0.8f, c.desk1);
+				b.AddComponent<Level059Ball>();
+				GameObject centre = Make("centerCollider", x, y, typeof(BoxCollider2D)).Under(b);
+				centre.transform.localScale = Vector3.one * 0.2f;
+				centre.SetActive(false);
+				return b;
+			}
+			c.arrMoveObjects = new[] { a = Ball(0, 0), Ball(1, -1) };
+			Box("blueSquare", -2, 0, 1, 1, c.desk1);
+			Box("lunka1", -1, 0, 1, 1, c.desk1);
+			Box("lunka2", -1, -1, 1, 1, c.desk1);
+			Box("red_cell", 1, 0, 1, 1, c.desk1);
+			c.desk1.SetActive(false);
+			c.swipeCollider.SetActive(false);
+		});
+		Build();
+		Tap(preview);
+		Run(0.5f);
+		Assert.True(c.desk1.activeSelf && c.swipeCollider.activeSelf);
+		c.swipeRight();
+		Run(1);
+		Assert.Equal(Vector3.zero, a.transform.localScale);
+		Assert.True(menu.activeSelf);
+
+		Build();
+		Tap(preview);
+		Run(0.5f);
+		c.swipeLeft();
+		Run(0.6f);
+		Assert.True(c.swipeCollider.activeSelf);
+		c.swipeLeft();
+		Run(3.7f);
+		Assert.Equal(new Vector3(-1, 0, 0), a.transform.localPosition);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level060_DragPointSoTheLineCoversEveryCircle () {
+		Level060Controller c = null;
+		GameObject point = null, preview = null;
+		Level060Circles[] circles = null;
+		Sprite pink = new Sprite(), green = new Sprite();
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
+			c = board.AddComponent<Level060Controller>();
+			c.magicAudio = c.magicAudio2 = c.clickAudio = c.swipeAudio = board.GetComponent<AudioSource>();
+			c.screenCollider = Make("ScreenCollider", 0, 0);
+			c.screenCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			point = Make("Point", -1, 1.5f, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(DragListener), typeof(Level060Point)).Under(board);
+			point.transform.localScale = Vector3.one * 0.4f;
+			point.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			LineRenderer line = Make("line1", 0, 0, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(board).GetComponent<LineRenderer>();
+			line.positionCount = 2;
+			line.SetPosition(0, point.transform.position);
+			line.SetPosition(1, new Vector3(-2, 0, 0));
+			point.GetComponent<Level060Point>().ln1 = line;
+			circles = new[] { 1, -1 }.Select(x => {
+				GameObject o = Make("circle", x, 0, typeof(SpriteRenderer), typeof(CircleCollider2D)).Under(board);
+				o.transform.localScale = Vector3.one * 0.4f;
+				o.GetComponent<SpriteRenderer>().sprite = pink;
+				return o.AddComponent<Level060Circles>().Set("sprPink", pink).Set("sprGreen", green);
+			}).ToArray();
+			c.arrCircles = circles.Select(o => o.gameObject).ToArray();
+			board.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		Assert.True(circles[1].isCollised && !circles[0].isCollised);
+		Drag(point, new Vector3(-1.5f, 2, 0));
+		Assert.False(circles[1].isCollised);
+		Assert.Same(pink, circles[1].GetComponent<SpriteRenderer>().sprite);
+		Assert.False(c.screenCollider.activeSelf);
+		Drag(point, new Vector3(2, 0, 0));
+		Assert.True(c.screenCollider.activeSelf);
+		Assert.Same(green, circles[0].GetComponent<SpriteRenderer>().sprite);
+		Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level061_SwipePlateNextToItsTwin () {
+		Level061Controller c = null;
+		GameObject preview = null;
+		Level061Plate p1 = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
+			c = board.AddComponent<Level061Controller>();
+			c.magicAudio = c.swipeAudio = c.audioDrop = c.clickAudio = board.GetComponent<AudioSource>();
+			c.timeToBottom = 0.1f;
+			c.bigCollider = Make("BigCollider", 0, 0);
+			c.bigCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			GameObject Plate (float x) {
+				GameObject p = Box("PlateA_" + x, x, 0, 0.5f, 0.5f, board);
+				p.GetComponent<BoxCollider2D>().isTrigger = true;
+				p.AddComponent<Rigidbody2D>().isKinematic = true;
+				p.AddComponent<Level061Plate>();
+				Box("collider", x, 0, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
+				Box("miniCollider", x, 0, 1.4f, 0.4f, p).SetActive(false);
+				return p;
+			}
+			c.arrPlates = new[] { Plate(0), Plate(1.02f) };
+			p1 = c.arrPlates[0].GetComponent<Level061Plate>();
+			Box("ButtonL", -0.51f, 0, 0.5f, 0.5f, board);
+			Box("ButtonR", 1.53f, 0, 0.5f, 0.5f, board);
+			board.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		p1.swipeLeft();
+		Assert.True(c.bigCollider.activeSelf);
+		Run(0.3f);
+		Assert.False(c.bigCollider.activeSelf);
+		Assert.Equal(0, p1.transform.position.x);
+		Assert.False(p1.isDeleted);
+		p1.swipeRight();
+		Run(0.8f);
+		Assert.True(c.arrPlates.All(p => p.GetComponent<Level061Plate>().isDeleted));
+		Run(3.2f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level064_GlovesBlockThePipeTowelDriesThePuddle () {
+		Level064Controller c = null;
+		GameObject scissors = null, gloves = null, pipe = null, towel = null;
+		Vector3 puddle = new Vector3(-1, -2, 0);
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			c = items.AddComponent<Level064Controller>();
+			c.doorAudio = items.GetComponent<AudioSource>();
+			scissors = Item("Scissors", 2, -2);
+			gloves = c.gloves = Takes("Gloves", -2, 1, c, "scissorsToGloves");
+			c.glovesPart = Item("GlovesPart", -2, 2.2f).Under(gloves);
+			c.glovesPart.GetComponent<Entity>().clickToPickUp = false;
+			pipe = Takes("Pipe", 0, 2, c, "glovesPartToPipe");
+			c.glovesInPipe = Make("GlovesInPipe", 0, 2);
+			c.glovesInPipe.SetActive(false);
+			c.rain = Make("Rain", 0, 1);
+			towel = c.towel = Make("Towel", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level064Towel));
+			towel.GetComponent<BoxCollider2D>().enabled = false;
+			towel.GetComponent<Level064Towel>().water = Make("Water", puddle.x, puddle.y);
+			Make("Puddle", puddle.x, puddle.y, typeof(BoxCollider2D));
+		});
+		GameObject water = towel.GetComponent<Level064Towel>().water;
+		Drag(towel, puddle);
+		Assert.Equal(new Vector3(2, 0, 0), towel.transform.position);
+		Assert.Equal(Vector3.one, water.transform.localScale);
+		Tap(scissors);
+		Drag(scissors, gloves.transform.position);
+		Assert.False(gloves.activeSelf);
+		Drag(c.glovesPart, pipe.transform.position);
+		Assert.False(c.rain.activeSelf);
+		for (int i = 0; i < 3; i++) {
+			Drag(towel, puddle);
+			Run(0.5f);
+		}
+		Assert.Equal(0.125f, water.transform.localScale.x, 3);
+		Run(1.6f);
+		Assert.False(water.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level065_MoveTheJacketOffTheKey () {
+		Level065Jacket j = null;
+		GameObject key = null, doorlock = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			Make("Items", 0, 0, typeof(AudioSource));
+			key = Item("key", 0, -0.3f);
+			key.transform.localScale = Vector3.one * 0.5f;
+			j = Make("Jacket", 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level065Jacket)).GetComponent<Level065Jacket>();
+			j.transform.localScale = new Vector3(1.5f, 2, 1);
+			j.GetComponent<SpriteRenderer>().sortingOrder = 2;
+			j.GetComponent<DragListener>().lockX = true;
+			j.clickAudio = j.GetComponent<AudioSource>();
+			j.doorlock = doorlock = Takes("Doorlock", 0, 3, j, "openDoor");
+		});
+		Drag(j.gameObject, new Vector3(0, 0.5f, 0));
+		Run(0.2f);
+		Assert.Equal(Vector3.zero, j.transform.position);
+		Assert.True(j.GetComponent<DragListener>().lockX);
+		Assert.False(key.GetComponent<Entity>().clickToPickUp);
+		Drag(j.gameObject, new Vector3(2, 2, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(2, -1.8f, 0), j.transform.position);
+		Tap(key);
+		Drag(key, doorlock.transform.position);
+		Assert.False(doorlock.activeSelf);
+		Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level067_SwapTilesOntoTheirSlots () {
+		Level067Controller c = null;
+		GameObject preview = null, tile = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject desk = Make("Desk", 0, 0, typeof(AudioSource));
+			c = desk.AddComponent<Level067Controller>();
+			c.magicAudio = c.clickAudio = c.swipeAudio = desk.GetComponent<AudioSource>();
+			c.screenCollider = Make("ScreenCollider", 0, 0);
+			c.screenCollider.SetActive(false);
+			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
+			c.arrImages = new[] { "01img", "02img" }.Select((n, i) => Make(n, 1 - 2 * i, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level067Image)).Under(desk)).ToArray();
+			tile = c.arrImages[0];
+			Box("01slot", -1, 0, 1, 1, desk);
+			Box("02slot", 1, 0, 1, 1, desk);
+			desk.SetActive(false);
+		});
+		Tap(preview);
+		Run(0.5f);
+		Drag(tile, new Vector3(0, -2, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(1, 0, 0), tile.transform.position);
+		Assert.False(c.screenCollider.activeSelf);
+		Drag(tile, new Vector3(-1, 0, 0));
+		Run(0.4f);
+		Assert.Equal(new Vector3(1, 0, 0), c.arrImages[1].transform.position);
+		Assert.True(c.screenCollider.activeSelf);
+		Run(3.3f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level068_CanePillowAndCageRevealTheClues () {
+		Level068Controller c = null;
+		Level068Trost cane = null;
+		GameObject pillow = null, cage = null, pass2 = null;
+		Scene(() => {
+			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
+			c = room.AddComponent<Level068Controller>();
+			c.clickAudio = room.GetComponent<AudioSource>();
+			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", (object)null).gameObject;
+			c.passCollider.SetActive(false);
+			c.paint = Button("Paint", 1.5f, 2, c, "paintToBottom").gameObject;
+			pillow = Box("Pillow", 1.5f, -3, 1, 1);
+			cage = Box("Cage", -2, 0, 1, 1);
+			pass2 = Make("Pass2", 1.5f, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
+			pass2.GetComponent<TouchListener>().Wire(c, "clickToPass", pass2);
+			cane = Make("Cane", -2, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level068Trost)).GetComponent<Level068Trost>();
+			cane.clickAudio = cane.breakAudio = cane.GetComponent<AudioSource>();
+			cane.pass2 = pass2;
+			cane.feathers = Make("Feathers", 1.5f, -3);
+			cane.feathers.transform.localScale = Vector3.zero;
+			cane.feathers.SetActive(false);
+		});
+		Tap(c.paint);
+		Run(0.6f);
+		Assert.Equal(-0.35f, c.paint.transform.position.y, 3);
+		Drag(cane.gameObject, new Vector3(0, -1, 0));
+		Run(0.3f);
+		Assert.Equal(new Vector3(-2, -3, 0), cane.transform.position);
+		Assert.True(pillow.activeSelf);
+		Drag(cane.gameObject, pillow.transform.position);
+		Run(0.3f);
+		Drag(cane.gameObject, cage.transform.position);
+		Run(1);
+		Assert.False(pillow.activeSelf || cage.activeSelf);
+		Assert.True(cane.feathers.activeSelf);
+		Assert.Equal(new Vector3(2, -1.55f, 0), pass2.transform.position);
+		Tap(pass2);
+		Run(0.3f);
+		Assert.True(c.passCollider.activeSelf);
+		Assert.Equal(new Vector3(0, 1, -1), pass2.transform.position);
+		Assert.Equal(Vector3.one, pass2.transform.localScale);
+	}
+
+	[Fact]
+	public void Level069_GiveTheGentlemanWhatHeAsksFor () {
+		Level069Controller c = null;
+		GameObject man = null;
+		GameObject[] items = null, asks = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
+			c = room.AddComponent<Level069Controller>();
+			c.magicAudio = c.clickAudio = room.GetComponent<AudioSource>();
+			man = c.man = Make("Gentleman", 0, 1.5f, typeof(BoxCollider2D), typeof(Level069Gentleman));
+			GameObject Hidden (string n) {
+				GameObject g = Make(n, 0, 1.5f);
+				g.SetActive(false);
+				return g;
+			}
+			c.headFet = Hidden("HeadFet");
+			c.headScarf = Hidden("HeadScarf");
+			c.trostHand = Hidden("TrostHand");
+			asks = new[] { c.fetHatInDialog = Hidden("FetHatInDialog"), c.scarfInDialog = Hidden("ScarfInDialog"), c.trostinDialog = Hidden("TrostInDialog") };
+			c.arrObjInDialog = asks.ToList();
+			items = new[] { "FetHat", "Scarf", "Cane_1" }.Select((n, i) => Make(n, 2 * i - 2, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level069Objects))).ToArray();
+		});
+		Run(0.6f);
+		Func<GameObject> asked = () => items[Array.FindIndex(asks, a => a.activeSelf)];
+		GameObject wrong = items.First(i => i != asked());
+		Vector3 home = wrong.transform.position;
+		Drag(wrong, man.transform.position);
+		Run(0.4f);
+		Assert.Equal(home, wrong.transform.position);
+		Assert.Equal(3, c.arrObjInDialog.Count);
+		for (int i = 0; i < 3; i++) {
+			Drag(asked(), man.transform.position);
+			Run(0.4f);
+		}
+		Assert.True(c.headFet.activeSelf && c.headScarf.activeSelf && c.trostHand.activeSelf);
+		Run(2);
+		Assert.False(man.activeSelf);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level070_CarryTheRedButtonIntoTheBlueOne () {
+		Level070BlackSqaure2 b = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			b = Make("Square", 0, 0, typeof(BoxCollider2D), typeof(Level070BlackSqaure2)).Under(items).GetComponent<Level070BlackSqaure2>();
+			b.magicAudio = b.swipeAudio = items.GetComponent<AudioSource>();
+			b.swipeCollider = Make("SwipeCollider", 0, 0);
+			b.collider = Make("Probe", 5, 5, typeof(BoxCollider2D), typeof(Level070Collider)).Under(items);
+			b.collider.GetComponent<Level070Collider>().mainBlock = b.gameObject;
+			GameObject Btn (string n, float x) {
+				GameObject g = Box(n, x, 0, 0.6f, 0.6f, items);
+				g.AddComponent<Level070Button>();
+				Box("colliders", x + 0.6f, 0, 0.1f, 1, g);
+				Box("exit", x - 0.6f, 0, 0.1f, 1, g);
+				return g;
+			}
+			b.buttonRed = Btn("button_red", 1.25f);
+			b.buttonBlue = Btn("button_blue", 2.5f);
+			Box("collider_wall", -1.25f, 0, 1, 1, items);
+		});
+		b.swipeLeft();
+		Run(0.5f);
+		Assert.Equal(Vector3.zero, b.transform.position);
+		b.swipeRight();
+		Run(0.6f);
+		Assert.Same(b.transform, b.buttonRed.transform.parent);
+		Assert.True(b.swipeCollider.activeSelf);
+		b.swipeRight();
+		Run(0.5f);
+		Assert.Same(b.buttonBlue, b.buttonRed.GetComponent<Level070Button>().bigButton);
+		Run(3.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level071_SlingshotDownsThePlaneForTheKey () {
+		Level071Controller c = null;
+		Level071Ball ball = null;
+		GameObject sling = null, table = null, key = null;
+		Exit exit = null;
+		Scene(() => {
+			exit = Door();
+			Slots();
+			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
+			c = items.AddComponent<Level071Controller>();
+			c.clickAudio = items.GetComponent<AudioSource>();
+			sling = Make("SlingShot", -2, -1.5f, typeof(BoxCollider2D), typeof(TouchListener));
+			sling.GetComponent<TouchListener>().Wire(c, "clickToSling", sling);
+			c.sling2 = Box("SlingShot_2", -2, -1.5f, 1, 1);
+			c.basket = Make("Basket", 1.5f, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
+			c.basket.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			c.basket.GetComponent<BoxCollider2D>().enabled = false;
+			table = Make("table", 1.5f, -3, typeof(PolygonCollider2D));
+			table.transform.localScale = new Vector3(2, 1, 1);
+			c.hp = Make("Hp", 2, 0);
+			ball = Box("Ball", 1.5f, -3, 0.4f, 0.4f, c.basket).AddComponent<Level071Ball>();
+			ball.gameObject.AddComponent<SpriteRenderer>().sortingOrder = 2;
+			ball.gameObject.AddComponent<DragListener>().isTouch = false;
+			ball.clickAudio = ball.breakAudio = ball.breakAudio2 = ball.gameObject.AddComponent<AudioSource>();
+			ball.toolbar = Make("Toolbar", 2, 0);
+			ball.hp = c.hp;
+			ball.basket = c.basket;
+			ball.picture = Box("Picture", 2, 2, 1, 1);
+			ball.key = key = Item("Key", -1, 0.5f);
+			ball.picture.GetComponent<BoxCollider2D>().enabled = key.GetComponent<BoxCollider2D>().enabled = false;
+			Box("Plane", -1, 0.5f, 1, 1);
+			Level071SlingCollider probe = Box("SlingCollider", 1.5f, -3, 0.4f, 0.4f).AddComponent<Level071SlingCollider>();
+			probe.hp = c.hp;
+			probe.ball = ball.gameObject;
+			c.doorlock = Takes("Doorlock", 0, 3, c, "openDoor");
+			foreach (GameObject g in new[] { c.sling2, c.hp, ball.toolbar }) {
+				g.SetActive(false);
+			}
+		});
+		Tap(sling);
+		Drag(new Vector3(1.9f, -3.3f, 0), new Vector3(1.9f, -1.3f, 0));
+		Assert.False(table.GetComponent<PolygonCollider2D>().enabled);
+		Vector3 home = ball.transform.position;
+		Drag(ball.gameObject, new Vector3(0, -3, 0));
+		Run(0.3f);
+		Assert.Equal(home, ball.transform.position);
+		Press(home);
+		Move(c.sling2.transform.position);
+		Run(0.1f);
+		Assert.True(ball.toolbar.activeSelf && c.hp.activeSelf);
+		c.hp.transform.position = new Vector3(2, 1.5f, 0);
+		Release();
+		Run(0.6f);
+		Assert.False(ball.gameObject.activeSelf);
+		Tap(key);
+		Drag(key, c.doorlock.transform.position);
+		Run(1.1f);
+		Assert.True(exit.isOpen);
+	}
+
+	[Fact]
+	public void Level072_ProtractorShowsTheAngle () {
+		Level072Transporter t = null;
+		Scene(() => {
+			t = Make("Protractor", 0, -3, typeof(BoxCollider2D), typeof(DragListener), typeof(Level072Transporter)).GetComponent<Level072Transporter>();
+			t.blackLine = Make("BlackLine", 0, 0);
+			t.blackLine.SetActive(false);
+			t.angleText = Make("AngleText", 0, 4, typeof(UnityEngine.UI.Text)).GetComponent<UnityEngine.UI.Text>();
+			Box("Tip", 0, -2.4f, 0.2f, 0.2f, t.gameObject).AddComponent<Level072Collider>();
+			Box("Ruler", -1.5f, 1, 1, 1);
+			Box("angle30", 1.5f, 1, 1, 1);
+		});
+		Drag(t.gameObject, new Vector3(-1.5f, 0.4f, 0));
+		Assert.False(t.blackLine.activeSelf);
+		Assert.Equal(new Vector3(0, -3, 0), t.transform.position);
+		Press(t.transform.position);
+		Move(new Vector3(1.5f, 0.4f, 0));
+		Run(0.1f);
+		Assert.True(t.blackLine.activeSelf);
+		Assert.Equal("30", t.angleText.text);
+		Release();
+		Run(0.1f);
+		Assert.Equal(new Vector3(0, -3, 0), t.transform.position);
+		Assert.False(t.blackLine.activeSelf);
+		Assert.Equal("30", t.angleText.text);
+	}
+}
