@@ -62,6 +62,7 @@ public static class Program {
 			key.AddComponent<SpriteRenderer>().sortingOrder = 1;
 			key.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
 			key.AddComponent<Entity>().events.Add(new EventDelegate(level, "clickToKey"));
+			key.SetActive(false);
 			lampTop = level.lampTop = Make("LampTop", 2, 0);
 			lampTop.AddComponent<SpriteRenderer>().sortingOrder = 2;
 			lampTop.AddComponent<BoxCollider2D>().enabled = false;

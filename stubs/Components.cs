@@ -20,7 +20,7 @@ namespace UnityEngine {
 	}
 
 	public class LineRenderer : Renderer {
-		List<Vector3> positions = new List<Vector3>();
+		List<Vector3> positions = new List<Vector3> { Vector3.zero, Vector3.zero };
 		public Color startColor = Color.white;
 		public Color endColor = Color.white;
 

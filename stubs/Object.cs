@@ -37,6 +37,7 @@ namespace UnityEngine {
 			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			GameObject copy = source.CloneTree(null, map);
+			copy.name = source.name + "(Clone)";
 			foreach (KeyValuePair<object, object> pair in map.ToList()) {
 				if (pair.Key is Component) {
 					((Component)pair.Value).CopyFields((Component)pair.Key, map);

@@ -317,10 +317,10 @@ public class Levels001_011Tests {
 	public void Level007_TheRadioStickShowsTheDigits () {
 		Level007Controller c = Level<Level007Controller>(c => {
 			c.minigame = Obj("Minigame");
-			c.leftButton = Btn("Left", -2, -2, c, "leftButtonTouchDown").Under(c.minigame);
-			c.leftButton.GetComponent<TouchListener>().Wire(c, "leftButtonTouchUp");
-			c.rightButton = Btn("Right", 2, -2, c, "rightButtonTouchDown").Under(c.minigame);
-			c.rightButton.GetComponent<TouchListener>().Wire(c, "rightButtonTouchUp");
+			c.leftButton = Btn("Left", -2, -2, c, "leftButtonTouchUp").Under(c.minigame);
+			c.leftButton.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "leftButtonTouchDown"));
+			c.rightButton = Btn("Right", 2, -2, c, "rightButtonTouchUp").Under(c.minigame);
+			c.rightButton.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "rightButtonTouchDown"));
 			c.leftButtonPressed = c.rightButtonPressed = Obj("Pressed", typeof(SpriteRenderer));
 			c.cifra = Off(Obj("Cifra", typeof(UILabel)));
 			c.stick = Obj("Stick", typeof(BoxCollider2D), typeof(Level007StickCol)).Under(c.minigame);

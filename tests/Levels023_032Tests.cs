@@ -6,10 +6,6 @@ public class Levels023_032Tests {
 	/// <summary>
 	/// The scene's touch-down wiring (a held stick), which TouchListener, running on release, lacks.
 	/// </summary>
-	class Down : EventListener {
-		void OnTouchDown () { executeEvents(); }
-	}
-
 	static GameObject Off (GameObject go) {
 		go.SetActive(false);
 		return go;
@@ -104,7 +100,7 @@ public class Levels023_032Tests {
 			ball = c.ball = Play.Make("Ball", -2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(Level024Ball));
 			Off(Play.Make("flyBall", -2, -1)).Under(ball);
 			stick = c.hockeyStickLeft = Button("HockeyStickLeft", -3, -1, c, "onStickTouchUp").Wire(c, "showHockeyStickLeft").gameObject;
-			stick.AddComponent<Down>().Wire(c, "onStickTouchDown");
+			stick.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "onStickTouchDown"));
 			foreach (GameObject go in new[] { ball, stick, c.hockeyStick }) {
 				go.Add<SpriteRenderer>().enabled = false;
 			}
@@ -257,7 +253,7 @@ public class Levels023_032Tests {
 			Off(Play.Make("flyBall", -1, -2)).Under(c.ball);
 			stick = c.hockeyStick = Button("HockeyStick", -2, -2, c, "onStickTouchUp").gameObject;
 			stick.AddComponent<SpriteRenderer>();
-			stick.AddComponent<Down>().Wire(c, "onStickTouchDown");
+			stick.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "onStickTouchDown"));
 			c.hp = Play.Make("Hp", 2.5f, 1).Under(Play.Make("Meter", 2.5f, 1));
 			c.toolbar = Off(Play.Make("Toolbar", 2.5f, 1));
 			c.alveolusColl = Play.Make("Alveolus", 2, -0.7f);
