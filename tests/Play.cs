@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -48,6 +49,49 @@ public static class Play {
 	public static T Set<T> (this T target, string field, object value) {
 		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
 		return target;
+	}
+
+	public static GameObject Off (this GameObject go) {
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>
+	/// The level's controller on an object with an AudioSource, which every AudioSource field gets.
+	/// </summary>
+	public static T Level<T> (string name = "Items") where T : MonoBehaviour, new() {
+		T c = Make(name, 0, 0, typeof(AudioSource), typeof(T)).GetComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields().Where(f => f.FieldType == typeof(AudioSource))) {
+			f.SetValue(c, c.GetComponent<AudioSource>());
+		}
+		return c;
+	}
+
+	/// <summary>
+	/// A scene button: a tap runs the level's method; with item, only an inventory item used on it does.
+	/// </summary>
+	public static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, bool item = false, params object[] args) {
+		TouchListener t = Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(level, method, args);
+		t.isTouch = !item;
+		return t;
+	}
+
+	/// <summary>
+	/// A scene item that a tap picks up.
+	/// </summary>
+	public static GameObject Item (string name, float x, float y) {
+		GameObject go = Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
+		go.GetComponent<SpriteRenderer>().sortingOrder = 5;
+		return go;
+	}
+
+	/// <summary>
+	/// The Inventory with its slots in a row along the bottom.
+	/// </summary>
+	public static Inventory Bag (int slots) {
+		Inventory inv = Make("Inventory", 0, -4.5f, typeof(Inventory)).GetComponent<Inventory>();
+		inv.getEntity = Enumerable.Range(0, slots).Select(i => Make("Slot", i - 2.5f, -4.5f, typeof(InventorySlot)).Under(inv.gameObject).GetComponent<InventorySlot>()).ToArray();
+		return inv;
 	}
 
 	/// <summary>
