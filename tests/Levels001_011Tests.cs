@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Levels001_011Tests {
-	static T Level<T> (Action<T> build, string name = "Level") where T : MonoBehaviour, new() {
+	static T Level<T> (Action<T> build, string name = "Items") where T : MonoBehaviour, new() {
 		T c = null;
-		Play.Scene(() => {
-			c = Play.Make(name, 0, -3.5f, typeof(AudioSource), typeof(T)).GetComponent<T>();
-			foreach (FieldInfo f in typeof(T).GetFields()) {
-				if (f.FieldType == typeof(AudioSource)) {
-					f.SetValue(c, c.GetComponent<AudioSource>());
-				}
-			}
-			Play.Door();
+		Scene(() => {
+			c = Play.Level<T>(name);
+			Door();
 			build(c);
 		});
 		return c;
@@ -22,54 +17,26 @@ public class Levels001_011Tests {
 
 	static bool Open { get { return G("Exit").GetComponent<Exit>().isOpen; } }
 
-	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool self = false) {
-		GameObject go = Play.Make(n, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
-		go.GetComponent<TouchListener>().Wire(c, m, self ? new object[] { go } : new object[0]);
+	/// <summary>
+	/// A button with a sprite whose tap passes the button itself to the level's method.
+	/// </summary>
+	static GameObject Own (string n, float x, float y, MonoBehaviour c, string m) {
+		GameObject go = Make(n, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
+		go.GetComponent<TouchListener>().Wire(c, m, go);
 		return go;
 	}
 
-	static GameObject Tgt (string n, float x, float y, MonoBehaviour c, string m) {
-		GameObject go = Btn(n, x, y, c, m);
-		go.GetComponent<TouchListener>().isTouch = false;
-		return go;
-	}
-
-	static GameObject Item (string n, float x, float y, MonoBehaviour c = null, string m = null) {
-		GameObject go = Play.Make(n, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
-		go.GetComponent<SpriteRenderer>().sortingOrder = 5;
-		if (m != null) {
-			go.GetComponent<Entity>().Wire(c, m);
-		}
-		return go;
+	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) {
+		return Button(n, x, y, c, m, item).gameObject;
 	}
 
 	static GameObject Obj (string n, params Type[] t) {
-		return Play.Make(n, 0, 0, t);
-	}
-
-	static GameObject Off (string n, GameObject parent = null) {
-		return Off(Obj(n), parent);
-	}
-
-	static GameObject Off (GameObject go, GameObject parent = null) {
-		if (parent) {
-			go.Under(parent);
-		}
-		go.SetActive(false);
-		return go;
+		return Make(n, 0, 0, t);
 	}
 
 	static GameObject Hid (GameObject go) {
-		go.GetComponent<SpriteRenderer>().enabled = false;
+		go.Add<SpriteRenderer>().enabled = false;
 		return go;
-	}
-
-	static void Bag (int n) {
-		Inventory inv = Play.Make("Inventory", 0, -4.5f, typeof(Inventory)).GetComponent<Inventory>();
-		inv.getEntity = new InventorySlot[n];
-		for (int i = 0; i < n; i++) {
-			inv.getEntity[i] = Play.Make("Slot", i - 2.5f, -4.5f, typeof(InventorySlot)).Under(inv.gameObject).GetComponent<InventorySlot>();
-		}
 	}
 
 	static GameObject G (string n) {
@@ -81,41 +48,40 @@ public class Levels001_011Tests {
 	}
 
 	static void Use (string item, string target) {
-		Play.Drag(G(item), G(target).transform.position);
+		Drag(G(item), G(target).transform.position);
 	}
 
 	[Fact]
 	public void Level001_HotTapAloneSteamsTheDigitsAndTheFanClearsIt () {
 		Level001Controller c = Level<Level001Controller>(c => {
-			c.minigame = Obj("Minigame");
-			Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			c.stoper = Hid(Btn("Stoper", 0, -1, c, "showStopper").Under(c.minigame));
-			c.water = Off("Water", c.minigame);
-			c.water2 = Off("Water2", c.minigame);
-			c.minigame.SetActive(false);
+			GameObject m = c.minigame = Obj("Minigame");
+			Own("CraneHot", -1, 1, c, "openCloseCrane").Under(m);
+			Own("CraneCold", 1, 1, c, "openCloseCrane").Under(m);
+			c.stoper = Hid(Btn("Stoper", 0, -1, c, "showStopper").Under(m));
+			c.water = Obj("Water").Under(m).Off();
+			c.water2 = Obj("Water2").Under(m).Off();
+			m.Off();
 			Btn("Sink", -2, -2, c, "showMinigame");
 			c.rope = Btn("Rope", 2, 2, c, "swipeRope");
 			c.rope.Add<AudioSource>();
 			c.fan = Obj("Fan", typeof(Animator), typeof(AudioSource));
-			c.par = Off("Par");
-			c.parBig = Off("ParBig");
-			c.numbers = Off("Numbers");
+			c.par = Obj("Par").Off();
+			c.parBig = Obj("ParBig").Off();
+			c.numbers = Obj("Numbers").Off();
 			c.digitalLock = Obj("DigitalLock");
 			c.steam1 = Obj("Steam1", typeof(SpriteRenderer));
 			c.steam2 = Obj("Steam2", typeof(SpriteRenderer));
 		});
-		Tap("Sink");
-		Tap("Stoper");
-		Tap("CraneCold");
-		Tap("CraneHot");
-		Play.Run(3);
+		foreach (string t in new[] { "Sink", "Stoper", "CraneCold", "CraneHot" }) {
+			Tap(t);
+		}
+		Run(3);
 		Assert.False(c.par.activeSelf);
 		Tap("CraneCold");
-		Play.Run(2.6f);
+		Run(2.6f);
 		Assert.True(c.numbers.activeSelf && !c.minigame.activeSelf);
 		Tap("Rope");
-		Play.Run(3.7f);
+		Run(3.7f);
 		Assert.Equal(0, c.steam1.GetComponent<SpriteRenderer>().color.a + c.steam2.GetComponent<SpriteRenderer>().color.a, 3);
 	}
 
@@ -123,28 +89,28 @@ public class Levels001_011Tests {
 	public void Level002_TapsPlungerShowerTwoPoursThenTheKeyUnderTheMat () {
 		Level002Controller c = Level<Level002Controller>(c => {
 			Bag(2);
-			c.minigame = Obj("Minigame");
-			Btn("CraneHot", -1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			Btn("CraneCold", 1, 1, c, "openCloseCrane", true).Under(c.minigame);
-			Tgt("MiniSink", 0, -1, c, "plungerToRakovina").Under(c.minigame);
-			c.waterFromCrane = Obj("WaterFromCrane").Under(c.minigame);
-			c.waterInRakovina = Obj("WaterInRakovina").Under(c.minigame);
-			c.minigame.SetActive(false);
+			GameObject m = c.minigame = Obj("Minigame");
+			Own("CraneHot", -1, 1, c, "openCloseCrane").Under(m);
+			Own("CraneCold", 1, 1, c, "openCloseCrane").Under(m);
+			Btn("MiniSink", 0, -1, c, "plungerToRakovina", true).Under(m);
+			c.waterFromCrane = Obj("WaterFromCrane").Under(m);
+			c.waterInRakovina = Obj("WaterInRakovina").Under(m);
+			m.Off();
 			c.waterFromRakovinaInBottom = Obj("WaterInBottom");
 			c.waterFromDush = Obj("WaterFromDush");
 			Btn("rakovinaCol", -2, 2, c, "showMinigame");
-			Btn("Kran", 2, 2, c, "clickToKran", true).Add<AudioSource>();
-			c.waterBottom = Play.Make("water_bottom", 0, -2, typeof(BoxCollider2D));
-			GameObject mat = Play.Make("Kovrik", 2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
+			Own("Kran", 2, 2, c, "clickToKran").Add<AudioSource>();
+			c.waterBottom = Make("water_bottom", 0, -2, typeof(BoxCollider2D));
+			GameObject mat = Make("Kovrik", 2, -1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
 			mat.GetComponent<SpriteRenderer>().sortingOrder = 6;
 			mat.GetComponent<DragListener>().isTouch = false;
-			Level002WateringCan can = Play.Make("Can", -2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level002WateringCan)).GetComponent<Level002WateringCan>();
-			can.water = Off("CanWater", can.gameObject);
+			Level002WateringCan can = Make("Can", -2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level002WateringCan)).GetComponent<Level002WateringCan>();
+			can.water = Obj("CanWater").Under(can.gameObject).Off();
 			can.bottom_water = c.waterBottom;
 			can.kovrik = mat;
 			Item("Plunger", 2, 0.8f);
 			Item("Key", 2, -1);
-			c.doorlock = Tgt("Doorlock", 1.5f, 3, c, "openDoor");
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
 		});
 		Tap("Plunger");
 		Tap("rakovinaCol");
@@ -153,22 +119,22 @@ public class Levels001_011Tests {
 		Tap("CraneHot");
 		Tap("CraneCold");
 		Use("Plunger", "MiniSink");
-		Play.Run(2.3f);
+		Run(2.3f);
 		for (int i = 0; i < 3; i++) {
 			Tap("Kran");
-			Play.Run(0.6f);
+			Run(0.6f);
 		}
 		for (int i = 0; i < 2; i++) {
-			Play.Press(G("Can").transform.position);
-			Play.Move(c.waterBottom.transform.position);
-			Play.Move(G("rakovinaCol").transform.position);
-			Play.Release();
-			Play.Run(1);
+			Press(G("Can").transform.position);
+			Move(c.waterBottom.transform.position);
+			Move(G("rakovinaCol").transform.position);
+			Release();
+			Run(1);
 		}
-		Play.Drag(G("Kovrik"), new Vector3(0, 1));
+		Drag(G("Kovrik"), new Vector3(0, 1));
 		Tap("Key");
 		Use("Key", "Doorlock");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
@@ -176,25 +142,26 @@ public class Levels001_011Tests {
 	public void Level003_ShakeTheUrnWithTheLightOnForTheKey () {
 		Level003Controller c = Level<Level003Controller>(c => {
 			Bag(1);
-			c.lightTop = Off("LightTop");
+			c.lightTop = Obj("LightTop").Off();
 			c.blackPoint = Obj("BlackPoint");
 			c.viklLight = Obj("ViklLight", typeof(SpriteRenderer));
-			Btn("Vikl", -2, 2, c, "enableLight", true).Add<AudioSource>();
+			Own("Vikl", -2, 2, c, "enableLight").Add<AudioSource>();
 			c.urna = Obj("Urna", typeof(ShakeListener));
 			c.urna.GetComponent<ShakeListener>().Wire(c, "rotateUrna");
-			c.key = Off(Item("Key", 1, -1, c, "clickToKey"));
+			c.key = Item("Key", 1, -1).Off();
+			c.key.GetComponent<Entity>().Wire(c, "clickToKey");
 			c.key.Add<Animator>().enabled = false;
 			c.key.Add<AudioSource>();
 			c.key.GetComponent<BoxCollider2D>().enabled = false;
-			c.doorlock = Tgt("Doorlock", 1.5f, 3, c, "openDoor");
-			c.help1 = c.help2 = c.help3 = c.help4 = Off("Help");
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
+			c.help1 = c.help2 = c.help3 = c.help4 = Obj("Help").Off();
 			c.vopros = Obj("Vopros");
 		});
 		Action shake = () => {
 			Input.acceleration = new Vector3(3, 0, 0);
 			Host.Step();
 			Input.acceleration = Vector3.zero;
-			Play.Run(1);
+			Run(1);
 		};
 		shake();
 		Assert.False(c.key.activeSelf);
@@ -202,7 +169,7 @@ public class Levels001_011Tests {
 		shake();
 		Tap("Key");
 		Use("Key", "Doorlock");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
@@ -210,26 +177,27 @@ public class Levels001_011Tests {
 	public void Level004_WcTowelThenPaperInTheRunningSinkFreesTheKey () {
 		Level004Controller c = Level<Level004Controller>(c => {
 			Bag(3);
-			Tgt("Wc", -2, 2, c, "gloveToWc");
-			c.waterFromWc = Tgt("WcWater", -2, 0.8f, c, "vantuzToWc");
-			c.paper = Off(Item("Paper", -1, 2, c, "clickToPaper"));
+			Btn("Wc", -2, 2, c, "gloveToWc", true);
+			c.waterFromWc = Btn("WcWater", -2, 0.8f, c, "vantuzToWc", true);
+			c.paper = Item("Paper", -1, 2).Off();
+			c.paper.GetComponent<Entity>().Wire(c, "clickToPaper");
 			c.paper.Add<Animator>();
-			c.towel = Play.Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence));
+			c.towel = Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence));
 			c.towel.GetComponent<BoxCollider2D>().enabled = false;
-			c.towel.GetComponent<Level004Polotence>().water = Play.Make("Puddle", 1.5f, -2, typeof(BoxCollider2D));
+			c.towel.GetComponent<Level004Polotence>().water = Make("Puddle", 1.5f, -2, typeof(BoxCollider2D));
 			Btn("Sink", 2, 1, c, "showMinigame");
-			c.minigame = Obj("Minigame");
-			Btn("CraneHot", -1, 0, c, "openCloseCrane", true).Under(c.minigame);
-			Tgt("MiniSink", 0, -1, c, "paperToRakovina").Under(c.minigame);
-			c.waterFromKrane = Off("WaterFromKrane", c.minigame);
-			c.paperInRakovina = Off("PaperInRakovina", c.minigame);
-			c.key = Off(Item("Key", 1, -1, c, "clickToKey"), c.minigame);
-			c.key.GetComponent<Entity>().clickToPickUp = false;
-			c.minigame.SetActive(false);
+			GameObject m = c.minigame = Obj("Minigame");
+			Own("CraneHot", -1, 0, c, "openCloseCrane").Under(m);
+			Btn("MiniSink", 0, -1, c, "paperToRakovina", true).Under(m);
+			c.waterFromKrane = Obj("WaterFromKrane").Under(m).Off();
+			c.paperInRakovina = Obj("PaperInRakovina").Under(m).Off();
+			c.key = Item("Key", 1, -1).Under(m).Off();
+			c.key.GetComponent<Entity>().Wire(c, "clickToKey").clickToPickUp = false;
+			m.Off();
 			Item("Glove", 2, 2.5f);
 			Item("Plunger", 2.5f, -0.5f);
-			c.doorlock = Tgt("Doorlock", 1.5f, 3.2f, c, "openDoor");
-		}, "Items");
+			c.doorlock = Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", true);
+		});
 		Tap("Glove");
 		Tap("Plunger");
 		Use("Plunger", "WcWater");
@@ -238,50 +206,51 @@ public class Levels001_011Tests {
 		Use("Plunger", "WcWater");
 		for (int i = 0; i < 3; i++) {
 			Use("Towel", "Puddle");
-			Play.Run(0.5f);
+			Run(0.5f);
 		}
-		Play.Run(1);
+		Run(1);
 		Assert.Null(G("Puddle"));
 		Tap("Paper");
 		Tap("Sink");
 		Use("Paper", "MiniSink");
 		Tap("CraneHot");
-		Play.Run(0.5f);
+		Run(0.5f);
 		Tap("Key");
 		Use("Key", "Doorlock");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
 	[Fact]
 	public void Level005_NineGarmentsIntoTheirUrns () {
+		Func<int, string> garment = i => i < 6 ? "Clothing_dirt" + (i + 1) : "Clothing" + i;
 		Level005Controller c = Level<Level005Controller>(c => {
 			c.vikl = Btn("Vikl", 2.5f, 0.5f, c, "clickToVikl");
-			c.light1 = Off("Light");
-			c.dirt1 = Off("Dirt1");
-			c.dirt2 = Off("Dirt2");
+			c.light1 = Obj("Light").Off();
+			c.dirt1 = Obj("Dirt1").Off();
+			c.dirt2 = Obj("Dirt2").Off();
 			c.lamp = Obj("Lamp");
-			Off("LampLight", c.lamp);
+			Obj("LampLight").Under(c.lamp).Off();
 			c.rope1 = Obj("Rope1");
 			c.rope2 = Obj("Rope2");
-			GameObject dirty = Play.Make("urnLeft", -2, 2, typeof(BoxCollider2D)), clean = Play.Make("Urn", 2, 2, typeof(BoxCollider2D));
+			GameObject dirty = Make("urnLeft", -2, 2, typeof(BoxCollider2D)), clean = Make("Urn", 2, 2, typeof(BoxCollider2D));
 			for (int i = 0; i < 9; i++) {
-				Level005Clothings g = Play.Make(i < 6 ? "Clothing_dirt" + (i + 1) : "Clothing" + i, i % 3 * 2 - 2, -1 - i / 3 * 1.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level005Clothings)).GetComponent<Level005Clothings>();
+				Level005Clothings g = Make(garment(i), i % 3 * 2 - 2, -1 - i / 3 * 1.5f, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level005Clothings)).GetComponent<Level005Clothings>();
 				g.leftUrna = clean;
 				g.rightUrna = dirty;
 			}
 		});
 		Use("Clothing_dirt5", "urnLeft");
-		Play.Run(0.6f);
+		Run(0.6f);
 		Assert.Equal(0, c.clothingCount);
 		Assert.Equal(new Vector3(0, -2.5f, 0), G("Clothing_dirt5").transform.position);
 		Tap("Vikl");
 		for (int i = 0; i < 9; i++) {
-			Use(i < 6 ? "Clothing_dirt" + (i + 1) : "Clothing" + i, i < 6 ? "urnLeft" : "Urn");
+			Use(garment(i), i < 6 ? "urnLeft" : "Urn");
 		}
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.False(c.rope1.activeSelf || c.vikl.GetComponent<BoxCollider2D>().enabled);
-		Play.Run(2);
+		Run(2);
 		Assert.True(Open);
 	}
 
@@ -294,56 +263,59 @@ public class Levels001_011Tests {
 			c.arrSquares = new GameObject[6];
 			for (int i = 0; i < 6; i++) {
 				c.arrLamps[i] = Obj("Lamp_" + col[i]);
-				Off("LightTopGrey", c.arrLamps[i]);
-				c.arrSquares[i] = Btn("Square_" + col[(i + 2) % 6], i - 2.5f, -1, c, "onSquareClick", true);
+				Obj("LightTopGrey").Under(c.arrLamps[i]).Off();
+				c.arrSquares[i] = Own("Square_" + col[(i + 2) % 6], i - 2.5f, -1, c, "onSquareClick");
 				c.arrSquares[i].GetComponent<BoxCollider2D>().enabled = false;
-				Off("light", c.arrSquares[i]);
+				Obj("light").Under(c.arrSquares[i]).Off();
 			}
 			Btn("Button", 0, 0, c, "clickToButton");
 		});
 		Tap("Button");
-		Play.Run(9.6f);
+		Run(9.6f);
 		Tap("Square_green");
 		Tap("Square_yellow");
 		Assert.True(c.errorAudio.isPlaying);
 		foreach (string s in col) {
 			Tap("Square_" + s);
 		}
-		Play.Run(2.1f);
+		Run(2.1f);
 		Assert.True(Open);
 	}
 
 	[Fact]
 	public void Level007_TheRadioStickShowsTheDigits () {
 		Level007Controller c = Level<Level007Controller>(c => {
-			c.minigame = Obj("Minigame");
-			c.leftButton = Btn("Left", -2, -2, c, "leftButtonTouchUp").Under(c.minigame);
-			c.leftButton.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "leftButtonTouchDown"));
-			c.rightButton = Btn("Right", 2, -2, c, "rightButtonTouchUp").Under(c.minigame);
-			c.rightButton.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, "rightButtonTouchDown"));
+			GameObject m = c.minigame = Obj("Minigame");
+			c.leftButton = Btn("Left", -2, -2, c, "leftButtonTouchUp").Under(m);
+			c.rightButton = Btn("Right", 2, -2, c, "rightButtonTouchUp").Under(m);
+			foreach (GameObject b in new[] { c.leftButton, c.rightButton }) {
+				b.Add<SpriteRenderer>();
+				b.GetComponent<TouchListener>().eventsDown.Add(new EventDelegate(c, b.name.ToLower() + "ButtonTouchDown"));
+			}
 			c.leftButtonPressed = c.rightButtonPressed = Obj("Pressed", typeof(SpriteRenderer));
-			c.cifra = Off(Obj("Cifra", typeof(UILabel)));
-			c.stick = Obj("Stick", typeof(BoxCollider2D), typeof(Level007StickCol)).Under(c.minigame);
+			c.cifra = Obj("Cifra", typeof(UILabel)).Off();
+			c.stick = Obj("Stick", typeof(BoxCollider2D), typeof(Level007StickCol)).Under(m);
 			c.stick.GetComponent<BoxCollider2D>().size = new Vector2(0.02f, 0.5f);
 			Level007StickCol s = c.stick.GetComponent<Level007StickCol>();
 			s.cifra = c.cifra;
 			s.wawe = Obj("Wawe", typeof(SpriteRenderer));
 			s.audioRadio = c.clickAudio;
-			Play.Make("stickCol4", 0.1f, 0, typeof(BoxCollider2D)).Under(c.minigame).GetComponent<BoxCollider2D>().size = new Vector2(0.04f, 0.5f);
-			Play.Make("stickCol9", 0.25f, 0, typeof(BoxCollider2D)).Under(c.minigame).GetComponent<BoxCollider2D>().size = new Vector2(0.04f, 0.5f);
-			Btn("Close", 2, 2, c, "hideMiniGame").Under(c.minigame);
-			c.minigame.SetActive(false);
+			foreach (int d in new[] { 4, 9 }) {
+				Make("stickCol" + d, d * 0.03f - 0.02f, 0, typeof(BoxCollider2D)).Under(m).GetComponent<BoxCollider2D>().size = new Vector2(0.04f, 0.5f);
+			}
+			Btn("Close", 2, 2, c, "hideMiniGame").Under(m);
+			m.Off();
 			Btn("Radio", -2, 2, c, "showMiniGame");
 			c.digitalLock = Btn("DigitalLock", 0, 3, c, "onOpenDoor");
 		});
 		Tap("Radio");
 		Tap("Left");
-		Play.Run(0.3f);
+		Run(0.3f);
 		Assert.Equal(0, c.stick.transform.localPosition.x);
 		string digits = "";
 		for (int i = 0; i < 5; i++) {
 			Tap("Right");
-			Play.Run(0.3f);
+			Run(0.3f);
 			digits += c.cifra.activeSelf ? c.cifra.GetComponent<UILabel>().text : "-";
 		}
 		Assert.Equal("4--9", digits);
@@ -360,29 +332,29 @@ public class Levels001_011Tests {
 			c.knifeOnTable1 = Btn("KnifeOnTable", -1, 2, c, "clicToKnife");
 			c.knifeOnTable2 = Hid(Item("Knife", -1, 1));
 			Btn("Bear", 0, 2, c, "showBearGame");
-			c.miniGameBear = Obj("MiniGameBear");
-			c.bear = Tgt("BearMini", 0, -1, c, "knifeToBear").Under(c.miniGameBear);
-			c.sawdustBear = Off(Btn("SawdustBear", 1, -1, c, "clickToSawdust"), c.miniGameBear);
-			Btn("CloseBear", 2, -2, c, "hideBearGame").Under(c.miniGameBear);
-			c.miniGameBear.SetActive(false);
+			GameObject m = c.miniGameBear = Obj("MiniGameBear");
+			c.bear = Btn("BearMini", 0, -1, c, "knifeToBear", true).Under(m);
+			c.sawdustBear = Btn("SawdustBear", 1, -1, c, "clickToSawdust").Under(m).Off();
+			Btn("CloseBear", 2, -2, c, "hideBearGame").Under(m);
+			m.Off();
 			c.sawdust = Hid(Item("Opilki", 2, 1));
 			Item("Scotch", 2.5f, -1);
-			Tgt("Wineglass", -2, 0, c, "scotchToWineglass");
-			c.scotchInWineglass = Off(Btn("ScotchInWineglass", -2, -1, c, "clickToScotch"));
-			c.scotchInTable = Off(Tgt("ScotchInTable", -1, -2.5f, c, "sawdustToScotch"));
+			Btn("Wineglass", -2, 0, c, "scotchToWineglass", true);
+			c.scotchInWineglass = Btn("ScotchInWineglass", -2, -1, c, "clickToScotch").Off();
+			c.scotchInTable = Btn("ScotchInTable", -1, -2.5f, c, "sawdustToScotch", true).Off();
 			c.scotchInTable.Add<AudioSource>();
-			c.sawdustInSkotch = Off(Play.Make("Sawdust", -1, -2.5f, typeof(SpriteRenderer), typeof(BoxCollider2D)));
-			c.markToSafe = Off("Mark");
+			c.sawdustInSkotch = Make("Sawdust", -1, -2.5f, typeof(SpriteRenderer), typeof(BoxCollider2D)).Off();
+			c.markToSafe = Obj("Mark").Off();
 			c.scotchInTable2 = Hid(Item("Tape", 1, -2.5f));
-			Off("MarkToSafe", c.scotchInTable2);
-			Level008Kist brush = Play.Make("Brush", 2.5f, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level008Kist)).GetComponent<Level008Kist>();
-			brush.scotchInTable = Off(Btn("Print", -1, -2.5f, c, "clickToScotchInTable"));
-			brush.scotchInTable.GetComponent<SpriteRenderer>().sortingOrder = 1;
-			Tgt("Scaner", -2, 3, c, "scotchToScaner");
-			c.scaner = Off("ScanerLight");
-			c.scotchInScaner = Off("ScotchInScaner");
+			Obj("MarkToSafe").Under(c.scotchInTable2).Off();
+			Level008Kist brush = Make("Brush", 2.5f, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level008Kist)).GetComponent<Level008Kist>();
+			brush.scotchInTable = Btn("Print", -1, -2.5f, c, "clickToScotchInTable").Off();
+			brush.scotchInTable.Add<SpriteRenderer>().sortingOrder = 1;
+			Btn("Scaner", -2, 3, c, "scotchToScaner", true);
+			c.scaner = Obj("ScanerLight").Off();
+			c.scotchInScaner = Obj("ScotchInScaner").Off();
 			c.seifCap = Obj("SeifCap");
-			c.doorlock = Off(Btn("Doorlock", 2, 3, c, "openDoor"));
+			c.doorlock = Btn("Doorlock", 2, 3, c, "openDoor").Off();
 		});
 		foreach (string t in new[] { "KnifeOnTable", "Knife", "Bear" }) {
 			Tap(t);
@@ -397,14 +369,14 @@ public class Levels001_011Tests {
 		for (int i = 0; i < 3; i++) {
 			Assert.Null(G("Print"));
 			Use("Brush", "Sawdust");
-			Play.Run(0.4f);
+			Run(0.4f);
 		}
 		Tap("Print");
 		Tap("Tape");
 		Use("Tape", "Scaner");
-		Play.Run(4.6f);
+		Run(4.6f);
 		Tap("Doorlock");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
@@ -416,24 +388,24 @@ public class Levels001_011Tests {
 			Item("Otvertka", 2, 2);
 			Item("Batteries", 2, 1);
 			Item("Scotch", 2, 0);
-			c.minigame = Obj("Minigame");
-			c.arrBolts = new[] { Obj("Bolt1").Under(c.minigame), Obj("Bolt2").Under(c.minigame) };
-			c.remoteCap = Tgt("RemoteCap", -1, -1.5f, c, "otvertkaToBolt").Under(c.minigame);
-			Tgt("RemoteBody", 1, -1.5f, c, "bateriesToRemote").Under(c.minigame);
-			c.magnit = Item("Magnit", 0, -2.5f, c, "clickToMagnit").Under(c.minigame);
-			c.magnit.GetComponent<Entity>().clickToPickUp = false;
-			c.bateriesInRemote = Off("BateriesInRemote", c.minigame);
-			c.light = Obj("Light", typeof(SpriteRenderer)).Under(c.minigame);
-			c.minigame.SetActive(false);
-			c.car = Tgt("Car", 0, 1, c, "magnitToCar");
+			GameObject m = c.minigame = Obj("Minigame");
+			c.arrBolts = new[] { Obj("Bolt1").Under(m), Obj("Bolt2").Under(m) };
+			c.remoteCap = Btn("RemoteCap", -1, -1.5f, c, "otvertkaToBolt", true).Under(m);
+			Btn("RemoteBody", 1, -1.5f, c, "bateriesToRemote", true).Under(m);
+			c.magnit = Item("Magnit", 0, -2.5f).Under(m);
+			c.magnit.GetComponent<Entity>().Wire(c, "clickToMagnit").clickToPickUp = false;
+			c.bateriesInRemote = Obj("BateriesInRemote").Under(m).Off();
+			c.light = Obj("Light", typeof(SpriteRenderer)).Under(m);
+			m.Off();
+			c.car = Btn("Car", 0, 1, c, "magnitToCar", true);
 			c.car.Add<Animator>();
 			c.car.Add<AudioSource>();
-			Tgt("magnetCol", 0, 1.9f, c, "scotchToCar").Under(c.car);
-			c.magnitInCar = Off(Play.Make("MagnitInCar", -1.05f, -1.3f, typeof(BoxCollider2D), typeof(DragListener), typeof(Level009Magnet)));
+			Btn("magnetCol", 0, 1.9f, c, "scotchToCar", true).Under(c.car);
+			c.magnitInCar = Make("MagnitInCar", -1.05f, -1.3f, typeof(BoxCollider2D), typeof(DragListener), typeof(Level009Magnet)).Off();
 			c.magnitInCar.GetComponent<Level009Magnet>().car = c.car;
-			c.scotchInCar = Off("ScotchInCar", c.car);
-			c.key = Off(Item("Key", 2, -1));
-			c.doorlock = Tgt("Doorlock", 1.5f, 3, c, "openDoor");
+			c.scotchInCar = Obj("ScotchInCar").Under(c.car).Off();
+			c.key = Item("Key", 2, -1).Off();
+			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
 		});
 		foreach (string t in new[] { "Otvertka", "Batteries", "Scotch", "Remote" }) {
 			Tap(t);
@@ -443,7 +415,7 @@ public class Levels001_011Tests {
 		Use("Otvertka", "RemoteCap");
 		Tap("Magnit");
 		Use("Batteries", "RemoteBody");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Use("Magnit", "Car");
 		Use("MagnitInCar", "magnetCol");
 		Use("Scotch", "magnetCol");
@@ -452,7 +424,7 @@ public class Levels001_011Tests {
 		c.key.SetActive(true); // as the car's "goToKey" clip does; the stand-in Animator plays no clips
 		Tap("Key");
 		Use("Key", "Doorlock");
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
@@ -462,7 +434,7 @@ public class Levels001_011Tests {
 			c.errorAudio = Obj("Error", typeof(AudioSource)).GetComponent<AudioSource>();
 			c.arrSquare = new GameObject[9];
 			for (int i = 0; i < 9; i++) {
-				c.arrSquare[i] = Play.Make("Sq" + (char)('A' + i), i % 3 * 1.5f - 1.5f, i / 3 * 1.5f - 2, typeof(SpriteRenderer), typeof(PolygonCollider2D), typeof(TouchListener));
+				c.arrSquare[i] = Make("Sq" + (char)('A' + i), i % 3 * 1.5f - 1.5f, i / 3 * 1.5f - 2, typeof(SpriteRenderer), typeof(PolygonCollider2D), typeof(TouchListener));
 				c.arrSquare[i].GetComponent<TouchListener>().Wire(c, "clickToSquare", c.arrSquare[i]);
 				Hid(c.arrSquare[i]).GetComponent<PolygonCollider2D>().enabled = false;
 			}
@@ -480,28 +452,28 @@ public class Levels001_011Tests {
 		Play.Tap(Array.Find(c.arrSquare, s => s != shown[0]));
 		Assert.True(c.errorAudio.isPlaying);
 		for (int round = 0; round < 3; round++) {
-			Play.Run(1.1f);
+			Run(1.1f);
 			shown = watch();
 			Assert.Equal(4 + 2 * round, shown.Count);
 			shown.ForEach(Play.Tap);
 		}
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(Open);
 	}
 
 	[Fact]
 	public void Level011_EachPictureSlidesAside () {
-		Level011Controller c = Level<Level011Controller>(c => {
+		Level<Level011Controller>(c => {
 			for (int i = 1; i <= 4; i++) {
-				Btn("Picture0" + i, 0, 3 - i * 1.5f, c, "clickToPaint", true);
+				Own("Picture0" + i, 0, 3 - i * 1.5f, c, "clickToPaint");
 			}
 		});
 		for (int i = 1; i <= 4; i++) {
 			Tap("Picture0" + i);
 		}
-		Play.Run(0.3f);
+		Run(0.3f);
 		Tap("Picture02");
-		Play.Run(0.3f);
+		Run(0.3f);
 		Assert.Equal(new[] { -3f, 3, 3, -3 }, Array.ConvertAll(new[] { 1, 2, 3, 4 }, i => G("Picture0" + i).transform.position.x));
 	}
 }
