@@ -17,39 +17,46 @@ public class Levels001_011Tests {
 
 	static bool Open { get { return G("Exit").GetComponent<Exit>().isOpen; } }
 
-	/// <summary>
-	/// A button with a sprite whose tap passes the button itself to the level's method.
-	/// </summary>
+	// A button with a sprite that passes itself to the level's method.
 	static GameObject Own (string n, float x, float y, MonoBehaviour c, string m) {
 		GameObject go = Make(n, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
 		go.GetComponent<TouchListener>().Wire(c, m, go);
 		return go;
 	}
 
-	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) {
-		return Button(n, x, y, c, m, item).gameObject;
-	}
+	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) { return Button(n, x, y, c, m, item).gameObject; }
 
-	static GameObject Obj (string n, params Type[] t) {
-		return Make(n, 0, 0, t);
-	}
+	static GameObject Obj (string n, params Type[] t) { return Make(n, 0, 0, t); }
 
 	static GameObject Hid (GameObject go) {
 		go.Add<SpriteRenderer>().enabled = false;
 		return go;
 	}
 
-	static GameObject G (string n) {
-		return GameObject.Find(n);
+	static GameObject Shut (GameObject go) {
+		go.GetComponent<Collider2D>().enabled = false;
+		return go;
 	}
 
-	static void Tap (string n) {
-		Play.Tap(G(n));
+	static bool Hits (GameObject go) { return go.GetComponent<Collider2D>().enabled; }
+
+	static GameObject Lock (MonoBehaviour c) { return Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", true); }
+
+	static void Unlock () {
+		Tap("Key");
+		Use("Key", "Doorlock");
+		Run(1.1f);
 	}
 
-	static void Use (string item, string target) {
-		Drag(G(item), G(target).transform.position);
+	static GameObject G (string n) { return GameObject.Find(n); }
+
+	static void Tap (params string[] names) {
+		foreach (string n in names) {
+			Play.Tap(G(n));
+		}
 	}
+
+	static void Use (string item, string target) { Drag(G(item), G(target).transform.position); }
 
 	[Fact]
 	public void Level001_HotTapAloneSteamsTheDigitsAndTheFanClearsIt () {
@@ -72,9 +79,7 @@ public class Levels001_011Tests {
 			c.steam1 = Obj("Steam1", typeof(SpriteRenderer));
 			c.steam2 = Obj("Steam2", typeof(SpriteRenderer));
 		});
-		foreach (string t in new[] { "Sink", "Stoper", "CraneCold", "CraneHot" }) {
-			Tap(t);
-		}
+		Tap("Sink", "Stoper", "CraneCold", "CraneHot");
 		Run(3);
 		Assert.False(c.par.activeSelf);
 		Tap("CraneCold");
@@ -110,14 +115,12 @@ public class Levels001_011Tests {
 			can.kovrik = mat;
 			Item("Plunger", 2, 0.8f);
 			Item("Key", 2, -1);
-			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
+			c.doorlock = Lock(c);
 		});
-		Tap("Plunger");
-		Tap("rakovinaCol");
+		Tap("Plunger", "rakovinaCol");
 		Use("Plunger", "MiniSink");
 		Assert.True(G("Plunger") && c.waterFromRakovinaInBottom.activeSelf);
-		Tap("CraneHot");
-		Tap("CraneCold");
+		Tap("CraneHot", "CraneCold");
 		Use("Plunger", "MiniSink");
 		Run(2.3f);
 		for (int i = 0; i < 3; i++) {
@@ -132,9 +135,7 @@ public class Levels001_011Tests {
 			Run(1);
 		}
 		Drag(G("Kovrik"), new Vector3(0, 1));
-		Tap("Key");
-		Use("Key", "Doorlock");
-		Run(1.1f);
+		Unlock();
 		Assert.True(Open);
 	}
 
@@ -148,12 +149,11 @@ public class Levels001_011Tests {
 			Own("Vikl", -2, 2, c, "enableLight").Add<AudioSource>();
 			c.urna = Obj("Urna", typeof(ShakeListener));
 			c.urna.GetComponent<ShakeListener>().Wire(c, "rotateUrna");
-			c.key = Item("Key", 1, -1).Off();
+			c.key = Shut(Item("Key", 1, -1)).Off();
 			c.key.GetComponent<Entity>().Wire(c, "clickToKey");
 			c.key.Add<Animator>().enabled = false;
 			c.key.Add<AudioSource>();
-			c.key.GetComponent<BoxCollider2D>().enabled = false;
-			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
+			c.doorlock = Lock(c);
 			c.help1 = c.help2 = c.help3 = c.help4 = Obj("Help").Off();
 			c.vopros = Obj("Vopros");
 		});
@@ -167,9 +167,7 @@ public class Levels001_011Tests {
 		Assert.False(c.key.activeSelf);
 		Tap("Vikl");
 		shake();
-		Tap("Key");
-		Use("Key", "Doorlock");
-		Run(1.1f);
+		Unlock();
 		Assert.True(Open);
 	}
 
@@ -182,8 +180,7 @@ public class Levels001_011Tests {
 			c.paper = Item("Paper", -1, 2).Off();
 			c.paper.GetComponent<Entity>().Wire(c, "clickToPaper");
 			c.paper.Add<Animator>();
-			c.towel = Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence));
-			c.towel.GetComponent<BoxCollider2D>().enabled = false;
+			c.towel = Shut(Make("Towel", 0, 1, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level004Polotence)));
 			c.towel.GetComponent<Level004Polotence>().water = Make("Puddle", 1.5f, -2, typeof(BoxCollider2D));
 			Btn("Sink", 2, 1, c, "showMinigame");
 			GameObject m = c.minigame = Obj("Minigame");
@@ -196,10 +193,9 @@ public class Levels001_011Tests {
 			m.Off();
 			Item("Glove", 2, 2.5f);
 			Item("Plunger", 2.5f, -0.5f);
-			c.doorlock = Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", true);
+			c.doorlock = Lock(c);
 		});
-		Tap("Glove");
-		Tap("Plunger");
+		Tap("Glove", "Plunger");
 		Use("Plunger", "WcWater");
 		Assert.True(G("Plunger") && c.waterFromWc.activeSelf);
 		Use("Glove", "Wc");
@@ -210,14 +206,11 @@ public class Levels001_011Tests {
 		}
 		Run(1);
 		Assert.Null(G("Puddle"));
-		Tap("Paper");
-		Tap("Sink");
+		Tap("Paper", "Sink");
 		Use("Paper", "MiniSink");
 		Tap("CraneHot");
 		Run(0.5f);
-		Tap("Key");
-		Use("Key", "Doorlock");
-		Run(1.1f);
+		Unlock();
 		Assert.True(Open);
 	}
 
@@ -249,7 +242,7 @@ public class Levels001_011Tests {
 			Use(garment(i), i < 6 ? "urnLeft" : "Urn");
 		}
 		Run(1.1f);
-		Assert.False(c.rope1.activeSelf || c.vikl.GetComponent<BoxCollider2D>().enabled);
+		Assert.False(c.rope1.activeSelf || Hits(c.vikl));
 		Run(2);
 		Assert.True(Open);
 	}
@@ -264,20 +257,16 @@ public class Levels001_011Tests {
 			for (int i = 0; i < 6; i++) {
 				c.arrLamps[i] = Obj("Lamp_" + col[i]);
 				Obj("LightTopGrey").Under(c.arrLamps[i]).Off();
-				c.arrSquares[i] = Own("Square_" + col[(i + 2) % 6], i - 2.5f, -1, c, "onSquareClick");
-				c.arrSquares[i].GetComponent<BoxCollider2D>().enabled = false;
+				c.arrSquares[i] = Shut(Own("Square_" + col[(i + 2) % 6], i - 2.5f, -1, c, "onSquareClick"));
 				Obj("light").Under(c.arrSquares[i]).Off();
 			}
 			Btn("Button", 0, 0, c, "clickToButton");
 		});
 		Tap("Button");
 		Run(9.6f);
-		Tap("Square_green");
-		Tap("Square_yellow");
+		Tap("Square_green", "Square_yellow");
 		Assert.True(c.errorAudio.isPlaying);
-		foreach (string s in col) {
-			Tap("Square_" + s);
-		}
+		Tap(Array.ConvertAll(col, s => "Square_" + s));
 		Run(2.1f);
 		Assert.True(Open);
 	}
@@ -308,8 +297,7 @@ public class Levels001_011Tests {
 			Btn("Radio", -2, 2, c, "showMiniGame");
 			c.digitalLock = Btn("DigitalLock", 0, 3, c, "onOpenDoor");
 		});
-		Tap("Radio");
-		Tap("Left");
+		Tap("Radio", "Left");
 		Run(0.3f);
 		Assert.Equal(0, c.stick.transform.localPosition.x);
 		string digits = "";
@@ -319,9 +307,7 @@ public class Levels001_011Tests {
 			digits += c.cifra.activeSelf ? c.cifra.GetComponent<UILabel>().text : "-";
 		}
 		Assert.Equal("4--9", digits);
-		Tap("Close");
-		Tap("DigitalLock");
-		Tap("Radio");
+		Tap("Close", "DigitalLock", "Radio");
 		Assert.False(c.minigame.activeSelf);
 	}
 
@@ -356,13 +342,9 @@ public class Levels001_011Tests {
 			c.seifCap = Obj("SeifCap");
 			c.doorlock = Btn("Doorlock", 2, 3, c, "openDoor").Off();
 		});
-		foreach (string t in new[] { "KnifeOnTable", "Knife", "Bear" }) {
-			Tap(t);
-		}
+		Tap("KnifeOnTable", "Knife", "Bear");
 		Use("Knife", "BearMini");
-		foreach (string t in new[] { "SawdustBear", "CloseBear", "Opilki", "Scotch" }) {
-			Tap(t);
-		}
+		Tap("SawdustBear", "CloseBear", "Opilki", "Scotch");
 		Use("Scotch", "Wineglass");
 		Tap("ScotchInWineglass");
 		Use("Opilki", "ScotchInTable");
@@ -371,8 +353,7 @@ public class Levels001_011Tests {
 			Use("Brush", "Sawdust");
 			Run(0.4f);
 		}
-		Tap("Print");
-		Tap("Tape");
+		Tap("Print", "Tape");
 		Use("Tape", "Scaner");
 		Run(4.6f);
 		Tap("Doorlock");
@@ -405,11 +386,9 @@ public class Levels001_011Tests {
 			c.magnitInCar.GetComponent<Level009Magnet>().car = c.car;
 			c.scotchInCar = Obj("ScotchInCar").Under(c.car).Off();
 			c.key = Item("Key", 2, -1).Off();
-			c.doorlock = Btn("Doorlock", 1.5f, 3, c, "openDoor", true);
+			c.doorlock = Lock(c);
 		});
-		foreach (string t in new[] { "Otvertka", "Batteries", "Scotch", "Remote" }) {
-			Tap(t);
-		}
+		Tap("Otvertka", "Batteries", "Scotch", "Remote");
 		Use("Batteries", "RemoteBody");
 		Assert.False(c.bateriesInRemote.activeSelf);
 		Use("Otvertka", "RemoteCap");
@@ -422,9 +401,7 @@ public class Levels001_011Tests {
 		Tap("Remote");
 		Assert.Equal(new[] { "goToKey" }, c.car.GetComponent<Animator>().triggers);
 		c.key.SetActive(true); // as the car's "goToKey" clip does; the stand-in Animator plays no clips
-		Tap("Key");
-		Use("Key", "Doorlock");
-		Run(1.1f);
+		Unlock();
 		Assert.True(Open);
 	}
 
@@ -436,13 +413,13 @@ public class Levels001_011Tests {
 			for (int i = 0; i < 9; i++) {
 				c.arrSquare[i] = Make("Sq" + (char)('A' + i), i % 3 * 1.5f - 1.5f, i / 3 * 1.5f - 2, typeof(SpriteRenderer), typeof(PolygonCollider2D), typeof(TouchListener));
 				c.arrSquare[i].GetComponent<TouchListener>().Wire(c, "clickToSquare", c.arrSquare[i]);
-				Hid(c.arrSquare[i]).GetComponent<PolygonCollider2D>().enabled = false;
+				Shut(Hid(c.arrSquare[i]));
 			}
 			c.arrLights = new[] { Obj("L1", typeof(SpriteRenderer)), Obj("L2", typeof(SpriteRenderer)), Obj("L3", typeof(SpriteRenderer)) };
 		});
 		Func<List<GameObject>> watch = () => {
 			List<GameObject> seen = new List<GameObject>();
-			for (int f = 0; f < 2000 && !c.arrSquare[0].GetComponent<PolygonCollider2D>().enabled; f++) {
+			for (int f = 0; f < 2000 && !Hits(c.arrSquare[0]); f++) {
 				Host.Step();
 				seen.AddRange(Array.FindAll(c.arrSquare, s => s.GetComponent<SpriteRenderer>().enabled && !seen.Contains(s)));
 			}
@@ -468,9 +445,7 @@ public class Levels001_011Tests {
 				Own("Picture0" + i, 0, 3 - i * 1.5f, c, "clickToPaint");
 			}
 		});
-		for (int i = 1; i <= 4; i++) {
-			Tap("Picture0" + i);
-		}
+		Tap("Picture01", "Picture02", "Picture03", "Picture04");
 		Run(0.3f);
 		Tap("Picture02");
 		Run(0.3f);

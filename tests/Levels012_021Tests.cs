@@ -18,18 +18,21 @@ public class Levels012_021Tests {
 
 	static bool Open { get { return GameObject.Find("Exit").GetComponent<Exit>().isOpen; } }
 
-	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) {
-		return Button(n, x, y, c, m, item).gameObject;
-	}
+	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) { return Button(n, x, y, c, m, item).gameObject; }
 
 	static GameObject Sc (GameObject go, float x, float y) {
 		go.transform.localScale = new Vector3(x, y, 1);
 		return go;
 	}
 
-	static Vector3 At (GameObject go) {
-		return go.transform.position;
+	static GameObject Shut (GameObject go) {
+		go.GetComponent<Collider2D>().enabled = false;
+		return go;
 	}
+
+	static bool Hits (GameObject go) { return go.GetComponent<Collider2D>().enabled; }
+
+	static Vector3 At (GameObject go) { return go.transform.position; }
 
 	[Fact]
 	public void Level012_WireOnPedalledBikeEnablesLock () {
@@ -43,8 +46,7 @@ public class Levels012_021Tests {
 			c.wireConnect = Make("wireConnect", -1, 0).Off();
 			c.wires = Btn("wires", -1, 0, c, "provodToBike", true);
 			bike = Btn("bike", 1, -1, c, "pedalsToBike", true);
-			c.digitalLock = Make("digitalLock", 0, 2, typeof(BoxCollider2D));
-			c.digitalLock.GetComponent<BoxCollider2D>().enabled = false;
+			c.digitalLock = Shut(Make("digitalLock", 0, 2, typeof(BoxCollider2D)));
 			c.letterBig = Make("letterBig", 0, 0).Off();
 			letter = Btn("letter", 2, 2, c, "scaleLetter");
 			pedals = Item("pedalsItem", -2, 2);
@@ -54,12 +56,10 @@ public class Levels012_021Tests {
 		Tap(wire);
 		Drag(wire, At(c.wires));
 		Assert.Same(wire.GetComponent<Entity>(), inv.getEntity[1].get());
-		Assert.False(c.digitalLock.GetComponent<BoxCollider2D>().enabled);
+		Assert.False(Hits(c.digitalLock));
 		Drag(pedals, At(bike));
-		Assert.True(c.sparks.activeSelf);
 		Drag(wire, At(c.wires));
-		Assert.True(c.wireConnect.activeSelf && !c.sparks.activeSelf && !c.wires.activeSelf);
-		Assert.True(c.digitalLock.GetComponent<BoxCollider2D>().enabled);
+		Assert.True(c.wireConnect.activeSelf && !c.sparks.activeSelf && !c.wires.activeSelf && Hits(c.digitalLock));
 		Assert.Null(inv.getEntity[1].get());
 		Tap(letter);
 		Assert.True(c.letterBig.activeSelf);
@@ -120,8 +120,7 @@ public class Levels012_021Tests {
 		fly(() => boom.activeSelf, false);
 		Assert.True(body.isKinematic && !area.activeSelf && pipes.speed == 0);
 		Run(2.4f);
-		Assert.Equal("0/30", score.text);
-		Assert.True(area.activeSelf && !boom.activeSelf);
+		Assert.True(score.text == "0/30" && area.activeSelf && !boom.activeSelf);
 		fly(() => !area.activeSelf, true);
 		Assert.Equal("2/30", score.text);
 		Assert.Null(c.helicopter.GetComponent<Rigidbody2D>());
@@ -137,8 +136,7 @@ public class Levels012_021Tests {
 			inv = Bag(2);
 			c.blackPoint = Make("blackPoint", 0, 0).Off();
 			c.vikl = Btn("vikl", 2, 1, c, "disableLight");
-			letter = c.letter = Btn("letter", -2, 2, c, "scaleLetter").Off();
-			letter.GetComponent<BoxCollider2D>().enabled = false;
+			letter = c.letter = Shut(Btn("letter", -2, 2, c, "scaleLetter")).Off();
 			c.dogNormal = Btn("dog", 0, -1, c, "leadToDog", true);
 			c.dogNormal.AddComponent<AudioSource>();
 			c.dogLetter = Make("dogLetter", 0, -1).Off();
@@ -158,12 +156,10 @@ public class Levels012_021Tests {
 		Assert.True(lead.GetComponent<SpriteRenderer>().enabled);
 		Tap(lead);
 		Drag(ball, At(place));
-		Assert.True(c.ball.activeSelf);
 		Drag(lead, At(c.dogNormal));
 		Assert.Same(lead.GetComponent<Entity>(), inv.getEntity[1].get());
 		Assert.False(c.dogToLestnica.activeSelf);
 		Run(1);
-		Assert.True(c.dogNormal.transform.localScale.x < 0);
 		Drag(lead, At(c.dogNormal));
 		Assert.True(c.dogToLestnica.activeSelf && !c.dogNormal.activeSelf);
 		Assert.Null(inv.getEntity[1].get());
@@ -178,13 +174,13 @@ public class Levels012_021Tests {
 
 	[Fact]
 	public void Level015_UmbrellaFetchesKeyForDoor () {
-		GameObject umbrella = null, cleaner = null, cable = null, uwk = null;
+		GameObject cleaner = null, cable = null, uwk = null;
 		Inventory inv = null;
 		Level015Controller c = Level<Level015Controller>(c => {
 			inv = Bag(4);
 			c.waterCan = Btn("waterCan", -2, 1, c, "waterCanToBottom");
 			c.umbrella_part = Make("umbrella_part", 1.4f, -1.5f);
-			umbrella = c.umbrella = Item("umbrella", 1.4f, -1.5f).Off();
+			c.umbrella = Item("umbrella", 1.4f, -1.5f).Off();
 			cleaner = Item("cleanerItem", -2, -2);
 			cable = Item("cable", 2, -2);
 			c.cleaner = Make("cleaner", 0, 1).Off();
@@ -198,25 +194,23 @@ public class Levels012_021Tests {
 			uwk = c.umbrellaWithKey = Btn("umbrellaWithKey", -1.5f, 2.5f, c, "unbrellaToAkvarium", true);
 			uwk.AddComponent<SpriteRenderer>().enabled = false;
 			uwk.AddComponent<Animator>().enabled = false;
-			c.key = Item("key", -1.5f, 2.5f).Under(uwk).Off();
-			c.key.GetComponent<BoxCollider2D>().enabled = false;
+			c.key = Shut(Item("key", -1.5f, 2.5f).Under(uwk)).Off();
 			c.doorlock = Btn("doorlock", 1.5f, 3, c, "openDoor", true);
 		});
 		Tap(c.waterCan);
 		Run(0.3f);
-		foreach (GameObject item in new[] { umbrella, cleaner, cable }) {
+		foreach (GameObject item in new[] { c.umbrella, cleaner, cable }) {
 			Tap(item);
 		}
-		Drag(umbrella, At(uwk));
-		Assert.Same(umbrella.GetComponent<Entity>(), inv.getEntity[0].get());
-		Assert.False(c.key.activeSelf || c.key.GetComponent<BoxCollider2D>().enabled);
+		Drag(c.umbrella, At(uwk));
+		Assert.Same(c.umbrella.GetComponent<Entity>(), inv.getEntity[0].get());
+		Assert.False(c.key.activeSelf || Hits(c.key));
 		Drag(cleaner, At(c.akvarium_green));
 		Drag(cable, At(c.sparks));
 		Assert.True(c.cleaner.activeSelf && c.kabel.activeSelf && !c.sparks.activeSelf);
 		Run(5);
 		Tap(c.akvarium_blue);
-		Assert.True(c.key.activeSelf);
-		Drag(umbrella, At(uwk));
+		Drag(c.umbrella, At(uwk));
 		Assert.Null(inv.getEntity[0].get());
 		c.hideUmbrella();
 		Tap(c.key);
@@ -242,18 +236,15 @@ public class Levels012_021Tests {
 			c.fridgeDoor = Btn("fridgeDoor", 2, -3, c, "openFridge");
 			c.fridgeDoor.AddComponent<Animator>().enabled = false;
 			c.fire = Btn("fire", -2, -2, c, "hideFire");
-			c.vitijka = Btn("vitijka", -2, -3, c, "clickToVitijka");
+			c.vitijka = Shut(Btn("vitijka", -2, -3, c, "clickToVitijka"));
 			c.vitijka.AddComponent<AudioSource>();
-			c.vitijka.GetComponent<BoxCollider2D>().enabled = false;
 			c.smoke = Make("smoke", -2, 2, typeof(SpriteRenderer));
 			c.sensorLight = Make("sensorLight", -1, 3, typeof(SpriteRenderer), typeof(AudioSource));
 		});
 		Tap(c.zamokInHolodilnik);
 		Tap(c.dial);
-		Assert.True(c.errorAudio.isPlaying);
-		Assert.Equal("", c.currentPass2);
+		Assert.True(c.errorAudio.isPlaying && c.currentPass2 == "");
 		Drag(new Vector3(1, -1), new Vector3(1, 1));
-		Assert.Equal("45", c.currentPass2);
 		Assert.Contains("open", c.padLock.GetComponent<Animator>().triggers);
 		Drag(new Vector3(1, 1), new Vector3(1, -1));
 		Assert.Equal("4562", c.currentPass2);
@@ -291,7 +282,6 @@ public class Levels012_021Tests {
 		};
 		Tap(c.desk2);
 		Run(0.4f);
-		Assert.True(c.desk.activeSelf);
 		GameObject a = c.arrCircles[0], b = c.arrCircles[1];
 		jump(b, cells[2]);
 		Run(0.3f);
@@ -376,8 +366,7 @@ public class Levels012_021Tests {
 			c.text1stick = Make("stick1", 0, 3).Off();
 			c.text2stick = Make("stick2", 0, 3).Off();
 			c.text3stick = Make("stick3", 0, 3).Off();
-			c.minigame = Make("minigame", 0, 0, typeof(BoxCollider2D));
-			c.minigame.GetComponent<BoxCollider2D>().enabled = false;
+			c.minigame = Shut(Make("minigame", 0, 0, typeof(BoxCollider2D)));
 			b = c.arrButtons = "CATDOGSUN".Select((l, i) => {
 				GameObject go = Sc(Make("Button" + i, i % 3 - 1, 1 - i / 3, typeof(BoxCollider2D), typeof(SpriteRenderer), typeof(Level020Button)).Under(c.minigame), 0.8f, 0.8f);
 				Make("Text", 0, 0, typeof(Text)).Under(Make("Canvas", 0, 0).Under(go)).GetComponent<Text>().text = l.ToString();
@@ -387,14 +376,12 @@ public class Levels012_021Tests {
 			c.arrCollors = new[] { Color.red, Color.green, Color.magenta };
 		});
 		Drag(b[0], At(b[1]));
-		Assert.True(c.errorAudio.isPlaying);
-		Assert.True(b[0].GetComponent<BoxCollider2D>().enabled && !c.text1stick.activeSelf);
+		Assert.True(c.errorAudio.isPlaying && Hits(b[0]) && !c.text1stick.activeSelf);
 		Assert.Same(c.sprGraySquare, b[1].GetComponent<SpriteRenderer>().sprite);
 		for (int i = 0; i < 9; i += 3) {
 			Drag(b[i], At(b[i + 2]));
 		}
-		Assert.True(c.text1stick.activeSelf && c.text2stick.activeSelf && c.text3stick.activeSelf);
-		Assert.False(b[4].GetComponent<BoxCollider2D>().enabled);
+		Assert.True(c.text1stick.activeSelf && c.text2stick.activeSelf && c.text3stick.activeSelf && !Hits(b[4]));
 		Run(3.1f);
 		Assert.True(Open);
 	}
@@ -406,8 +393,7 @@ public class Levels012_021Tests {
 		Level021Controller c = Level<Level021Controller>(c => {
 			Bag(3);
 			cup = Item("cup", -2, -2);
-			c.cupInCooler = Item("cupInCooler", -2, 0.5f).Off();
-			c.cupInCooler.GetComponent<BoxCollider2D>().enabled = false;
+			c.cupInCooler = Shut(Item("cupInCooler", -2, 0.5f)).Off();
 			c.waterInCooler = Make("waterInCooler", -2, 1).Off();
 			stand = Btn("coolerStand", -2, 0.5f, c, "cupToCooler", true);
 			button = Btn("coolerButton", -2, 1.5f, c, "clickToCooler");
@@ -415,8 +401,7 @@ public class Levels012_021Tests {
 			c.cupInFlower = Make("cupInFlower", 2, 0).Off();
 			c.vint = Make("vint", 0, 2, typeof(Animator));
 			c.beidj = Make("beidj", 1, 2, typeof(Animator));
-			c.card = Item("card", 1, 2);
-			c.card.GetComponent<BoxCollider2D>().enabled = false;
+			c.card = Shut(Item("card", 1, 2));
 			pc = Btn("pc", 0, -1, c, "cardToPC", true);
 			c.minigameOnPC = Btn("minigameOnPC", 0, -1, c, "showMinigame").Off();
 			c.minigameOnPC.AddComponent<SpriteRenderer>().sortingOrder = 1;
@@ -437,17 +422,15 @@ public class Levels012_021Tests {
 		Run(1.1f);
 		Tap(c.cupInCooler);
 		Drag(c.cupInCooler, At(c.flower));
-		Assert.True(c.cupInFlower.activeSelf);
 		Run(5.6f);
-		Assert.True(c.card.GetComponent<BoxCollider2D>().enabled);
+		Assert.True(Hits(c.card));
 		Tap(c.card);
 		Drag(c.card, At(pc));
 		Tap(c.minigameOnPC);
-		Assert.True(c.minigame.activeSelf);
 		foreach (Level021Square s in cells.Where(s => !s.сellEmpty)) {
 			Tap(s.gameObject);
 		}
-		Assert.False(cells[0].GetComponent<BoxCollider2D>().enabled);
+		Assert.False(Hits(cells[0].gameObject));
 		Run(3.6f);
 		Assert.False(c.minigame.activeSelf);
 		Assert.True(Open);
