@@ -11,26 +11,6 @@ public class Levels059_072Tests {
 		return parent == null ? go : go.Under(parent);
 	}
 
-	static TouchListener Button (string name, float x, float y, MonoBehaviour target, string method, params object[] args) {
-		return Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(target, method, args);
-	}
-
-	static GameObject Takes (string name, float x, float y, MonoBehaviour target, string method) {
-		TouchListener t = Button(name, x, y, target, method);
-		t.isTouch = false;
-		return t.gameObject;
-	}
-
-	static GameObject Item (string name, float x, float y) {
-		GameObject go = Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
-		go.GetComponent<SpriteRenderer>().sortingOrder = 1;
-		return go;
-	}
-
-	static void Slots () {
-		Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>().getEntity = new[] { -2, -1 }.Select(x => Make("Slot", x, -4, typeof(InventorySlot)).GetComponent<InventorySlot>()).ToArray();
-	}
-
 	[Fact]
 	public void Level059_SwipeBallsIntoHoles () {
 		Level059Controller c = null;
@@ -38,24 +18,19 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		void Build () => Scene(() => {
 			exit = Door();
-			menu = Make("Menu", 0, 0);
-			menu.SetActive(false);
+			menu = Make("Menu", 0, 0).Off();
 			Make("Settings", 2.5f, 4.5f, typeof(Settings)).GetComponent<Settings>().menu = menu;
-			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
-			c = board.AddComponent<Level059Controller>();
-			c.magicAudio = c.swipeAudio = c.clickAudio = c.dropAudio = board.GetComponent<AudioSource>();
+			c = Level<Level059Controller>("Board");
 			c.moveDistance = 1;
 			c.moveColliderDistance = 0.6f;
-			c.desk1 = Make("Desk1", 0, 0).Under(board);
-			c.swipeCollider = Make("SwipeCollider", 0, 0);
+			c.desk1 = Make("Desk1", 0, 0).Under(c.gameObject).Off();
+			c.swipeCollider = Make("SwipeCollider", 0, 0).Off();
 			preview = c.desk2 = Button("Desk2", 0, -3, c, "scaleMinigame").gameObject;
 			preview.transform.localScale = Vector3.one * 0.3f;
 			GameObject Ball (float x, float y) {
 				GameObject b = Box("ball", x, y, 0.8f, 0.8f, c.desk1);
 				b.AddComponent<Level059Ball>();
-				GameObject centre = Make("centerCollider", x, y, typeof(BoxCollider2D)).Under(b);
-				centre.transform.localScale = Vector3.one * 0.2f;
-				centre.SetActive(false);
+				Make("centerCollider", x, y, typeof(BoxCollider2D)).Under(b).Off().transform.localScale = Vector3.one * 0.2f;
 				return b;
 			}
 			c.arrMoveObjects = new[] { a = Ball(0, 0), Ball(1, -1) };
@@ -63,8 +38,6 @@ public class Levels059_072Tests {
 			Box("lunka1", -1, 0, 1, 1, c.desk1);
 			Box("lunka2", -1, -1, 1, 1, c.desk1);
 			Box("red_cell", 1, 0, 1, 1, c.desk1);
-			c.desk1.SetActive(false);
-			c.swipeCollider.SetActive(false);
 		});
 		Build();
 		Tap(preview);
@@ -96,11 +69,9 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
-			c = board.AddComponent<Level060Controller>();
-			c.magicAudio = c.magicAudio2 = c.clickAudio = c.swipeAudio = board.GetComponent<AudioSource>();
-			c.screenCollider = Make("ScreenCollider", 0, 0);
-			c.screenCollider.SetActive(false);
+			c = Level<Level060Controller>("Board");
+			GameObject board = c.gameObject;
+			c.screenCollider = Make("ScreenCollider", 0, 0).Off();
 			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
 			point = Make("Point", -1, 1.5f, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(DragListener), typeof(Level060Point)).Under(board);
 			point.transform.localScale = Vector3.one * 0.4f;
@@ -117,7 +88,7 @@ public class Levels059_072Tests {
 				return o.AddComponent<Level060Circles>().Set("sprPink", pink).Set("sprGreen", green);
 			}).ToArray();
 			c.arrCircles = circles.Select(o => o.gameObject).ToArray();
-			board.SetActive(false);
+			board.Off();
 		});
 		Tap(preview);
 		Run(0.5f);
@@ -141,12 +112,10 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			GameObject board = Make("Board", 0, 0, typeof(AudioSource));
-			c = board.AddComponent<Level061Controller>();
-			c.magicAudio = c.swipeAudio = c.audioDrop = c.clickAudio = board.GetComponent<AudioSource>();
+			c = Level<Level061Controller>("Board");
+			GameObject board = c.gameObject;
 			c.timeToBottom = 0.1f;
-			c.bigCollider = Make("BigCollider", 0, 0);
-			c.bigCollider.SetActive(false);
+			c.bigCollider = Make("BigCollider", 0, 0).Off();
 			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
 			GameObject Plate (float x) {
 				GameObject p = Box("PlateA_" + x, x, 0, 0.5f, 0.5f, board);
@@ -154,14 +123,14 @@ public class Levels059_072Tests {
 				p.AddComponent<Rigidbody2D>().isKinematic = true;
 				p.AddComponent<Level061Plate>();
 				Box("collider", x, 0, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
-				Box("miniCollider", x, 0, 1.4f, 0.4f, p).SetActive(false);
+				Box("miniCollider", x, 0, 1.4f, 0.4f, p).Off();
 				return p;
 			}
 			c.arrPlates = new[] { Plate(0), Plate(1.02f) };
 			p1 = c.arrPlates[0].GetComponent<Level061Plate>();
 			Box("ButtonL", -0.51f, 0, 0.5f, 0.5f, board);
 			Box("ButtonR", 1.53f, 0, 0.5f, 0.5f, board);
-			board.SetActive(false);
+			board.Off();
 		});
 		Tap(preview);
 		Run(0.5f);
@@ -186,17 +155,14 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			Slots();
-			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
-			c = items.AddComponent<Level064Controller>();
-			c.doorAudio = items.GetComponent<AudioSource>();
+			Bag(2);
+			c = Level<Level064Controller>();
 			scissors = Item("Scissors", 2, -2);
-			gloves = c.gloves = Takes("Gloves", -2, 1, c, "scissorsToGloves");
+			gloves = c.gloves = Button("Gloves", -2, 1, c, "scissorsToGloves", true).gameObject;
 			c.glovesPart = Item("GlovesPart", -2, 2.2f).Under(gloves);
 			c.glovesPart.GetComponent<Entity>().clickToPickUp = false;
-			pipe = Takes("Pipe", 0, 2, c, "glovesPartToPipe");
-			c.glovesInPipe = Make("GlovesInPipe", 0, 2);
-			c.glovesInPipe.SetActive(false);
+			pipe = Button("Pipe", 0, 2, c, "glovesPartToPipe", true).gameObject;
+			c.glovesInPipe = Make("GlovesInPipe", 0, 2).Off();
 			c.rain = Make("Rain", 0, 1);
 			towel = c.towel = Make("Towel", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level064Towel));
 			towel.GetComponent<BoxCollider2D>().enabled = false;
@@ -229,16 +195,16 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			Slots();
+			Bag(2);
 			Make("Items", 0, 0, typeof(AudioSource));
 			key = Item("key", 0, -0.3f);
 			key.transform.localScale = Vector3.one * 0.5f;
 			j = Make("Jacket", 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level065Jacket)).GetComponent<Level065Jacket>();
 			j.transform.localScale = new Vector3(1.5f, 2, 1);
-			j.GetComponent<SpriteRenderer>().sortingOrder = 2;
+			j.GetComponent<SpriteRenderer>().sortingOrder = 6;
 			j.GetComponent<DragListener>().lockX = true;
 			j.clickAudio = j.GetComponent<AudioSource>();
-			j.doorlock = doorlock = Takes("Doorlock", 0, 3, j, "openDoor");
+			j.doorlock = doorlock = Button("Doorlock", 0, 3, j, "openDoor", true).gameObject;
 		});
 		Drag(j.gameObject, new Vector3(0, 0.5f, 0));
 		Run(0.2f);
@@ -262,17 +228,15 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			GameObject desk = Make("Desk", 0, 0, typeof(AudioSource));
-			c = desk.AddComponent<Level067Controller>();
-			c.magicAudio = c.clickAudio = c.swipeAudio = desk.GetComponent<AudioSource>();
-			c.screenCollider = Make("ScreenCollider", 0, 0);
-			c.screenCollider.SetActive(false);
+			c = Level<Level067Controller>("Desk");
+			GameObject desk = c.gameObject;
+			c.screenCollider = Make("ScreenCollider", 0, 0).Off();
 			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
 			c.arrImages = new[] { "01img", "02img" }.Select((n, i) => Make(n, 1 - 2 * i, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level067Image)).Under(desk)).ToArray();
 			tile = c.arrImages[0];
 			Box("01slot", -1, 0, 1, 1, desk);
 			Box("02slot", 1, 0, 1, 1, desk);
-			desk.SetActive(false);
+			desk.Off();
 		});
 		Tap(preview);
 		Run(0.5f);
@@ -294,11 +258,8 @@ public class Levels059_072Tests {
 		Level068Trost cane = null;
 		GameObject pillow = null, cage = null, pass2 = null;
 		Scene(() => {
-			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
-			c = room.AddComponent<Level068Controller>();
-			c.clickAudio = room.GetComponent<AudioSource>();
-			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", (object)null).gameObject;
-			c.passCollider.SetActive(false);
+			c = Level<Level068Controller>("Room");
+			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", false, (object)null).gameObject.Off();
 			c.paint = Button("Paint", 1.5f, 2, c, "paintToBottom").gameObject;
 			pillow = Box("Pillow", 1.5f, -3, 1, 1);
 			cage = Box("Cage", -2, 0, 1, 1);
@@ -307,9 +268,8 @@ public class Levels059_072Tests {
 			cane = Make("Cane", -2, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level068Trost)).GetComponent<Level068Trost>();
 			cane.clickAudio = cane.breakAudio = cane.GetComponent<AudioSource>();
 			cane.pass2 = pass2;
-			cane.feathers = Make("Feathers", 1.5f, -3);
+			cane.feathers = Make("Feathers", 1.5f, -3).Off();
 			cane.feathers.transform.localScale = Vector3.zero;
-			cane.feathers.SetActive(false);
 		});
 		Tap(c.paint);
 		Run(0.6f);
@@ -340,15 +300,9 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			GameObject room = Make("Room", 0, 0, typeof(AudioSource));
-			c = room.AddComponent<Level069Controller>();
-			c.magicAudio = c.clickAudio = room.GetComponent<AudioSource>();
+			c = Level<Level069Controller>("Room");
 			man = c.man = Make("Gentleman", 0, 1.5f, typeof(BoxCollider2D), typeof(Level069Gentleman));
-			GameObject Hidden (string n) {
-				GameObject g = Make(n, 0, 1.5f);
-				g.SetActive(false);
-				return g;
-			}
+			GameObject Hidden (string n) => Make(n, 0, 1.5f).Off();
 			c.headFet = Hidden("HeadFet");
 			c.headScarf = Hidden("HeadScarf");
 			c.trostHand = Hidden("TrostHand");
@@ -419,24 +373,22 @@ public class Levels059_072Tests {
 		Exit exit = null;
 		Scene(() => {
 			exit = Door();
-			Slots();
-			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
-			c = items.AddComponent<Level071Controller>();
-			c.clickAudio = items.GetComponent<AudioSource>();
+			Bag(2);
+			c = Level<Level071Controller>();
 			sling = Make("SlingShot", -2, -1.5f, typeof(BoxCollider2D), typeof(TouchListener));
 			sling.GetComponent<TouchListener>().Wire(c, "clickToSling", sling);
-			c.sling2 = Box("SlingShot_2", -2, -1.5f, 1, 1);
+			c.sling2 = Box("SlingShot_2", -2, -1.5f, 1, 1).Off();
 			c.basket = Make("Basket", 1.5f, -3, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener));
 			c.basket.GetComponent<SpriteRenderer>().sortingOrder = 1;
 			c.basket.GetComponent<BoxCollider2D>().enabled = false;
 			table = Make("table", 1.5f, -3, typeof(PolygonCollider2D));
 			table.transform.localScale = new Vector3(2, 1, 1);
-			c.hp = Make("Hp", 2, 0);
+			c.hp = Make("Hp", 2, 0).Off();
 			ball = Box("Ball", 1.5f, -3, 0.4f, 0.4f, c.basket).AddComponent<Level071Ball>();
 			ball.gameObject.AddComponent<SpriteRenderer>().sortingOrder = 2;
 			ball.gameObject.AddComponent<DragListener>().isTouch = false;
 			ball.clickAudio = ball.breakAudio = ball.breakAudio2 = ball.gameObject.AddComponent<AudioSource>();
-			ball.toolbar = Make("Toolbar", 2, 0);
+			ball.toolbar = Make("Toolbar", 2, 0).Off();
 			ball.hp = c.hp;
 			ball.basket = c.basket;
 			ball.picture = Box("Picture", 2, 2, 1, 1);
@@ -446,10 +398,7 @@ public class Levels059_072Tests {
 			Level071SlingCollider probe = Box("SlingCollider", 1.5f, -3, 0.4f, 0.4f).AddComponent<Level071SlingCollider>();
 			probe.hp = c.hp;
 			probe.ball = ball.gameObject;
-			c.doorlock = Takes("Doorlock", 0, 3, c, "openDoor");
-			foreach (GameObject g in new[] { c.sling2, c.hp, ball.toolbar }) {
-				g.SetActive(false);
-			}
+			c.doorlock = Button("Doorlock", 0, 3, c, "openDoor", true).gameObject;
 		});
 		Tap(sling);
 		Drag(new Vector3(1.9f, -3.3f, 0), new Vector3(1.9f, -1.3f, 0));
@@ -477,8 +426,7 @@ public class Levels059_072Tests {
 		Level072Transporter t = null;
 		Scene(() => {
 			t = Make("Protractor", 0, -3, typeof(BoxCollider2D), typeof(DragListener), typeof(Level072Transporter)).GetComponent<Level072Transporter>();
-			t.blackLine = Make("BlackLine", 0, 0);
-			t.blackLine.SetActive(false);
+			t.blackLine = Make("BlackLine", 0, 0).Off();
 			t.angleText = Make("AngleText", 0, 4, typeof(UnityEngine.UI.Text)).GetComponent<UnityEngine.UI.Text>();
 			Box("Tip", 0, -2.4f, 0.2f, 0.2f, t.gameObject).AddComponent<Level072Collider>();
 			Box("Ruler", -1.5f, 1, 1, 1);
