@@ -2,40 +2,23 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Levels073_100Tests {
-	static Inventory Bag () {
-		Inventory bag = Play.Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>();
-		bag.getEntity = new[] { Play.Make("Slot", -2, -4, typeof(InventorySlot)).Under(bag.gameObject).GetComponent<InventorySlot>() };
-		return bag;
-	}
-
-	static GameObject Lock (MonoBehaviour level) {
-		GameObject doorlock = Play.Make("Doorlock", -2, 2, typeof(BoxCollider2D), typeof(TouchListener));
-		doorlock.GetComponent<TouchListener>().Wire(level, "openDoor").isTouch = false;
-		return doorlock;
-	}
-
-	static GameObject Item (string name, float x, float y) {
-		GameObject item = Play.Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
-		item.GetComponent<SpriteRenderer>().sortingOrder = 1;
-		return item;
-	}
-
 	[Fact]
 	public void Level073_TiltShowsNumberAndHidesPassword () {
 		GameObject password = null, number = null;
-		Play.Scene(() => {
-			Level073Toolbar bar = Play.Make("Toolbar", 0, 0, typeof(Level073Toolbar)).GetComponent<Level073Toolbar>();
-			bar.textPassword = password = Play.Make("Password", 0, 1);
-			bar.textNumber = number = Play.Make("Number", 0, 1);
+		Scene(() => {
+			Level073Toolbar bar = Make("Toolbar", 0, 0, typeof(Level073Toolbar)).GetComponent<Level073Toolbar>();
+			bar.textPassword = password = Make("Password", 0, 1);
+			bar.textNumber = number = Make("Number", 0, 1);
 		});
 		Input.acceleration = new Vector3(0, 0.4f, -0.9f);
-		Play.Run(1);
+		Run(1);
 		Assert.Equal(0, number.transform.localScale.y);
 		Assert.Equal(1, password.transform.localScale.y);
 		Input.acceleration = new Vector3(0, 0.9f, -0.4f);
-		Play.Run(0.5f);
+		Run(0.5f);
 		Assert.Equal(1, number.transform.localScale.y);
 		Assert.Equal(0, password.transform.localScale.y);
 	}
@@ -44,19 +27,19 @@ public class Levels073_100Tests {
 	public void Level075_MatchLightsGasIceMeltsKeyOpensDoor () {
 		Exit exit = null;
 		GameObject box = null, match = null, fire = null, fireGas = null, ice = null, key = null, doorlock = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			Bag();
-			Level075Controller level = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level075Controller)).GetComponent<Level075Controller>();
-			doorlock = level.doorlock = Lock(level);
-			box = Play.Make("Matches", 2, -3, typeof(BoxCollider2D), typeof(TouchListener));
+		Scene(() => {
+			exit = Door();
+			Bag(1);
+			Level075Controller level = Level<Level075Controller>();
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
+			box = Make("Matches", 2, -3, typeof(BoxCollider2D), typeof(TouchListener));
 			box.GetComponent<TouchListener>().Wire(level, "matchesToBottom", box);
-			match = level.match = Play.Make("Match", 0, -1, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Match));
-			GameObject head = Play.Make("MatchHead", 0, -0.6f, typeof(BoxCollider2D), typeof(Level075MatchCol)).Under(match);
+			match = level.match = Make("Match", 0, -1, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Match)).Off();
+			GameObject head = Make("MatchHead", 0, -0.6f, typeof(BoxCollider2D), typeof(Level075MatchCol)).Under(match);
 			head.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
-			fire = Play.Make("Fire", 0, -0.5f).Under(match);
-			GameObject sparks = Play.Make("Sparks", 0, -0.6f).Under(match);
-			fireGas = Play.Make("FireGas", 2, 0.4f, typeof(BoxCollider2D));
+			fire = Make("Fire", 0, -0.5f).Under(match).Off();
+			GameObject sparks = Make("Sparks", 0, -0.6f).Under(match).Off();
+			fireGas = Make("FireGas", 2, 0.4f, typeof(BoxCollider2D)).Off();
 			Level075Match m = match.GetComponent<Level075Match>();
 			m.sparks = sparks;
 			m.fire = fire;
@@ -66,36 +49,33 @@ public class Levels073_100Tests {
 			col.fireMatch = fire;
 			col.fireGas = fireGas;
 			col.match = match;
-			Play.Make("matchCol", -2, -0.6f, typeof(BoxCollider2D));
-			Play.Make("gasCollider", 2, -0.6f, typeof(BoxCollider2D));
-			ice = Play.Make("Ice", 0, 2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Ice));
+			Make("matchCol", -2, -0.6f, typeof(BoxCollider2D));
+			Make("gasCollider", 2, -0.6f, typeof(BoxCollider2D));
+			ice = Make("Ice", 0, 2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Ice));
 			key = Item("key", 0, 2).Under(ice);
 			key.GetComponent<BoxCollider2D>().enabled = false;
-			foreach (GameObject hidden in new[] { fire, sparks, fireGas, match }) {
-				hidden.SetActive(false);
-			}
 		});
-		Play.Tap(box);
-		Play.Run(0.6f);
+		Tap(box);
+		Run(0.6f);
 		Assert.Equal(new Vector3(1.05f, -1.34f, 0), box.transform.position);
-		Play.Drag(match, new Vector3(2, -1, 0));
+		Drag(match, new Vector3(2, -1, 0));
 		Assert.False(fireGas.activeSelf);
-		Play.Run(0.3f);
-		Play.Press(match.transform.position);
-		Play.Move(new Vector3(-2, -1, 0));
-		Play.Move(new Vector3(-2.3f, -1, 0), 3);
-		Play.Release();
-		Play.Run(0.5f);
+		Run(0.3f);
+		Press(match.transform.position);
+		Move(new Vector3(-2, -1, 0));
+		Move(new Vector3(-2.3f, -1, 0), 3);
+		Release();
+		Run(0.5f);
 		Assert.True(fire.activeSelf);
-		Play.Drag(match, new Vector3(2, -1, 0));
+		Drag(match, new Vector3(2, -1, 0));
 		Assert.True(fireGas.activeSelf);
 		Assert.False(match.activeSelf);
-		Play.Drag(ice, fireGas.transform.position);
-		Play.Run(1.1f);
-		Play.Tap(key);
-		Play.Drag(key, doorlock.transform.position);
+		Drag(ice, fireGas.transform.position);
+		Run(1.1f);
+		Tap(key);
+		Drag(key, doorlock.transform.position);
 		Assert.False(doorlock.activeSelf);
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -104,40 +84,35 @@ public class Levels073_100Tests {
 		Exit exit = null;
 		GameObject clock = null, key = null, doorlock = null, icon = null;
 		Level090Controller level = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			Bag();
-			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level090Controller));
-			level = items.GetComponent<Level090Controller>();
-			level.clickAudio = items.AddComponent<AudioSource>();
-			doorlock = level.doorlock = Lock(level);
-			icon = Play.Make("ClockIcon", 2, 0, typeof(BoxCollider2D), typeof(TouchListener));
-			icon.GetComponent<TouchListener>().Wire(level, "showClock");
-			clock = level.clockContainer = Play.Make("Clock", 0, 0);
-			level.leftPozunok = Play.Make("WeightLeft", -1, 0).Under(clock);
-			level.rightPolzunok = Play.Make("WeightRight", 1, 0).Under(clock);
-			level.mayatnik = Play.Make("Pendulum", 0, -1, typeof(Animator)).Under(clock);
-			level.littleMayatnik = Play.Make("LittlePendulum", 0, 1, typeof(Animator)).Under(clock);
-			level.clockDoor = Play.Make("ClockDoor", 0, 2, typeof(Animator)).Under(clock);
-			level.bird = Play.Make("Bird", 0, 2).Under(clock);
+		Scene(() => {
+			exit = Door();
+			Bag(1);
+			level = Level<Level090Controller>();
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
+			icon = Button("ClockIcon", 2, 0, level, "showClock").gameObject;
+			clock = level.clockContainer = Make("Clock", 0, 0).Off();
+			level.leftPozunok = Make("WeightLeft", -1, 0).Under(clock);
+			level.rightPolzunok = Make("WeightRight", 1, 0).Under(clock);
+			level.mayatnik = Make("Pendulum", 0, -1, typeof(Animator)).Under(clock);
+			level.littleMayatnik = Make("LittlePendulum", 0, 1, typeof(Animator)).Under(clock);
+			level.clockDoor = Make("ClockDoor", 0, 2, typeof(Animator)).Under(clock);
+			level.bird = Make("Bird", 0, 2).Under(clock).Off();
 			key = Item("Key", 0, 2).Under(level.bird);
 			key.GetComponent<Entity>().Wire(level, "clickToKey");
 			foreach (GameObject a in new[] { level.mayatnik, level.littleMayatnik, level.clockDoor }) {
 				a.GetComponent<Animator>().enabled = false;
 			}
-			level.bird.SetActive(false);
-			clock.SetActive(false);
 		});
-		Play.Tap(icon);
+		Tap(icon);
 		Assert.True(clock.activeSelf);
 		level.swipePolzunok();
-		Play.Run(2.1f);
+		Run(2.1f);
 		Assert.Equal(-0.7f, level.leftPozunok.transform.position.y, 4);
 		Assert.True(level.clockDoor.GetComponent<Animator>().enabled);
-		Play.Tap(key);
+		Tap(key);
 		Assert.False(clock.activeSelf);
-		Play.Drag(key, doorlock.transform.position);
-		Play.Run(1.1f);
+		Drag(key, doorlock.transform.position);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -147,37 +122,33 @@ public class Levels073_100Tests {
 		GameObject ball = null, swipe = null;
 		GameObject[] diamonds = null;
 		Level091Controller level = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level091Controller));
-			level = desk.GetComponent<Level091Controller>();
-			level.magicAudio = desk.AddComponent<AudioSource>();
-			level.swipeAudio = desk.AddComponent<AudioSource>();
+		Scene(() => {
+			exit = Door();
+			level = Level<Level091Controller>("Desk");
 			level.moveDistance = 1;
-			swipe = level.swipeCollider = Play.Make("SwipeCollider", 0, 0, typeof(BoxCollider2D));
-			diamonds = level.arrDiamonds = new[] { Play.Make("lunka1", 0, 0, typeof(BoxCollider2D)), Play.Make("lunka2", 1, 2, typeof(BoxCollider2D)) };
-			Play.Make("orangeSquare1", 0, 3, typeof(BoxCollider2D));
-			Play.Make("orangeSquare2", 3, 2, typeof(BoxCollider2D));
-			ball = level.ball = Play.Make("Ball", 0, -2, typeof(CircleCollider2D), typeof(Level091Ball));
+			swipe = level.swipeCollider = Make("SwipeCollider", 0, 0, typeof(BoxCollider2D));
+			diamonds = level.arrDiamonds = new[] { Make("lunka1", 0, 0, typeof(BoxCollider2D)), Make("lunka2", 1, 2, typeof(BoxCollider2D)) };
+			Make("orangeSquare1", 0, 3, typeof(BoxCollider2D));
+			Make("orangeSquare2", 3, 2, typeof(BoxCollider2D));
+			ball = level.ball = Make("Ball", 0, -2, typeof(CircleCollider2D), typeof(Level091Ball));
 			ball.GetComponent<CircleCollider2D>().radius = 0.4f;
-			GameObject probe = Play.Make("BallCollider", 0, -2, typeof(BoxCollider2D), typeof(Level091BallCollider)).Under(ball);
+			GameObject probe = Make("BallCollider", 0, -2, typeof(BoxCollider2D), typeof(Level091BallCollider)).Under(ball);
 			probe.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 10);
 			probe.GetComponent<BoxCollider2D>().offset = new Vector2(0, 5);
-			probe.SetActive(false);
-			ball.GetComponent<Level091Ball>().ballCollider = probe;
+			ball.GetComponent<Level091Ball>().ballCollider = probe.Off();
 		});
-		Play.Run(0.1f);
+		Run(0.1f);
 		level.swipeLeft();
-		Play.Run(0.3f);
+		Run(0.3f);
 		Assert.Equal(new Vector3(0, -2, 0), ball.transform.position);
 		Assert.True(swipe.activeSelf);
 		level.swipeTop();
-		Play.Run(0.6f);
+		Run(0.6f);
 		Assert.Equal(new Vector3(0, 2, 0), ball.transform.position);
 		level.swipeRight();
-		Play.Run(0.6f);
+		Run(0.6f);
 		Assert.False(diamonds[0].activeSelf || diamonds[1].activeSelf);
-		Play.Run(3);
+		Run(3);
 		Assert.False(swipe.activeSelf);
 		Assert.True(exit.isOpen);
 	}
@@ -186,16 +157,16 @@ public class Levels073_100Tests {
 	public void Level092_OpenDoorFlattensHouses () {
 		Exit exit = null;
 		GameObject[] houses = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			Level092Controller level = Play.Make("Items", 0, 0, typeof(Level092Controller)).GetComponent<Level092Controller>();
-			houses = new[] { level.dom1 = Play.Make("Dom1", -2, 0), level.dom2 = Play.Make("Dom2", 0, 0), level.dom3 = Play.Make("Dom3", 2, 0) };
+		Scene(() => {
+			exit = Door();
+			Level092Controller level = Level<Level092Controller>();
+			houses = new[] { level.dom1 = Make("Dom1", -2, 0), level.dom2 = Make("Dom2", 0, 0), level.dom3 = Make("Dom3", 2, 0) };
 			exit.Wire(level, "onOpenDoor");
 		});
-		Play.Run(1);
+		Run(1);
 		Assert.Equal(Vector3.one, houses[0].transform.localScale);
 		exit.open();
-		Play.Run(0.5f);
+		Run(0.5f);
 		Assert.True(exit.isOpen);
 		Assert.All(houses, h => Assert.Equal(new Vector3(0, 1, 0), h.transform.localScale));
 	}
@@ -204,44 +175,42 @@ public class Levels073_100Tests {
 	public void Level093_UmbrellaInBucketCleanerFetchesKey () {
 		Exit exit = null;
 		GameObject cleaner = null, umbrella = null, key = null, big = null, keyItem = null, doorlock = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			Bag();
-			Level093Controller level = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level093Controller)).GetComponent<Level093Controller>();
-			doorlock = level.doorlock = Lock(level);
-			cleaner = level.cleaner = Play.Make("Cleaner", -2, -2, typeof(Animator), typeof(PolygonCollider2D), typeof(Level093CleverCleaner));
-			umbrella = Play.Make("Umbrella", 0, -2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level093Umbrella));
-			umbrella.GetComponent<Level093Umbrella>().umbrellaPart = Play.Make("UmbrellaPart", 2, 0.5f);
-			umbrella.GetComponent<Level093Umbrella>().umbrellaPart.SetActive(false);
-			Play.Make("Bucket", 2, 0, typeof(BoxCollider2D));
-			key = Play.Make("key", 2, -2, typeof(BoxCollider2D));
-			big = level.cleanerBig = Play.Make("CleanerBig", 0, 1);
+		Scene(() => {
+			exit = Door();
+			Bag(1);
+			Level093Controller level = Level<Level093Controller>();
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
+			cleaner = level.cleaner = Make("Cleaner", -2, -2, typeof(Animator), typeof(PolygonCollider2D), typeof(Level093CleverCleaner));
+			umbrella = Make("Umbrella", 0, -2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level093Umbrella));
+			umbrella.GetComponent<Level093Umbrella>().umbrellaPart = Make("UmbrellaPart", 2, 0.5f).Off();
+			Make("Bucket", 2, 0, typeof(BoxCollider2D));
+			key = Make("key", 2, -2, typeof(BoxCollider2D));
+			big = level.cleanerBig = Make("CleanerBig", 0, 1).Off();
 			keyItem = Item("Key", 0, 1).Under(big);
 			keyItem.GetComponent<Entity>().Wire(level, "clickToKey");
-			big.SetActive(false);
 			Level093CleverCleaner c = cleaner.GetComponent<Level093CleverCleaner>();
 			c.umbrella = umbrella;
 			c.key = key;
 			c.clenerBig = big;
 		});
 		Animator route = cleaner.GetComponent<Animator>();
-		Play.Tap(cleaner);
-		Play.Drag(umbrella, new Vector3(2, 0, 0));
+		Tap(cleaner);
+		Drag(umbrella, new Vector3(2, 0, 0));
 		Assert.False(umbrella.activeSelf);
-		Play.Tap(cleaner);
+		Tap(cleaner);
 		Assert.Equal(new List<string> { "start" }, route.triggers);
-		Play.Run(9);
-		Play.Tap(cleaner);
+		Run(9);
+		Tap(cleaner);
 		Assert.Equal("toKey", route.triggers[1]);
 		cleaner.transform.position = key.transform.position;
-		Play.Run(0.1f);
+		Run(0.1f);
 		Assert.False(key.activeSelf);
-		Play.Tap(cleaner);
+		Tap(cleaner);
 		Assert.True(big.activeSelf);
-		Play.Tap(keyItem);
+		Tap(keyItem);
 		Assert.False(big.activeSelf || cleaner.GetComponent<PolygonCollider2D>().enabled);
-		Play.Drag(keyItem, doorlock.transform.position);
-		Play.Run(1.1f);
+		Drag(keyItem, doorlock.transform.position);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -250,37 +219,34 @@ public class Levels073_100Tests {
 		Exit exit = null;
 		GameObject main = null, block = null, key = null, doorlock = null;
 		Level094Contoller level = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			Bag();
-			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level094Contoller));
-			level = items.GetComponent<Level094Contoller>();
-			level.magicAudio = items.AddComponent<AudioSource>();
-			level.swipeAudio = items.AddComponent<AudioSource>();
-			doorlock = level.doorlock = Lock(level);
-			main = level.mainBlock = Play.Make("ButtonMain", 0, 0, typeof(BoxCollider2D), typeof(Level094Button));
-			block = Play.Make("Button1", 0.68f, 0, typeof(BoxCollider2D), typeof(Level094Button));
+		Scene(() => {
+			exit = Door();
+			Bag(1);
+			level = Level<Level094Contoller>();
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
+			main = level.mainBlock = Make("ButtonMain", 0, 0, typeof(BoxCollider2D), typeof(Level094Button));
+			block = Make("Button1", 0.68f, 0, typeof(BoxCollider2D), typeof(Level094Button));
 			level.arrBlocks = new[] { main, block };
-			foreach (GameObject b in new[] { main, block, Play.Make("exit", 1.36f, 0, typeof(BoxCollider2D)) }) {
+			foreach (GameObject b in new[] { main, block, Make("exit", 1.36f, 0, typeof(BoxCollider2D)) }) {
 				b.GetComponent<BoxCollider2D>().size = new Vector2(0.6f, 0.6f);
 			}
-			Play.Make("keyContainer", 0, 0);
+			Make("keyContainer", 0, 0);
 			key = level.key = Item("Key", 1.36f, 1.5f);
 			key.GetComponent<BoxCollider2D>().enabled = false;
 		});
 		level.swipeRight(main);
-		Play.Run(0.3f);
+		Run(0.3f);
 		Assert.Equal(Vector3.zero, main.transform.position);
 		level.swipeBottom(block);
-		Play.Run(0.3f);
+		Run(0.3f);
 		level.swipeRight(main);
-		Play.Run(0.3f);
+		Run(0.3f);
 		level.swipeRight(main);
-		Play.Run(1.5f);
+		Run(1.5f);
 		Assert.Equal(-1.4f, key.transform.position.y, 4);
-		Play.Tap(key);
-		Play.Drag(key, doorlock.transform.position);
-		Play.Run(1.1f);
+		Tap(key);
+		Drag(key, doorlock.transform.position);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -290,39 +256,37 @@ public class Levels073_100Tests {
 		GameObject main = null;
 		Level095Point[] points = new Level095Point[4];
 		Level095Controller level = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level095Controller));
-			level = desk.GetComponent<Level095Controller>();
-			level.magicAudio = level.clickAudio = desk.AddComponent<AudioSource>();
-			level.dontClickColider = Play.Make("DontClick", 0, 0);
-			main = level.mainColider = Play.Make("MainCollider", 0, 0);
-			GameObject handle = Play.Make("colliderMain", 0, -3, typeof(BoxCollider2D), typeof(Level095Collider));
+		Scene(() => {
+			exit = Door();
+			level = Level<Level095Controller>("Desk");
+			level.dontClickColider = Make("DontClick", 0, 0);
+			main = level.mainColider = Make("MainCollider", 0, 0);
+			GameObject handle = Make("colliderMain", 0, -3, typeof(BoxCollider2D), typeof(Level095Collider));
 			handle.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
 			string[] names = { "plus1", "minuse2", "plus3", "minuse4" };
 			for (int i = 0; i < 4; i++) {
-				GameObject p = Play.Make(names[i], i % 3 == 0 ? -1 : 1, i < 2 ? -1 : 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level095Point));
+				GameObject p = Make(names[i], i % 3 == 0 ? -1 : 1, i < 2 ? -1 : 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level095Point));
 				p.GetComponent<CircleCollider2D>().radius = 0.2f;
 				p.GetComponent<SpriteRenderer>().sortingOrder = 1;
 				points[i] = p.GetComponent<Level095Point>();
 				points[i].colliderMain = handle;
-				points[i].ln1 = Play.Make("line" + (i + 1), p.transform.position.x, p.transform.position.y, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(p).GetComponent<LineRenderer>();
+				points[i].ln1 = Make("line" + (i + 1), p.transform.position.x, p.transform.position.y, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(p).GetComponent<LineRenderer>();
 				points[i].ln1.positionCount = 2;
 			}
 			level.arrCircles = Array.ConvertAll(points, p => p.gameObject);
 		});
 		level.updatePointsInStart();
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.False(level.dontClickColider.activeSelf);
-		Play.Press(points[0].transform.position);
-		Play.Move(points[2].transform.position);
+		Press(points[0].transform.position);
+		Move(points[2].transform.position);
 		Assert.True(points[0].isLn1Active && !points[0].isUsed && !points[2].isLn1Active);
 		foreach (int i in new[] { 1, 2, 3, 0 }) {
-			Play.Move(points[i].transform.position);
+			Move(points[i].transform.position);
 		}
-		Play.Release();
+		Release();
 		Assert.False(main.activeSelf);
-		Play.Run(3.3f);
+		Run(3.3f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -330,30 +294,28 @@ public class Levels073_100Tests {
 	public void Level096_BoxOnGoalCell () {
 		Exit exit = null;
 		GameObject box = null;
-		Play.Scene(() => {
-			exit = Play.Door();
-			GameObject desk = Play.Make("Desk", 0, 0, typeof(AudioSource), typeof(Level096Controller));
-			Level096Controller level = desk.GetComponent<Level096Controller>();
-			level.magicAudio = level.clickAudio = desk.AddComponent<AudioSource>();
-			box = Play.Make("box03", 0, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level096Box));
+		Scene(() => {
+			exit = Door();
+			Level096Controller level = Level<Level096Controller>("Desk");
+			box = Make("box03", 0, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level096Box));
 			box.transform.position = new Vector3(0, -2, -1);
 			box.GetComponent<BoxCollider2D>().size = new Vector2(0.8f, 0.8f);
 			level.arrBoxes = new[] { box };
-			level.arrCells = new[] { Play.Make("cell01_1", -1, 0, typeof(BoxCollider2D), typeof(Level096Cell)), Play.Make("cell01_2", 1, 0, typeof(BoxCollider2D), typeof(Level096Cell)) };
-			level.arrColliders = new[] { Play.Make("goal", 1, 0, typeof(BoxCollider2D), typeof(Level096Colliders)).GetComponent<Level096Colliders>() };
+			level.arrCells = new[] { Make("cell01_1", -1, 0, typeof(BoxCollider2D), typeof(Level096Cell)), Make("cell01_2", 1, 0, typeof(BoxCollider2D), typeof(Level096Cell)) };
+			level.arrColliders = new[] { Make("goal", 1, 0, typeof(BoxCollider2D), typeof(Level096Colliders)).GetComponent<Level096Colliders>() };
 			foreach (GameObject c in level.arrCells) {
 				c.GetComponent<BoxCollider2D>().size = new Vector2(0.9f, 0.9f);
 			}
 		});
-		Play.Run(0.1f);
-		Play.Drag(box, new Vector3(-1, 0, 0));
-		Play.Run(1.5f);
+		Run(0.1f);
+		Drag(box, new Vector3(-1, 0, 0));
+		Run(1.5f);
 		Assert.Equal(new Vector3(-1, 0, -1), box.transform.position);
 		Assert.True(box.GetComponent<BoxCollider2D>().enabled);
-		Play.Drag(box, new Vector3(1, 0, 0));
-		Play.Run(0.3f);
+		Drag(box, new Vector3(1, 0, 0));
+		Run(0.3f);
 		Assert.False(box.GetComponent<BoxCollider2D>().enabled);
-		Play.Run(3.2f);
+		Run(3.2f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -365,46 +327,43 @@ public class Levels073_100Tests {
 		string[] names = { "red", "blue", "orange", "pink", "green", "yellow" };
 		List<Color> colors = new List<Color> { Color.red, new Color(0, 0, 1, 1), new Color(1, 0.5f, 0, 1), new Color(1, 0.7f, 0.8f, 1), Color.green, new Color(1, 1, 0, 1) };
 		Action build = () => {
-			exit = Play.Door();
-			Play.Make("ScenesManager", 0, 0, typeof(ScenesManager), typeof(RestartLevel));
-			GameObject items = Play.Make("Items", 0, 0, typeof(AudioSource), typeof(Level097Controller));
-			Level097Controller level = items.GetComponent<Level097Controller>();
-			level.clickAudio = items.AddComponent<AudioSource>();
-			level.colorWheel = Play.Make("ColorWheel", 0, -3);
+			exit = Door();
+			Make("ScenesManager", 0, 0, typeof(ScenesManager), typeof(RestartLevel));
+			Level097Controller level = Level<Level097Controller>();
+			level.colorWheel = Make("ColorWheel", 0, -3);
 			for (int k = 0; k < 6; k++) {
 				double a = (90 + 60 * k) * Math.PI / 180;
-				Play.Make("color" + names[k], (float)Math.Cos(a), -3 + (float)Math.Sin(a), typeof(BoxCollider2D)).Under(level.colorWheel).GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
+				Make("color" + names[k], (float)Math.Cos(a), -3 + (float)Math.Sin(a), typeof(BoxCollider2D)).Under(level.colorWheel).GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
 			}
-			left = Play.Make("Left", -2, -4.5f, typeof(BoxCollider2D), typeof(TouchListener));
-			left.GetComponent<TouchListener>().Wire(level, "clickToLeft");
-			ball = Play.Make("Ball", 0, 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(AudioSource), typeof(Level097Ball));
+			left = Button("Left", -2, -4.5f, level, "clickToLeft").gameObject;
+			ball = Make("Ball", 0, 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(AudioSource), typeof(Level097Ball));
 			ball.GetComponent<CircleCollider2D>().radius = 0.3f;
 			ball.GetComponent<SpriteRenderer>().color = Color.red;
 			Level097Ball b = ball.GetComponent<Level097Ball>();
 			b.colors = colors;
 			b.magicAudio = b.errorAudio = b.springAudio = ball.GetComponent<AudioSource>();
-			b.scoreText = score = Play.Make("Score", 0, 3, typeof(UILabel)).GetComponent<UILabel>();
+			b.scoreText = score = Make("Score", 0, 3, typeof(UILabel)).GetComponent<UILabel>();
 			score.text = "12";
 		};
-		Play.Scene(build);
-		Play.Tap(left);
-		Play.Run(1.3f);
+		Scene(build);
+		Tap(left);
+		Run(1.3f);
 		Assert.Equal("12", score.text);
-		Play.Run(0.5f);
+		Run(0.5f);
 		Assert.True(ball == null);
-		Play.Scene(build);
+		Scene(build);
 		int turns = 0;
 		for (int hit = 11; hit >= 0; hit--) {
 			for (int k = colors.IndexOf(ball.GetComponent<SpriteRenderer>().color); (k + turns) % 6 != 0; turns++) {
-				Play.Tap(left);
+				Tap(left);
 			}
 			for (int t = 0; t < 100 && score.text != "" + hit; t++) {
 				Host.Step();
 			}
-			Play.Run(0.3f);
+			Run(0.3f);
 		}
 		Assert.False(ball.activeSelf);
-		Play.Run(2.5f);
+		Run(2.5f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -413,38 +372,37 @@ public class Levels073_100Tests {
 		Exit exit = null;
 		GameObject menu = null;
 		Level100Controller level = null;
-		Action<Func<int, int>> board = value => Play.Scene(() => {
-			exit = Play.Door();
-			menu = Play.Make("Menu", 0, 0);
-			menu.SetActive(false);
-			Play.Make("Settings", 2, 4, typeof(Settings)).GetComponent<Settings>().menu = menu;
-			GameObject desk = Play.Make("Desk", 0, 0, typeof(BoxCollider2D), typeof(AudioSource), typeof(Level100Controller));
-			level = desk.GetComponent<Level100Controller>();
-			level.finishAudio = level.clickAudio = level.errorAudio = desk.AddComponent<AudioSource>();
+		Action<Func<int, int>> board = value => Scene(() => {
+			exit = Door();
+			menu = Make("Menu", 0, 0).Off();
+			Make("Settings", 2, 4, typeof(Settings)).GetComponent<Settings>().menu = menu;
+			level = Level<Level100Controller>("Desk");
+			GameObject desk = level.gameObject;
+			desk.Add<BoxCollider2D>();
 			level.arrColor = new Color[11];
 			level.arrCell = new CellLevel100[25];
 			for (int i = 0; i < 25; i++) {
-				CellLevel100 cell = level.arrCell[i] = Play.Make("Cell" + i, i % 5 - 2, 2 - i / 5, typeof(CellLevel100)).Under(desk).GetComponent<CellLevel100>();
-				cell.square = Play.Make("Square", 0, 0, typeof(SpriteRenderer)).Under(cell.gameObject);
-				cell.label = Play.Make("Label", 0, 0, typeof(UILabel)).Under(cell.gameObject).GetComponent<UILabel>();
+				CellLevel100 cell = level.arrCell[i] = Make("Cell" + i, i % 5 - 2, 2 - i / 5, typeof(CellLevel100)).Under(desk).GetComponent<CellLevel100>();
+				cell.square = Make("Square", 0, 0, typeof(SpriteRenderer)).Under(cell.gameObject);
+				cell.label = Make("Label", 0, 0, typeof(UILabel)).Under(cell.gameObject).GetComponent<UILabel>();
 				cell.value = value(i);
 			}
 		});
 		int[] top = { 8, 8, 4, 2, 4 };
 		board(i => i < 5 ? top[i] : (i / 5 + i % 5) % 2 == 0 ? 32 : 64);
-		Play.Run(0.6f);
+		Run(0.6f);
 		Assert.False(menu.activeSelf);
 		level.goLeft();
-		Play.Run(0.2f);
+		Run(0.2f);
 		Assert.Equal(2, level.arrCell[4].value);
 		Assert.True(menu.activeSelf);
 		board(i => i < 2 ? 128 : 0);
-		Play.Run(0.6f);
+		Run(0.6f);
 		level.goLeft();
 		Assert.Equal(256, level.arrCell[0].value);
-		Play.Run(3.4f);
+		Run(3.4f);
 		Assert.False(exit.isOpen);
-		Play.Run(0.2f);
+		Run(0.2f);
 		Assert.True(exit.isOpen);
 	}
 }

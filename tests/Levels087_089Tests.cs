@@ -9,10 +9,10 @@ public class Levels087_089Tests {
 		GameObject[] ropes = new GameObject[2], parts = new GameObject[2];
 		Scene(() => {
 			exit = Door();
-			Make("Balloon", 0, 0, typeof(AudioSource), typeof(Level087Controller)).GetComponent<Level087Controller>().ballonPartsCount = 2;
+			Level<Level087Controller>("Balloon").ballonPartsCount = 2;
 			for (int i = 0; i < 2; i++) {
 				parts[i] = Make("circle_part" + i, i * 3 - 1.5f, 1.5f, typeof(BoxCollider2D));
-				Make("bant", i * 3 - 1.5f, 1.5f).Under(parts[i]).SetActive(false);
+				Make("bant", i * 3 - 1.5f, 1.5f).Under(parts[i]).Off();
 				ropes[i] = Make("rope" + i, i * 4 - 2, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level087Rope));
 			}
 		});
@@ -36,7 +36,7 @@ public class Levels087_089Tests {
 		GameObject posX = null, scaleY = null;
 		Scene(() => {
 			exit = Door();
-			Level088Controller level = Make("Level088", 0, 0, typeof(AudioSource), typeof(Level088Controller)).GetComponent<Level088Controller>();
+			Level088Controller level = Level<Level088Controller>("Level088");
 			level.sinusoidaRed = Make("SinusoidaRed", 0, 0);
 			float[] at = { 1, 1, -1, -1, 1, 0 }, target = { 1.3f, 2, -0.7f, -2, 1.3f, 0 };
 			level.levelCheckerList = new Level088FinishChecker[3];
@@ -69,28 +69,23 @@ public class Levels087_089Tests {
 	public void Level089_LightTheLampMoveItTakeTheKey_UnlockTheDoor () {
 		Exit exit = null;
 		GameObject lightSwitch = null, lamp = null, key = null, doorlock = null, cover = null;
+		Inventory bag = null;
 		Scene(() => {
 			exit = Door();
-			Level089Controller level = Make("Items", 0, 0, typeof(AudioSource), typeof(Level089Controller)).GetComponent<Level089Controller>();
-			level.clickAudio = level.GetComponent<AudioSource>();
-			Inventory inventory = Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>();
-			inventory.getEntity = new[] { Make("Slot", -2, -4, typeof(InventorySlot)).GetComponent<InventorySlot>() };
-			level.light1 = Make("Light", 2, 2);
-			level.light1.SetActive(false);
-			doorlock = level.doorlock = Make("Doorlock", 0, 2, typeof(BoxCollider2D), typeof(TouchListener));
-			doorlock.GetComponent<TouchListener>().Wire(level, "openDoor").isTouch = false;
+			bag = Bag(1);
+			Level089Controller level = Level<Level089Controller>();
+			level.light1 = Make("Light", 2, 2).Off();
+			doorlock = level.doorlock = Button("Doorlock", 0, 2, level, "openDoor", true).gameObject;
 			cover = level.lampCollider = Make("lampCollider", 2, 0, typeof(BoxCollider2D));
-			key = level.key = Make("Key", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
-			key.GetComponent<SpriteRenderer>().sortingOrder = 1;
+			key = level.key = Item("Key", 2, 0);
 			key.GetComponent<Entity>().Wire(level, "clickToKey");
-			key.SetActive(false);
+			key.Off();
 			lamp = level.lampTop = Make("LampTop", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level089LampTop));
-			lamp.GetComponent<SpriteRenderer>().sortingOrder = 2;
+			lamp.GetComponent<SpriteRenderer>().sortingOrder = 6;
 			lamp.GetComponent<BoxCollider2D>().enabled = false;
 			lamp.GetComponent<Level089LampTop>().key = key;
 			lamp.GetComponent<Level089LampTop>().light1 = level.light1;
-			lightSwitch = Make("Switch", -2, 0, typeof(BoxCollider2D), typeof(TouchListener));
-			lightSwitch.GetComponent<TouchListener>().Wire(level, "onOffLight");
+			lightSwitch = Button("Switch", -2, 0, level, "onOffLight").gameObject;
 		});
 		Drag(lamp, new Vector3(2, 2.5f, 0));
 		Assert.Equal(new Vector3(2, 0, 0), lamp.transform.position);
@@ -100,7 +95,7 @@ public class Levels087_089Tests {
 		Drag(lamp, new Vector3(2, 2.5f, 0));
 		Assert.Equal(new Vector3(2, 2.5f, 0), lamp.transform.position);
 		Tap(key);
-		Assert.Same(key.GetComponent<Entity>(), Object.FindObjectOfType<Inventory>().getEntity[0].get());
+		Assert.Same(key.GetComponent<Entity>(), bag.getEntity[0].get());
 		Assert.False(cover.activeSelf);
 		Drag(key, doorlock.transform.position);
 		Assert.False(doorlock.activeSelf);
