@@ -18,12 +18,6 @@ public class GameTests {
 		SM.SetActiveScene(new UnityEngine.SceneManagement.Scene { name = scene });
 	}
 
-	static GameObject Button (string name, float x, float y, MonoBehaviour target, string method, params object[] args) {
-		GameObject go = Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener));
-		go.GetComponent<TouchListener>().Wire(target, method, args);
-		return go;
-	}
-
 	static void Shake (float g = 2) {
 		Input.acceleration = new Vector3(g, 0, 0);
 		Host.Step();
@@ -52,12 +46,11 @@ public class GameTests {
 	[Fact]
 	public void Drag_FollowsTheFingerKeepingTheGrab_LockedAxisAndTouchOffStay () {
 		DragListener free = null, lockedX = null, off = null;
+		DragListener Drags (string name, float x) => Make(name, x, 0, typeof(BoxCollider2D), typeof(DragListener)).GetComponent<DragListener>();
 		Scene(() => {
-			free = Make("Free", -2, 0, typeof(BoxCollider2D), typeof(DragListener)).GetComponent<DragListener>();
-			lockedX = Make("LockedX", 0, 0, typeof(BoxCollider2D), typeof(DragListener)).GetComponent<DragListener>();
-			lockedX.lockX = true;
-			off = Make("Off", 2, 0, typeof(BoxCollider2D), typeof(DragListener)).GetComponent<DragListener>();
-			off.isTouch = false;
+			free = Drags("Free", -2);
+			(lockedX = Drags("LockedX", 0)).lockX = true;
+			(off = Drags("Off", 2)).isTouch = false;
 		});
 		Drag(new Vector3(-1.8f, 0.2f, 0), new Vector3(-0.8f, 1.2f, 0));
 		Assert.Equal(new Vector3(-1, 1, 0), free.transform.position);
@@ -73,25 +66,16 @@ public class GameTests {
 		InventorySlot[] slots = null;
 		Entity glove = null, vantuz = null, towel = null;
 		Scene(() => {
-			Entity Item (string name, float x, float y) {
-				GameObject go = Make(name, x, y, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Entity));
-				go.GetComponent<SpriteRenderer>().sortingOrder = 1;
-				return go.GetComponent<Entity>();
-			}
-			level = Make("Level004", 0, 0, typeof(Level004Controller)).GetComponent<Level004Controller>();
-			slots = new[] { Make("Slot1", -2, -4, typeof(InventorySlot)).GetComponent<InventorySlot>(), Make("Slot2", -1, -4, typeof(InventorySlot)).GetComponent<InventorySlot>() };
-			Make("Inventory", 0, -4, typeof(Inventory)).GetComponent<Inventory>().getEntity = slots;
-			glove = Item("Glove", -1, 1);
-			vantuz = Item("Vantuz", 1, 1);
-			towel = Item("Towel", 2, -3);
+			level = Level<Level004Controller>("Level004");
+			slots = Bag(2).getEntity;
+			glove = Item("Glove", -1, 1).GetComponent<Entity>();
+			vantuz = Item("Vantuz", 1, 1).GetComponent<Entity>();
+			towel = Item("Towel", 2, -3).GetComponent<Entity>();
 			towel.GetComponent<BoxCollider2D>().enabled = false;
 			level.towel = towel.gameObject;
-			level.paper = Make("Paper", -1, -2);
-			level.paper.SetActive(false);
-			level.hideWaterAudio = level.gameObject.AddComponent<AudioSource>();
-			Button("Wc", -1, -1.5f, level, "gloveToWc").GetComponent<TouchListener>().isTouch = false;
-			level.waterFromWc = Button("WaterFromWc", 1, -1.5f, level, "vantuzToWc");
-			level.waterFromWc.GetComponent<TouchListener>().isTouch = false;
+			level.paper = Make("Paper", -1, -2).Off();
+			Button("Wc", -1, -1.5f, level, "gloveToWc", true);
+			level.waterFromWc = Button("WaterFromWc", 1, -1.5f, level, "vantuzToWc", true).gameObject;
 		});
 		Tap(towel.gameObject);
 		Tap(glove.gameObject);
@@ -121,14 +105,11 @@ public class GameTests {
 		Level004Controller level = null;
 		GameObject crane = null;
 		Scene(() => {
-			level = Make("Level004", 0, 0, typeof(AudioSource), typeof(Level004Controller)).GetComponent<Level004Controller>();
-			level.clickAudio = level.GetComponent<AudioSource>();
+			level = Level<Level004Controller>("Level004");
 			level.craneHotOpen = new Sprite();
 			level.craneHotClose = new Sprite();
-			level.waterFromKrane = Make("WaterFromKrane", 1, 0);
-			level.waterFromKrane.SetActive(false);
-			level.paperInRakovina = Make("PaperInRakovina", 1, -1);
-			level.paperInRakovina.SetActive(false);
+			level.waterFromKrane = Make("WaterFromKrane", 1, 0).Off();
+			level.paperInRakovina = Make("PaperInRakovina", 1, -1).Off();
 			crane = Make("CraneHot", -1, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(TouchListener));
 			crane.GetComponent<TouchListener>().Wire(level, "openCloseCrane", crane);
 		});
@@ -149,15 +130,13 @@ public class GameTests {
 		GameObject vikl = null;
 		Scene(() => {
 			l3 = Make("Level003", 0, 0, typeof(Level003Controller)).GetComponent<Level003Controller>();
-			l3.lightTop = Make("LightTop", 0, 3);
-			l3.lightTop.SetActive(false);
+			l3.lightTop = Make("LightTop", 0, 3).Off();
 			l3.blackPoint = Make("BlackPoint", 0, 0);
 			l3.viklLight = Make("ViklLight", -2, 1, typeof(SpriteRenderer));
 			l3.urna = Make("Urna", 1, -1, typeof(ShakeListener));
 			l3.urna.GetComponent<ShakeListener>().Wire(l3, "rotateUrna");
-			l3.key = Make("Key", 1, -2, typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D));
+			l3.key = Make("Key", 1, -2, typeof(Animator), typeof(AudioSource), typeof(BoxCollider2D)).Off();
 			l3.key.GetComponent<BoxCollider2D>().enabled = false;
-			l3.key.SetActive(false);
 			vikl = Make("Vikl", -2, 0, typeof(AudioSource), typeof(BoxCollider2D), typeof(TouchListener));
 			vikl.GetComponent<TouchListener>().Wire(l3, "enableLight", vikl);
 		});
@@ -165,34 +144,31 @@ public class GameTests {
 		Assert.Equal(0, l3.urna.transform.rotation.eulerAngles.z, 3);
 		Tap(vikl);
 		Shake(1);
-		Play.Run(0.5f);
+		Run(0.5f);
 		Assert.False(l3.key.activeSelf);
 		Shake();
-		Play.Run(0.6f);
+		Run(0.6f);
 		Assert.Equal(105, l3.urna.transform.rotation.eulerAngles.z, 1);
 		Assert.True(l3.key.GetComponent<BoxCollider2D>().enabled);
 		Shake();
-		Play.Run(0.5f);
+		Run(0.5f);
 		Assert.Equal(-1.1f, l3.urna.transform.position.y, 3);
 
 		Level053Controller l53 = null;
 		GameObject basin = null;
 		Scene(() => {
-			l53 = Make("Level053", 0, 0, typeof(AudioSource), typeof(ShakeListener), typeof(Level053Controller)).GetComponent<Level053Controller>();
-			l53.GetComponent<ShakeListener>().Wire(l53, "showClothes");
-			l53.clickAudio = l53.GetComponent<AudioSource>();
-			l53.clothes = Make("Clothes", 0, 1);
-			l53.clothes.SetActive(false);
+			l53 = Level<Level053Controller>("Level053");
+			l53.gameObject.Add<ShakeListener>().Wire(l53, "showClothes");
+			l53.clothes = Make("Clothes", 0, 1).Off();
 			l53.powderPart = Make("PowderPart", 0, 2);
 			basin = l53.basin = Make("Basin", -1, -2, typeof(AudioSource), typeof(BoxCollider2D), typeof(DragListener), typeof(Level053Basin));
-			basin.GetComponent<Level053Basin>().water = Make("Water", 2, 1);
-			basin.GetComponent<Level053Basin>().water.SetActive(false);
+			basin.GetComponent<Level053Basin>().water = Make("Water", 2, 1).Off();
 			Make("basinCollider", 2, 0, typeof(BoxCollider2D));
 		});
 		Shake();
 		Assert.False(l53.clothes.activeSelf);
 		Drag(basin, new Vector3(2, 0, 0));
-		Play.Run(2.6f);
+		Run(2.6f);
 		Assert.False(basin.GetComponent<DragListener>().isTouch);
 		Shake();
 		Assert.True(l53.clothes.activeSelf);
@@ -213,7 +189,7 @@ public class GameTests {
 				ball.gravityScale = flat.gravityScale = 0;
 			});
 			Input.acceleration = new Vector3(0.5f, -0.3f, -0.8f);
-			Play.Run(0.2f);
+			Run(0.2f);
 			Assert.True(ball.velocity.x > 0 && ball.velocity.y < 0);
 			Assert.True(flat.velocity.x == 0 && flat.velocity.y < 0);
 
@@ -226,7 +202,7 @@ public class GameTests {
 			Input.SetKey(KeyCode.LeftArrow, true);
 			Input.SetKey(KeyCode.RightArrow, true);
 			Input.SetKey(KeyCode.UpArrow, true);
-			Play.Run(0.2f);
+			Run(0.2f);
 			Assert.True(ball.velocity.x > 0 && ball.velocity.y > 0);
 		} finally {
 			ExtraManager.isDesktop = desktop;
@@ -256,14 +232,14 @@ public class GameTests {
 		events.touchableDisable();
 		exit.openDelayed_1();
 		exit.openDelayed_2();
-		Play.Run(0.96f);
+		Run(0.96f);
 		Assert.False(exit.isOpen);
-		Play.Run(0.06f);
+		Run(0.06f);
 		Assert.True(exit.isOpen);
 		Assert.Same(exit.openSprite, exit.GetComponent<SpriteRenderer>().sprite);
 		Tap(exit.gameObject);
 		Assert.Equal("Level005", Active);
-		Play.Run(1.1f);
+		Run(1.1f);
 		events.open();
 		Assert.Equal(new[] { "open" }, anim.triggers);
 		events.touchableEnable();
@@ -286,7 +262,7 @@ public class GameTests {
 		GameObject[] boxes = new GameObject[7];
 		Scene(() => {
 			exit = Door();
-			ControllerLockPassword lockPass = Make("Lock", 0, -2, typeof(AudioSource), typeof(ControllerLockPassword)).GetComponent<ControllerLockPassword>();
+			ControllerLockPassword lockPass = Level<ControllerLockPassword>("Lock");
 			lockPass.arrKey = boxes;
 			for (int i = 0; i < 7; i++) {
 				boxes[i] = Make("Box" + i, i - 3, 0, typeof(BoxCollider2D), typeof(NumericBox));
@@ -300,14 +276,14 @@ public class GameTests {
 				Tap(boxes[i]);
 			}
 		}
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.False(exit.isOpen);
 		Assert.True(boxes[0].GetComponent<BoxCollider2D>().enabled);
 		Tap(boxes[4]);
 		Tap(boxes[0]);
 		Assert.Equal("a", boxes[0].GetComponent<NumericBox>().currentAlfabet);
 		Assert.False(exit.isOpen);
-		Play.Run(1.1f);
+		Run(1.1f);
 		Assert.True(exit.isOpen);
 	}
 
@@ -315,8 +291,7 @@ public class GameTests {
 	public void BackKey_OpensTheLevelMenuAndClosesItAgain () {
 		GameObject menu = null;
 		Scene(() => {
-			menu = Make("Menu", 0, 0);
-			menu.SetActive(false);
+			menu = Make("Menu", 0, 0).Off();
 			Make("Settings", 0, 0, typeof(Settings), typeof(BackButtonListener)).GetComponent<Settings>().menu = menu;
 			Make("NoSettings", 0, 0, typeof(BackButtonListener));
 		});
@@ -334,7 +309,7 @@ public class GameTests {
 			Make("ScenesManager", 0, 0, typeof(ScenesManager));
 			button = Make("Back", 0, 0, typeof(ButtonBackGoMenu));
 		});
-		Play.Run(0.1f);
+		Run(0.1f);
 		Assert.Equal("Level010", Active);
 		Key(KeyCode.Escape);
 		Assert.Equal("MainMenu", Active);
@@ -348,7 +323,7 @@ public class GameTests {
 			SetScene("Level005");
 			Make("ScenesManager", 0, 0, typeof(ScenesManager));
 			item = Make("Item", 1, 1);
-			restart = Button("Restart", 2, 4, Make("RestartLevel", 0, 0, typeof(RestartLevel)).GetComponent<RestartLevel>(), "restartLevel");
+			restart = Button("Restart", 2, 4, Make("RestartLevel", 0, 0, typeof(RestartLevel)).GetComponent<RestartLevel>(), "restartLevel").gameObject;
 		});
 		Tap(restart);
 		Assert.Equal("Level005", Active);
@@ -374,9 +349,9 @@ public class GameTests {
 		Assert.False(AdsManager.Instance.isBannerShown);
 		foreach (float t in new[] { 1.9f, 1.8f }) {
 			AdsManager.Instance.showAdmobAds();
-			Play.Run(t);
+			Run(t);
 			Assert.True(AdsManager.Instance.isBannerShown);
-			Play.Run(2.1f - t);
+			Run(2.1f - t);
 			Assert.False(AdsManager.Instance.isBannerShown);
 		}
 	}
@@ -389,13 +364,12 @@ public class GameTests {
 			AnimatorSetTrigger trigger = Make("Anim", 0, 0, typeof(Animator), typeof(AnimatorSetTrigger)).GetComponent<AnimatorSetTrigger>();
 			anim = trigger.animator = trigger.GetComponent<Animator>();
 			trigger.trigger = "play";
-			once = Button("Once", -2, 0, trigger, "setTrigger");
+			once = Button("Once", -2, 0, trigger, "setTrigger").gameObject;
 			once.GetComponent<TouchListener>().clearAfterExecuting = true;
-			every = Button("Every", 2, 0, trigger, "setTrigger");
-			help = Make("HelpPhoneTilt", 0, 2, typeof(BoxCollider2D), typeof(TouchListener), typeof(HelpPhoneTilt));
+			every = Button("Every", 2, 0, trigger, "setTrigger").gameObject;
+			help = Make("HelpPhoneTilt", 0, 2, typeof(BoxCollider2D), typeof(TouchListener), typeof(HelpPhoneTilt)).Off();
 			help.GetComponent<TouchListener>().Wire(help.GetComponent<HelpPhoneTilt>(), "hide");
-			help.SetActive(false);
-			helpButton = Button("Help", 2, 3, help.GetComponent<HelpPhoneTilt>(), "show");
+			helpButton = Button("Help", 2, 3, help.GetComponent<HelpPhoneTilt>(), "show").gameObject;
 		});
 		Tap(once);
 		Tap(once);
@@ -420,15 +394,15 @@ public class GameTests {
 			rotor = Make("Rotor", 0, 0, typeof(TweenContinuousRotation)).GetComponent<TweenContinuousRotation>();
 			rotor.eulerAngles = new Vector3(0, 0, 3);
 		});
-		Play.Run(0.1f);
+		Run(0.1f);
 		Assert.Equal(0.6f, Camera.main.aspect);
 		Assert.Equal(0.6f, ui.aspect);
 		Assert.Equal(0, rotor.transform.rotation.eulerAngles.z, 3);
 		rotor.play();
-		Play.Run(0.2f);
+		Run(0.2f);
 		Assert.Equal(30, rotor.transform.rotation.eulerAngles.z, 2);
 		rotor.stop();
-		Play.Run(0.2f);
+		Run(0.2f);
 		Assert.Equal(30, rotor.transform.rotation.eulerAngles.z, 2);
 	}
 }
