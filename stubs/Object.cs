@@ -62,7 +62,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T> () where T : class { return owner.GetComponent<T>(); }
 
@@ -251,10 +250,6 @@ namespace UnityEngine {
 			if (!received && options == SendMessageOptions.RequireReceiver) {
 				Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
 			}
-		}
-
-		public void SendMessage (string methodName, object value) {
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		}
 
 		internal List<T> GetComponentsInTree<T> () where T : class {

@@ -376,7 +376,7 @@ public class Levels023_032Tests {
 			exit = Door();
 			c = Level<Level032Controller>();
 			bg = Make("BgSound", 0, 0, typeof(AudioSource)).GetComponent<AudioSource>();
-			bg.tag = "BgSoundObject";
+			bg.gameObject.tag = "BgSoundObject";
 			bg.loop = true;
 			bg.Play();
 			Bag(2);
