@@ -5,16 +5,6 @@ using Xunit;
 using static Play;
 
 public class Levels001_011Tests {
-	static T Level<T> (Action<T> build, string name = "Items") where T : MonoBehaviour, new() {
-		T c = null;
-		Scene(() => {
-			c = Play.Level<T>(name);
-			Door();
-			build(c);
-		});
-		return c;
-	}
-
 	static bool Open { get { return G("Exit").GetComponent<Exit>().isOpen; } }
 
 	// A button with a sprite that passes itself to the level's method.

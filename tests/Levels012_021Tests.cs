@@ -6,16 +6,6 @@ using Xunit;
 using static Play;
 
 public class Levels012_021Tests {
-	static T Level<T> (Action<T> build, string name = "Items") where T : MonoBehaviour, new() {
-		T c = null;
-		Scene(() => {
-			c = Play.Level<T>(name);
-			Door();
-			build(c);
-		});
-		return c;
-	}
-
 	static bool Open { get { return GameObject.Find("Exit").GetComponent<Exit>().isOpen; } }
 
 	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) { return Button(n, x, y, c, m, item).gameObject; }

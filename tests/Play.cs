@@ -68,6 +68,19 @@ public static class Play {
 	}
 
 	/// <summary>
+	/// A scene holding the level's controller and the door; build adds the rest.
+	/// </summary>
+	public static T Level<T> (Action<T> build, string name = "Items") where T : MonoBehaviour, new() {
+		T c = null;
+		Scene(() => {
+			c = Level<T>(name);
+			Door();
+			build(c);
+		});
+		return c;
+	}
+
+	/// <summary>
 	/// A scene button: a tap runs the level's method; with item, only an inventory item used on it does.
 	/// </summary>
 	public static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, bool item = false, params object[] args) {
