@@ -63,6 +63,7 @@ public static class Program {
 			key.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
 			key.AddComponent<Entity>().events.Add(new EventDelegate(level, "clickToKey"));
 			key.SetActive(false);
+			doorlock.GetComponent<TouchListener>().item = key;
 			lampTop = level.lampTop = Make("LampTop", 2, 0);
 			lampTop.AddComponent<SpriteRenderer>().sortingOrder = 2;
 			lampTop.AddComponent<BoxCollider2D>().enabled = false;

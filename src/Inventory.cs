@@ -21,7 +21,7 @@ public class Inventory : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Takes the used item away: its slot is emptied and the item destroyed.
+	/// Takes the used item away: its slot is emptied and the item switched off.
 	/// </summary>
 	public void removeActiveEntity () {
 		activeEntity.transform.parent.GetComponent<InventorySlot> ().remove ();

@@ -17,12 +17,11 @@ public class InventorySlot : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Empties the slot; the item it held is switched off, as scripts test it with activeSelf
-	/// (Level056Controller.cardToLock), and destroyed.
+	/// Empties the slot; the item it held is switched off, not destroyed, as scripts still test it
+	/// with activeSelf (Level056Controller.cardToLock).
 	/// </summary>
 	public void remove () {
 		entity.gameObject.SetActive (false);
-		Destroy (entity.gameObject);
 		entity = null;
 	}
 }

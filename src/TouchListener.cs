@@ -2,11 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Runs its events on a tap while isTouch is on, and whenever an inventory item is used on it;
-/// eventsDown run on the press, for the levels' touch-down handlers.
+/// Runs its events on a tap while isTouch is on, and when item, the inventory item it takes, is
+/// used on it; eventsDown run on the press, for the levels' touch-down handlers.
 /// </summary>
 public class TouchListener : EventListener {
 	public bool isTouch = true;
+	public GameObject item;
 	[HideInInspector]
 	public List<EventDelegate> eventsDown = new List<EventDelegate>();
 
@@ -22,7 +23,9 @@ public class TouchListener : EventListener {
 		}
 	}
 
-	void OnItemTouch (GameObject item) {
-		executeEvents ();
+	void OnItemTouch (GameObject used) {
+		if (used == item) {
+			executeEvents ();
+		}
 	}
 }

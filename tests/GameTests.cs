@@ -61,7 +61,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void Inventory_PickUpIntoFirstFreeSlot_UseTakesTheItem_RefusedUseKeepsIt () {
+	public void Inventory_PickUpIntoFirstFreeSlot_UseTakesTheItem_RefusedOrWrongItemStays () {
 		Level004Controller level = null;
 		InventorySlot[] slots = null;
 		Entity glove = null, vantuz = null, towel = null;
@@ -74,8 +74,8 @@ public class GameTests {
 			towel.GetComponent<BoxCollider2D>().enabled = false;
 			level.towel = towel.gameObject;
 			level.paper = Make("Paper", -1, -2).Off();
-			Button("Wc", -1, -1.5f, level, "gloveToWc", true);
-			level.waterFromWc = Button("WaterFromWc", 1, -1.5f, level, "vantuzToWc", true).gameObject;
+			Button("Wc", -1, -1.5f, level, "gloveToWc", glove.gameObject);
+			level.waterFromWc = Button("WaterFromWc", 1, -1.5f, level, "vantuzToWc", vantuz.gameObject).gameObject;
 		});
 		Tap(towel.gameObject);
 		Tap(glove.gameObject);
@@ -89,11 +89,15 @@ public class GameTests {
 		Assert.Same(vantuz, slots[1].get());
 		Assert.Equal(slots[1].transform.position, vantuz.transform.position);
 
+		Drag(vantuz.gameObject, new Vector3(-1, -1.5f, 0));
+		Assert.False(level.paper.activeSelf);
+		Assert.Same(vantuz, slots[1].get());
+		Assert.Equal(slots[1].transform.position, vantuz.transform.position);
 		Drag(glove.gameObject, new Vector3(-1, -1.5f, 0));
 		Assert.True(level.paper.activeSelf);
 		Drag(vantuz.gameObject, level.waterFromWc.transform.position);
 		Assert.False(level.waterFromWc.activeSelf);
-		Assert.False(vantuz);
+		Assert.False(vantuz.gameObject.activeSelf);
 		Assert.Null(slots[1].get());
 		Tap(towel.gameObject);
 		Assert.Same(towel, slots[1].get());

@@ -14,7 +14,7 @@ public class Levels001_011Tests {
 		return go;
 	}
 
-	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) { return Button(n, x, y, c, m, item).gameObject; }
+	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, GameObject item = null) { return Button(n, x, y, c, m, item).gameObject; }
 
 	static GameObject Obj (string n, params Type[] t) { return Make(n, 0, 0, t); }
 
@@ -30,7 +30,7 @@ public class Levels001_011Tests {
 
 	static bool Hits (GameObject go) { return go.GetComponent<Collider2D>().enabled; }
 
-	static GameObject Lock (MonoBehaviour c) { return Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", true); }
+	static GameObject Lock (MonoBehaviour c, GameObject key) { return Btn("Doorlock", 1.5f, 3.2f, c, "openDoor", key); }
 
 	static void Unlock () {
 		Tap("Key");
@@ -87,7 +87,7 @@ public class Levels001_011Tests {
 			GameObject m = c.minigame = Obj("Minigame");
 			Own("CraneHot", -1, 1, c, "openCloseCrane").Under(m);
 			Own("CraneCold", 1, 1, c, "openCloseCrane").Under(m);
-			Btn("MiniSink", 0, -1, c, "plungerToRakovina", true).Under(m);
+			Btn("MiniSink", 0, -1, c, "plungerToRakovina", Item("Plunger", 2, 0.8f)).Under(m);
 			c.waterFromCrane = Obj("WaterFromCrane").Under(m);
 			c.waterInRakovina = Obj("WaterInRakovina").Under(m);
 			m.Off();
@@ -103,9 +103,7 @@ public class Levels001_011Tests {
 			can.water = Obj("CanWater").Under(can.gameObject).Off();
 			can.bottom_water = c.waterBottom;
 			can.kovrik = mat;
-			Item("Plunger", 2, 0.8f);
-			Item("Key", 2, -1);
-			c.doorlock = Lock(c);
+			c.doorlock = Lock(c, Item("Key", 2, -1));
 		});
 		Tap("Plunger", "rakovinaCol");
 		Use("Plunger", "MiniSink");
@@ -143,7 +141,7 @@ public class Levels001_011Tests {
 			c.key.GetComponent<Entity>().Wire(c, "clickToKey");
 			c.key.Add<Animator>().enabled = false;
 			c.key.Add<AudioSource>();
-			c.doorlock = Lock(c);
+			c.doorlock = Lock(c, c.key);
 			c.help1 = c.help2 = c.help3 = c.help4 = Obj("Help").Off();
 			c.vopros = Obj("Vopros");
 		});
@@ -165,8 +163,9 @@ public class Levels001_011Tests {
 	public void Level004_WcTowelThenPaperInTheRunningSinkFreesTheKey () {
 		Level004Controller c = Level<Level004Controller>(c => {
 			Bag(3);
-			Btn("Wc", -2, 2, c, "gloveToWc", true);
-			c.waterFromWc = Btn("WcWater", -2, 0.8f, c, "vantuzToWc", true);
+			GameObject wc = Btn("Wc", -2, 2, c, "gloveToWc", Item("Glove", 2, 2.5f));
+			wc.Listener(c, "vantuzToWc", Item("Plunger", 2.5f, -0.5f));
+			c.waterFromWc = Obj("WcWater");
 			c.paper = Item("Paper", -1, 2).Off();
 			c.paper.GetComponent<Entity>().Wire(c, "clickToPaper");
 			c.paper.Add<Animator>();
@@ -175,21 +174,19 @@ public class Levels001_011Tests {
 			Btn("Sink", 2, 1, c, "showMinigame");
 			GameObject m = c.minigame = Obj("Minigame");
 			Own("CraneHot", -1, 0, c, "openCloseCrane").Under(m);
-			Btn("MiniSink", 0, -1, c, "paperToRakovina", true).Under(m);
+			Btn("MiniSink", 0, -1, c, "paperToRakovina", c.paper).Under(m);
 			c.waterFromKrane = Obj("WaterFromKrane").Under(m).Off();
 			c.paperInRakovina = Obj("PaperInRakovina").Under(m).Off();
 			c.key = Item("Key", 1, -1).Under(m).Off();
 			c.key.GetComponent<Entity>().Wire(c, "clickToKey").clickToPickUp = false;
 			m.Off();
-			Item("Glove", 2, 2.5f);
-			Item("Plunger", 2.5f, -0.5f);
-			c.doorlock = Lock(c);
+			c.doorlock = Lock(c, c.key);
 		});
 		Tap("Glove", "Plunger");
-		Use("Plunger", "WcWater");
+		Use("Plunger", "Wc");
 		Assert.True(G("Plunger") && c.waterFromWc.activeSelf);
 		Use("Glove", "Wc");
-		Use("Plunger", "WcWater");
+		Use("Plunger", "Wc");
 		for (int i = 0; i < 3; i++) {
 			Use("Towel", "Puddle");
 			Run(0.5f);
@@ -309,15 +306,14 @@ public class Levels001_011Tests {
 			c.knifeOnTable2 = Hid(Item("Knife", -1, 1));
 			Btn("Bear", 0, 2, c, "showBearGame");
 			GameObject m = c.miniGameBear = Obj("MiniGameBear");
-			c.bear = Btn("BearMini", 0, -1, c, "knifeToBear", true).Under(m);
+			c.bear = Btn("BearMini", 0, -1, c, "knifeToBear", c.knifeOnTable2).Under(m);
 			c.sawdustBear = Btn("SawdustBear", 1, -1, c, "clickToSawdust").Under(m).Off();
 			Btn("CloseBear", 2, -2, c, "hideBearGame").Under(m);
 			m.Off();
 			c.sawdust = Hid(Item("Opilki", 2, 1));
-			Item("Scotch", 2.5f, -1);
-			Btn("Wineglass", -2, 0, c, "scotchToWineglass", true);
+			Btn("Wineglass", -2, 0, c, "scotchToWineglass", Item("Scotch", 2.5f, -1));
 			c.scotchInWineglass = Btn("ScotchInWineglass", -2, -1, c, "clickToScotch").Off();
-			c.scotchInTable = Btn("ScotchInTable", -1, -2.5f, c, "sawdustToScotch", true).Off();
+			c.scotchInTable = Btn("ScotchInTable", -1, -2.5f, c, "sawdustToScotch", c.sawdust).Off();
 			c.scotchInTable.Add<AudioSource>();
 			c.sawdustInSkotch = Make("Sawdust", -1, -2.5f, typeof(SpriteRenderer), typeof(BoxCollider2D)).Off();
 			c.markToSafe = Obj("Mark").Off();
@@ -326,7 +322,7 @@ public class Levels001_011Tests {
 			Level008Kist brush = Make("Brush", 2.5f, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level008Kist)).GetComponent<Level008Kist>();
 			brush.scotchInTable = Btn("Print", -1, -2.5f, c, "clickToScotchInTable").Off();
 			brush.scotchInTable.Add<SpriteRenderer>().sortingOrder = 1;
-			Btn("Scaner", -2, 3, c, "scotchToScaner", true);
+			Btn("Scaner", -2, 3, c, "scotchToScaner", c.scotchInTable2);
 			c.scaner = Obj("ScanerLight").Off();
 			c.scotchInScaner = Obj("ScotchInScaner").Off();
 			c.seifCap = Obj("SeifCap");
@@ -356,27 +352,25 @@ public class Levels001_011Tests {
 		Level009Controller c = Level<Level009Controller>(c => {
 			Bag(3);
 			Btn("Remote", -2, 2, c, "showMinigame");
-			Item("Otvertka", 2, 2);
-			Item("Batteries", 2, 1);
-			Item("Scotch", 2, 0);
+			GameObject otvertka = Item("Otvertka", 2, 2), batteries = Item("Batteries", 2, 1);
 			GameObject m = c.minigame = Obj("Minigame");
 			c.arrBolts = new[] { Obj("Bolt1").Under(m), Obj("Bolt2").Under(m) };
-			c.remoteCap = Btn("RemoteCap", -1, -1.5f, c, "otvertkaToBolt", true).Under(m);
-			Btn("RemoteBody", 1, -1.5f, c, "bateriesToRemote", true).Under(m);
+			c.remoteCap = Btn("RemoteCap", -1, -1.5f, c, "otvertkaToBolt", otvertka).Under(m);
+			Btn("RemoteBody", 1, -1.5f, c, "bateriesToRemote", batteries).Under(m);
 			c.magnit = Item("Magnit", 0, -2.5f).Under(m);
 			c.magnit.GetComponent<Entity>().Wire(c, "clickToMagnit").clickToPickUp = false;
 			c.bateriesInRemote = Obj("BateriesInRemote").Under(m).Off();
 			c.light = Obj("Light", typeof(SpriteRenderer)).Under(m);
 			m.Off();
-			c.car = Btn("Car", 0, 1, c, "magnitToCar", true);
+			c.car = Btn("Car", 0, 1, c, "magnitToCar", c.magnit);
+			c.car.Listener(c, "scotchToCar", Item("Scotch", 2, 0));
 			c.car.Add<Animator>();
 			c.car.Add<AudioSource>();
-			Btn("magnetCol", 0, 1.9f, c, "scotchToCar", true).Under(c.car);
+			Make("magnetCol", 0, 1.9f, typeof(BoxCollider2D)).Under(c.car);
 			c.magnitInCar = Make("MagnitInCar", -1.05f, -1.3f, typeof(BoxCollider2D), typeof(DragListener), typeof(Level009Magnet)).Off();
 			c.magnitInCar.GetComponent<Level009Magnet>().car = c.car;
 			c.scotchInCar = Obj("ScotchInCar").Under(c.car).Off();
-			c.key = Item("Key", 2, -1).Off();
-			c.doorlock = Lock(c);
+			c.doorlock = Lock(c, c.key = Item("Key", 2, -1).Off());
 		});
 		Tap("Otvertka", "Batteries", "Scotch", "Remote");
 		Use("Batteries", "RemoteBody");
@@ -387,7 +381,7 @@ public class Levels001_011Tests {
 		Run(1.1f);
 		Use("Magnit", "Car");
 		Use("MagnitInCar", "magnetCol");
-		Use("Scotch", "magnetCol");
+		Use("Scotch", "Car");
 		Tap("Remote");
 		Assert.Equal(new[] { "goToKey" }, c.car.GetComponent<Animator>().triggers);
 		c.key.SetActive(true); // as the car's "goToKey" clip does; the stand-in Animator plays no clips

@@ -8,7 +8,7 @@ using static Play;
 public class Levels012_021Tests {
 	static bool Open { get { return GameObject.Find("Exit").GetComponent<Exit>().isOpen; } }
 
-	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, bool item = false) { return Button(n, x, y, c, m, item).gameObject; }
+	static GameObject Btn (string n, float x, float y, MonoBehaviour c, string m, GameObject item = null) { return Button(n, x, y, c, m, item).gameObject; }
 
 	static GameObject Sc (GameObject go, float x, float y) {
 		go.transform.localScale = new Vector3(x, y, 1);
@@ -34,13 +34,13 @@ public class Levels012_021Tests {
 			c.pedals = Make("pedals", 1, -1).Off();
 			c.sparks = Make("sparks", -1, 0).Off();
 			c.wireConnect = Make("wireConnect", -1, 0).Off();
-			c.wires = Btn("wires", -1, 0, c, "provodToBike", true);
-			bike = Btn("bike", 1, -1, c, "pedalsToBike", true);
+			pedals = Item("pedalsItem", -2, 2);
+			wire = Item("wire", 2, 1);
+			c.wires = Btn("wires", -1, 0, c, "provodToBike", wire);
+			bike = Btn("bike", 1, -1, c, "pedalsToBike", pedals);
 			c.digitalLock = Shut(Make("digitalLock", 0, 2, typeof(BoxCollider2D)));
 			c.letterBig = Make("letterBig", 0, 0).Off();
 			letter = Btn("letter", 2, 2, c, "scaleLetter");
-			pedals = Item("pedalsItem", -2, 2);
-			wire = Item("wire", 2, 1);
 		});
 		Tap(pedals);
 		Tap(wire);
@@ -127,17 +127,17 @@ public class Levels012_021Tests {
 			c.blackPoint = Make("blackPoint", 0, 0).Off();
 			c.vikl = Btn("vikl", 2, 1, c, "disableLight");
 			letter = c.letter = Shut(Btn("letter", -2, 2, c, "scaleLetter")).Off();
-			c.dogNormal = Btn("dog", 0, -1, c, "leadToDog", true);
+			lead = c.lead = Item("lead", -2, 0);
+			c.dogNormal = Btn("dog", 0, -1, c, "leadToDog", lead);
 			c.dogNormal.AddComponent<AudioSource>();
 			c.dogLetter = Make("dogLetter", 0, -1).Off();
 			c.pieces = Make("pieces", 0, -1, typeof(SpriteRenderer)).Off();
 			c.lead_part = Btn("lead_part", -2, 0, c, "clickToLead");
 			c.lead_part.AddComponent<SpriteRenderer>().sortingOrder = 6;
-			lead = c.lead = Item("lead", -2, 0);
 			lead.GetComponent<SpriteRenderer>().enabled = false;
 			c.ball = Make("ball", 1.5f, -1).Off();
-			place = Btn("dogPlace", 1.5f, -1, c, "ballToDog", true);
 			ball = Item("ballItem", 2, -2);
+			place = Btn("dogPlace", 1.5f, -1, c, "ballToDog", ball);
 			c.dogToLestnica = Make("dogToLestnica", -1, 1).Off();
 			c.letterBig = Make("letterBig", 0, 0).Off();
 		});
@@ -175,17 +175,17 @@ public class Levels012_021Tests {
 			cable = Item("cable", 2, -2);
 			c.cleaner = Make("cleaner", 0, 1).Off();
 			c.kabel = Make("kabel", 1, 1).Off();
-			c.sparks = Btn("sparks", 2, 1, c, "kabelToCleaner", true);
+			c.sparks = Btn("sparks", 2, 1, c, "kabelToCleaner", cable);
 			c.akvarium_blue = Btn("akvarium_blue", 0, 1, c, "showAkvariumWhithLight");
 			c.akvarium_blue.AddComponent<SpriteRenderer>().sortingOrder = 1;
-			c.akvarium_green = Btn("akvarium_green", 0, 1, c, "cleanerToAkvarium", true);
+			c.akvarium_green = Btn("akvarium_green", 0, 1, c, "cleanerToAkvarium", cleaner);
 			c.akvarium_green.AddComponent<SpriteRenderer>().sortingOrder = 2;
 			c.akvarium_green.AddComponent<AudioSource>();
-			uwk = c.umbrellaWithKey = Btn("umbrellaWithKey", -1.5f, 2.5f, c, "unbrellaToAkvarium", true);
+			uwk = c.umbrellaWithKey = Btn("umbrellaWithKey", -1.5f, 2.5f, c, "unbrellaToAkvarium", c.umbrella);
 			uwk.AddComponent<SpriteRenderer>().enabled = false;
 			uwk.AddComponent<Animator>().enabled = false;
 			c.key = Shut(Item("key", -1.5f, 2.5f).Under(uwk)).Off();
-			c.doorlock = Btn("doorlock", 1.5f, 3, c, "openDoor", true);
+			c.doorlock = Btn("doorlock", 1.5f, 3, c, "openDoor", c.key);
 		});
 		Tap(c.waterCan);
 		Run(0.3f);
@@ -294,7 +294,7 @@ public class Levels012_021Tests {
 			c.paketInBottom = Make("paketInBottom", 2, -2).Off();
 			corn = Item("corn", 2, -2).Under(c.paketInBottom);
 			c.fire = Make("fire", -2, 0).Off();
-			oven = Btn("microwave", -2, 0, c, "cornToMicroWawe", true);
+			oven = Btn("microwave", -2, 0, c, "cornToMicroWawe", corn);
 		});
 		Tap(c.paket);
 		Assert.True(c.paket.activeSelf && !c.paketInBottom.activeSelf);
@@ -385,14 +385,14 @@ public class Levels012_021Tests {
 			cup = Item("cup", -2, -2);
 			c.cupInCooler = Shut(Item("cupInCooler", -2, 0.5f)).Off();
 			c.waterInCooler = Make("waterInCooler", -2, 1).Off();
-			stand = Btn("coolerStand", -2, 0.5f, c, "cupToCooler", true);
+			stand = Btn("coolerStand", -2, 0.5f, c, "cupToCooler", cup);
 			button = Btn("coolerButton", -2, 1.5f, c, "clickToCooler");
-			c.flower = Sc(Btn("flower", 2, 0, c, "cupToFlower", true), 0.5f, 0.5f);
+			c.flower = Sc(Btn("flower", 2, 0, c, "cupToFlower", c.cupInCooler), 0.5f, 0.5f);
 			c.cupInFlower = Make("cupInFlower", 2, 0).Off();
 			c.vint = Make("vint", 0, 2, typeof(Animator));
 			c.beidj = Make("beidj", 1, 2, typeof(Animator));
 			c.card = Shut(Item("card", 1, 2));
-			pc = Btn("pc", 0, -1, c, "cardToPC", true);
+			pc = Btn("pc", 0, -1, c, "cardToPC", c.card);
 			c.minigameOnPC = Btn("minigameOnPC", 0, -1, c, "showMinigame").Off();
 			c.minigameOnPC.AddComponent<SpriteRenderer>().sortingOrder = 1;
 			c.minigame = Make("minigame", 0, 0).Off();

@@ -22,13 +22,13 @@ public class Levels023_032Tests {
 			c.birds = Make("Birds", 0, 0).Off();
 			c.doorlock = Make("Doorlock", 1, 4);
 			c.triefNormal = Make("Trief", 2, 1);
-			c.triefKilled = Button("TriefKilled", 0, -1, c, "umbrellaToTrief", true).gameObject.Off();
+			umbrella = c.umbrella = Item("Umbrella", -2, 1);
+			c.triefKilled = Button("TriefKilled", 0, -1, c, "umbrellaToTrief", umbrella).gameObject.Off();
 			c.triefKilled.AddComponent<AudioSource>();
-			lck = c.lockCollider = Button("Lock", 0, 2.5f, c, "onOpenDoor", true).gameObject;
+			lck = c.lockCollider = Button("Lock", 0, 2.5f, c, "onOpenDoor").Set("isTouch", false).gameObject;
 			shelf = Button("Shelf", 2, -2, c, "showBalls").gameObject;
 			half = c.umbrellaHalf = Button("UmbrellaHalf", -2, 1, c, "showUmbrella").gameObject;
 			half.AddComponent<SpriteRenderer>().sortingOrder = 6;
-			umbrella = c.umbrella = Item("Umbrella", -2, 1);
 			umbrella.GetComponent<SpriteRenderer>().enabled = false;
 		});
 		Tap(lck);
@@ -44,7 +44,7 @@ public class Levels023_032Tests {
 		Drag(umbrella, c.triefKilled.transform.position);
 		Assert.True(c.birds.activeSelf);
 		Run(3.1f);
-		Assert.False(umbrella);
+		Assert.False(umbrella.activeSelf);
 		Assert.False(c.doorlock.activeSelf);
 		Assert.True(exit.isOpen);
 	}
@@ -161,7 +161,8 @@ public class Levels023_032Tests {
 			c.boyLookTablet = Make("BoyLookTablet", -2, 2);
 			c.planshetOnBoy = Make("PlanshetOnBoy", -2, 2);
 			Make("Boy02", -2, 2, typeof(BoxCollider2D));
-			c.car = Button("Car", 2, 1, c, "bateriesToCar", true).gameObject;
+			batteries = Item("Batteries", -1.5f, -2);
+			c.car = Button("Car", 2, 1, c, "bateriesToCar", batteries).gameObject;
 			c.stairsInCar = Make("Stairs", 2, 1).Off().Under(c.car);
 			c.lights = Make("Lights", 2, 1).Off().Under(c.car);
 			c.planshetOnTable = Button("PlanshetOnTable", 0, 0, c, "clickToPlanshet").gameObject.Off();
@@ -169,7 +170,6 @@ public class Levels023_032Tests {
 			c.digitalLock = Make("DigitalLock", 0, 0).Off();
 			stairs = Make("Stairs", 0, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level026Igrushki));
 			bear = Make("Bear", 1.5f, -2, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(DragListener), typeof(Level026Igrushki));
-			batteries = Item("Batteries", -1.5f, -2);
 		});
 		Drag(bear, new Vector3(-2, 2, 0));
 		Run(2.3f);
@@ -214,7 +214,7 @@ public class Levels023_032Tests {
 			c.fan = Make("Fan", -2, 3);
 			c.key = Item("Key", 1, 1).Off();
 			c.key.GetComponent<Entity>().clickToPickUp = false;
-			c.doorlock = Button("Doorlock", 0, 2.5f, c, "openDoor", true).gameObject;
+			c.doorlock = Button("Doorlock", 0, 2.5f, c, "openDoor", c.key).gameObject;
 		});
 		for (int i = 0; i < 3; i++) {
 			Tap(c.guitar);
@@ -384,7 +384,7 @@ public class Levels023_032Tests {
 			bleach = c.bleachWithSponge = Item("Bleach", 2, -2).Off();
 			spots = Enumerable.Range(0, 6).Select(i => Sized(Make("Spot", i - 2.5f, 1, typeof(TouchListener)), 0.8f)).ToArray();
 			foreach (GameObject spot in spots) {
-				spot.GetComponent<TouchListener>().Wire(c, "removeSpot", spot).isTouch = false;
+				spot.GetComponent<TouchListener>().Wire(c, "removeSpot", spot).Set("isTouch", false).item = bleach;
 			}
 			radio = Button("Radio", 2, -1, c, "playMusik").gameObject;
 			c.musik = Make("Musik", 2, -1).Off();
@@ -400,7 +400,7 @@ public class Levels023_032Tests {
 		Tap(pieces[0]);
 		Tap(pieces[1]);
 		Run(1.1f);
-		Assert.False(pieces[0]);
+		Assert.False(pieces[0].activeSelf);
 		Assert.Same(bleach, Object.FindObjectOfType<Inventory>().getEntity[0].get().gameObject);
 
 		for (int i = 0; i < 6; i++) {
@@ -413,7 +413,7 @@ public class Levels023_032Tests {
 		}
 		Assert.False(bg.isPlaying);
 		Run(0.1f);
-		Assert.False(bleach);
+		Assert.False(bleach.activeSelf);
 		foreach (GameObject t in tools) {
 			Drag(t, c.cook2.transform.position);
 		}

@@ -158,10 +158,10 @@ public class Levels059_072Tests {
 			Bag(2);
 			c = Level<Level064Controller>();
 			scissors = Item("Scissors", 2, -2);
-			gloves = c.gloves = Button("Gloves", -2, 1, c, "scissorsToGloves", true).gameObject;
+			gloves = c.gloves = Button("Gloves", -2, 1, c, "scissorsToGloves", scissors).gameObject;
 			c.glovesPart = Item("GlovesPart", -2, 2.2f).Under(gloves);
 			c.glovesPart.GetComponent<Entity>().clickToPickUp = false;
-			pipe = Button("Pipe", 0, 2, c, "glovesPartToPipe", true).gameObject;
+			pipe = Button("Pipe", 0, 2, c, "glovesPartToPipe", c.glovesPart).gameObject;
 			c.glovesInPipe = Make("GlovesInPipe", 0, 2).Off();
 			c.rain = Make("Rain", 0, 1);
 			towel = c.towel = Make("Towel", 2, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(AudioSource), typeof(DragListener), typeof(Level064Towel));
@@ -204,7 +204,7 @@ public class Levels059_072Tests {
 			j.GetComponent<SpriteRenderer>().sortingOrder = 6;
 			j.GetComponent<DragListener>().lockX = true;
 			j.clickAudio = j.GetComponent<AudioSource>();
-			j.doorlock = doorlock = Button("Doorlock", 0, 3, j, "openDoor", true).gameObject;
+			j.doorlock = doorlock = Button("Doorlock", 0, 3, j, "openDoor", key).gameObject;
 		});
 		Drag(j.gameObject, new Vector3(0, 0.5f, 0));
 		Run(0.2f);
@@ -259,7 +259,7 @@ public class Levels059_072Tests {
 		GameObject pillow = null, cage = null, pass2 = null;
 		Scene(() => {
 			c = Level<Level068Controller>("Room");
-			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", false, (object)null).gameObject.Off();
+			c.passCollider = Button("PassCollider", 0, 0, c, "clickToPass", null, (object)null).gameObject.Off();
 			c.paint = Button("Paint", 1.5f, 2, c, "paintToBottom").gameObject;
 			pillow = Box("Pillow", 1.5f, -3, 1, 1);
 			cage = Box("Cage", -2, 0, 1, 1);
@@ -398,7 +398,7 @@ public class Levels059_072Tests {
 			Level071SlingCollider probe = Box("SlingCollider", 1.5f, -3, 0.4f, 0.4f).AddComponent<Level071SlingCollider>();
 			probe.hp = c.hp;
 			probe.ball = ball.gameObject;
-			c.doorlock = Button("Doorlock", 0, 3, c, "openDoor", true).gameObject;
+			c.doorlock = Button("Doorlock", 0, 3, c, "openDoor", key).gameObject;
 		});
 		Tap(sling);
 		Drag(new Vector3(1.9f, -3.3f, 0), new Vector3(1.9f, -1.3f, 0));

@@ -31,7 +31,6 @@ public class Levels073_100Tests {
 			exit = Door();
 			Bag(1);
 			Level075Controller level = Level<Level075Controller>();
-			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
 			box = Make("Matches", 2, -3, typeof(BoxCollider2D), typeof(TouchListener));
 			box.GetComponent<TouchListener>().Wire(level, "matchesToBottom", box);
 			match = level.match = Make("Match", 0, -1, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Match)).Off();
@@ -54,6 +53,7 @@ public class Levels073_100Tests {
 			ice = Make("Ice", 0, 2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level075Ice));
 			key = Item("key", 0, 2).Under(ice);
 			key.GetComponent<BoxCollider2D>().enabled = false;
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", key).gameObject;
 		});
 		Tap(box);
 		Run(0.6f);
@@ -88,7 +88,6 @@ public class Levels073_100Tests {
 			exit = Door();
 			Bag(1);
 			level = Level<Level090Controller>();
-			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
 			icon = Button("ClockIcon", 2, 0, level, "showClock").gameObject;
 			clock = level.clockContainer = Make("Clock", 0, 0).Off();
 			level.leftPozunok = Make("WeightLeft", -1, 0).Under(clock);
@@ -102,6 +101,7 @@ public class Levels073_100Tests {
 			foreach (GameObject a in new[] { level.mayatnik, level.littleMayatnik, level.clockDoor }) {
 				a.GetComponent<Animator>().enabled = false;
 			}
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", key).gameObject;
 		});
 		Tap(icon);
 		Assert.True(clock.activeSelf);
@@ -179,7 +179,6 @@ public class Levels073_100Tests {
 			exit = Door();
 			Bag(1);
 			Level093Controller level = Level<Level093Controller>();
-			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
 			cleaner = level.cleaner = Make("Cleaner", -2, -2, typeof(Animator), typeof(PolygonCollider2D), typeof(Level093CleverCleaner));
 			umbrella = Make("Umbrella", 0, -2, typeof(BoxCollider2D), typeof(DragListener), typeof(Level093Umbrella));
 			umbrella.GetComponent<Level093Umbrella>().umbrellaPart = Make("UmbrellaPart", 2, 0.5f).Off();
@@ -192,6 +191,7 @@ public class Levels073_100Tests {
 			c.umbrella = umbrella;
 			c.key = key;
 			c.clenerBig = big;
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", keyItem).gameObject;
 		});
 		Animator route = cleaner.GetComponent<Animator>();
 		Tap(cleaner);
@@ -223,7 +223,6 @@ public class Levels073_100Tests {
 			exit = Door();
 			Bag(1);
 			level = Level<Level094Contoller>();
-			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
 			main = level.mainBlock = Make("ButtonMain", 0, 0, typeof(BoxCollider2D), typeof(Level094Button));
 			block = Make("Button1", 0.68f, 0, typeof(BoxCollider2D), typeof(Level094Button));
 			level.arrBlocks = new[] { main, block };
@@ -233,6 +232,7 @@ public class Levels073_100Tests {
 			Make("keyContainer", 0, 0);
 			key = level.key = Item("Key", 1.36f, 1.5f);
 			key.GetComponent<BoxCollider2D>().enabled = false;
+			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", key).gameObject;
 		});
 		level.swipeRight(main);
 		Run(0.3f);

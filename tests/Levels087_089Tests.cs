@@ -75,7 +75,6 @@ public class Levels087_089Tests {
 			bag = Bag(1);
 			Level089Controller level = Level<Level089Controller>();
 			level.light1 = Make("Light", 2, 2).Off();
-			doorlock = level.doorlock = Button("Doorlock", 0, 2, level, "openDoor", true).gameObject;
 			cover = level.lampCollider = Make("lampCollider", 2, 0, typeof(BoxCollider2D));
 			key = level.key = Item("Key", 2, 0);
 			key.GetComponent<Entity>().Wire(level, "clickToKey");
@@ -86,6 +85,7 @@ public class Levels087_089Tests {
 			lamp.GetComponent<Level089LampTop>().key = key;
 			lamp.GetComponent<Level089LampTop>().light1 = level.light1;
 			lightSwitch = Button("Switch", -2, 0, level, "onOffLight").gameObject;
+			doorlock = level.doorlock = Button("Doorlock", 0, 2, level, "openDoor", key).gameObject;
 		});
 		Drag(lamp, new Vector3(2, 2.5f, 0));
 		Assert.Equal(new Vector3(2, 0, 0), lamp.transform.position);

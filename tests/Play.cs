@@ -81,11 +81,19 @@ public static class Play {
 	}
 
 	/// <summary>
-	/// A scene button: a tap runs the level's method; with item, only an inventory item used on it does.
+	/// A scene button: a tap runs the level's method; with item, only that inventory item used on it does.
 	/// </summary>
-	public static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, bool item = false, params object[] args) {
-		TouchListener t = Make(name, x, y, typeof(BoxCollider2D), typeof(TouchListener)).GetComponent<TouchListener>().Wire(level, method, args);
-		t.isTouch = !item;
+	public static TouchListener Button (string name, float x, float y, MonoBehaviour level, string method, GameObject item = null, params object[] args) {
+		return Make(name, x, y, typeof(BoxCollider2D)).Listener(level, method, item, args);
+	}
+
+	/// <summary>
+	/// A TouchListener on go, as Button's; an object taking two items holds two.
+	/// </summary>
+	public static TouchListener Listener (this GameObject go, MonoBehaviour level, string method, GameObject item = null, params object[] args) {
+		TouchListener t = go.AddComponent<TouchListener>().Wire(level, method, args);
+		t.isTouch = item == null;
+		t.item = item;
 		return t;
 	}
 
