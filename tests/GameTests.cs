@@ -10,6 +10,7 @@ public class GameTests {
 		void OnTouchDown (Vector2 p) { got.Add("down " + p.x + "," + p.y); }
 		void OnTouchDrag (Vector2 p) { got.Add("drag"); }
 		void OnTouchUp (Vector2 p) { got.Add("up " + p.x + "," + p.y); }
+		public void Got (string s) { got.Add(s); }
 	}
 
 	static string Active { get { return SM.GetActiveScene().name; } }
@@ -122,6 +123,26 @@ public class GameTests {
 		crane.GetComponent<TouchListener>().isTouch = false;
 		Tap(crane);
 		Assert.False(level.waterFromKrane.activeSelf);
+	}
+
+	[Fact]
+	public void Swipe_RunsTheEventsOfItsMainDirectionOnly_ATapRunsNone () {
+		GameObject board = null;
+		Probe target = null;
+		Scene(() => {
+			target = Make("Target", 3, 0, typeof(Probe)).GetComponent<Probe>();
+			SwipeListener s = (board = Make("Board", 0, 0, typeof(BoxCollider2D), typeof(SwipeListener))).GetComponent<SwipeListener>();
+			s.eventsLeft.Add(new EventDelegate(target, "Got", "left"));
+			s.eventsRight.Add(new EventDelegate(target, "Got", "right"));
+			s.eventsTop.Add(new EventDelegate(target, "Got", "top"));
+			s.eventsBottom.Add(new EventDelegate(target, "Got", "bottom"));
+		});
+		Swipe(board, -1, 0.6f);
+		Swipe(board, 1, -0.6f);
+		Swipe(board, -0.6f, 1);
+		Swipe(board, 0.6f, -1);
+		Drag(board, new Vector3(0.3f, 0.3f, 0));
+		Assert.Equal(new[] { "left", "right", "top", "bottom" }, target.got);
 	}
 
 	[Fact]

@@ -59,7 +59,7 @@ public class Levels001_011Tests {
 			c.water2 = Obj("Water2").Under(m).Off();
 			m.Off();
 			Btn("Sink", -2, -2, c, "showMinigame");
-			c.rope = Btn("Rope", 2, 2, c, "swipeRope");
+			c.rope = Make("Rope", 2, 2, typeof(BoxCollider2D)).Swipes(c, null, null, null, "swipeRope");
 			c.rope.Add<AudioSource>();
 			c.fan = Obj("Fan", typeof(Animator), typeof(AudioSource));
 			c.par = Obj("Par").Off();
@@ -75,7 +75,7 @@ public class Levels001_011Tests {
 		Tap("CraneCold");
 		Run(2.6f);
 		Assert.True(c.numbers.activeSelf && !c.minigame.activeSelf);
-		Tap("Rope");
+		Swipe(c.rope, 0, -1);
 		Run(3.7f);
 		Assert.Equal(0, c.steam1.GetComponent<SpriteRenderer>().color.a + c.steam2.GetComponent<SpriteRenderer>().color.a, 3);
 	}

@@ -316,6 +316,7 @@ public class Levels012_021Tests {
 			c.minigame = c.gameObject;
 			c.blackPoint = Make("blackPoint", 0, 0);
 			coin = Sc(Make("coinMain", -1, 0, typeof(BoxCollider2D), typeof(Level019Coin)).Under(c.minigame), 0.2f, 0.2f);
+			coin.Swipes(coin.GetComponent<Level019Coin>(), "moveLeft", "moveRight", "moveUp", "moveDown");
 			c.arrCoins = new[] { coin };
 			foreach (string n in new[] { "colliderA", "colliderB", "collider2Exit" }) {
 				Sc(Make(n, c.minigame.transform.childCount - 2, 0, typeof(BoxCollider2D)).Under(c.minigame), 0.2f, 0.2f);
@@ -331,15 +332,14 @@ public class Levels012_021Tests {
 		Run(0.3f);
 		Assert.False(button.activeSelf);
 		Assert.Equal(Vector3.one, c.transform.localScale);
-		Level019Coin coinMain = coin.GetComponent<Level019Coin>();
-		coinMain.moveRight();
+		Swipe(coin, 1, 0);
 		Run(0.7f);
-		coinMain.moveRight();
+		Swipe(coin, 1, 0);
 		Run(0.7f);
 		Assert.Equal(Vector3.zero, coin.transform.localPosition);
 		Tap(ship);
 		Run(0.6f);
-		coinMain.moveRight();
+		Swipe(coin, 1, 0);
 		Run(4.5f);
 		Assert.False(c.blackPoint.activeSelf);
 		Assert.True(Open);

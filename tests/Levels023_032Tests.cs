@@ -321,17 +321,20 @@ public class Levels023_032Tests {
 			Sized(Make("mainButtonFinishCollider", -0.96f, 0), 0.5f).Under(main);
 			blocker = Sized(Make("Button1", 0.96f, 0, typeof(Level030Button)), 0.9f);
 			c.arrBlocks = new[] { main, blocker };
+			foreach (GameObject b in c.arrBlocks) {
+				b.Swipes(c, "swipeLeft", "swipeRight", "swipeTop", "swipeBottom", b);
+			}
 			Sized(Make("TopCollider", 0.96f, 0.96f), 0.9f);
 			Sized(Make("Finish", 1.92f, 0, typeof(Level033FinishChecker)), 0.5f);
 		});
-		c.swipeTop(blocker);
+		Swipe(blocker, 0, 1);
 		Run(0.4f);
 		Assert.Equal(new Vector3(0.96f, 0, 0), blocker.transform.position);
 
-		c.swipeBottom(blocker);
+		Swipe(blocker, 0, -1);
 		Run(0.4f);
 		for (int i = 0; i < 3; i++) {
-			c.swipeRight(main);
+			Swipe(main, 1, 0);
 			Run(0.4f);
 		}
 		Assert.True(c.isFinish);

@@ -24,7 +24,7 @@ public class Levels059_072Tests {
 			c.moveDistance = 1;
 			c.moveColliderDistance = 0.6f;
 			c.desk1 = Make("Desk1", 0, 0).Under(c.gameObject).Off();
-			c.swipeCollider = Make("SwipeCollider", 0, 0).Off();
+			c.swipeCollider = Box("SwipeCollider", 0, 0, 5, 5).Swipes(c, "swipeLeft", "swipeRight", "swipeTop", "swipeBottom").Off();
 			preview = c.desk2 = Button("Desk2", 0, -3, c, "scaleMinigame").gameObject;
 			preview.transform.localScale = Vector3.one * 0.3f;
 			GameObject Ball (float x, float y) {
@@ -43,7 +43,7 @@ public class Levels059_072Tests {
 		Tap(preview);
 		Run(0.5f);
 		Assert.True(c.desk1.activeSelf && c.swipeCollider.activeSelf);
-		c.swipeRight();
+		Swipe(c.swipeCollider, 1, 0);
 		Run(1);
 		Assert.Equal(Vector3.zero, a.transform.localScale);
 		Assert.True(menu.activeSelf);
@@ -51,10 +51,10 @@ public class Levels059_072Tests {
 		Build();
 		Tap(preview);
 		Run(0.5f);
-		c.swipeLeft();
+		Swipe(c.swipeCollider, -1, 0);
 		Run(0.6f);
 		Assert.True(c.swipeCollider.activeSelf);
-		c.swipeLeft();
+		Swipe(c.swipeCollider, -1, 0);
 		Run(3.7f);
 		Assert.Equal(new Vector3(-1, 0, 0), a.transform.localPosition);
 		Assert.True(exit.isOpen);
@@ -121,7 +121,7 @@ public class Levels059_072Tests {
 				GameObject p = Box("PlateA_" + x, x, 0, 0.5f, 0.5f, board);
 				p.GetComponent<BoxCollider2D>().isTrigger = true;
 				p.AddComponent<Rigidbody2D>().isKinematic = true;
-				p.AddComponent<Level061Plate>();
+				p.Swipes(p.AddComponent<Level061Plate>(), "swipeLeft", "swipeRight", null, null);
 				Box("collider", x, 0, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
 				Box("miniCollider", x, 0, 1.4f, 0.4f, p).Off();
 				return p;
@@ -134,13 +134,13 @@ public class Levels059_072Tests {
 		});
 		Tap(preview);
 		Run(0.5f);
-		p1.swipeLeft();
+		Swipe(p1.gameObject, -1, 0);
 		Assert.True(c.bigCollider.activeSelf);
 		Run(0.3f);
 		Assert.False(c.bigCollider.activeSelf);
 		Assert.Equal(0, p1.transform.position.x);
 		Assert.False(p1.isDeleted);
-		p1.swipeRight();
+		Swipe(p1.gameObject, 1, 0);
 		Run(0.8f);
 		Assert.True(c.arrPlates.All(p => p.GetComponent<Level061Plate>().isDeleted));
 		Run(3.2f);
@@ -337,7 +337,8 @@ public class Levels059_072Tests {
 			GameObject items = Make("Items", 0, 0, typeof(AudioSource));
 			b = Make("Square", 0, 0, typeof(BoxCollider2D), typeof(Level070BlackSqaure2)).Under(items).GetComponent<Level070BlackSqaure2>();
 			b.magicAudio = b.swipeAudio = items.GetComponent<AudioSource>();
-			b.swipeCollider = Make("SwipeCollider", 0, 0);
+			b.swipeCollider = Box("SwipeCollider", 0, 0, 5, 5).Swipes(b, "swipeLeft", "swipeRight", "swipeTop", "swipeBottom");
+			b.swipeCollider.transform.position = new Vector3(0, 0, -1);
 			b.collider = Make("Probe", 5, 5, typeof(BoxCollider2D), typeof(Level070Collider)).Under(items);
 			b.collider.GetComponent<Level070Collider>().mainBlock = b.gameObject;
 			GameObject Btn (string n, float x) {
@@ -351,14 +352,14 @@ public class Levels059_072Tests {
 			b.buttonBlue = Btn("button_blue", 2.5f);
 			Box("collider_wall", -1.25f, 0, 1, 1, items);
 		});
-		b.swipeLeft();
+		Swipe(b.swipeCollider, -1, 0);
 		Run(0.5f);
 		Assert.Equal(Vector3.zero, b.transform.position);
-		b.swipeRight();
+		Swipe(b.swipeCollider, 1, 0);
 		Run(0.6f);
 		Assert.Same(b.transform, b.buttonRed.transform.parent);
 		Assert.True(b.swipeCollider.activeSelf);
-		b.swipeRight();
+		Swipe(b.swipeCollider, 1, 0);
 		Run(0.5f);
 		Assert.Same(b.buttonBlue, b.buttonRed.GetComponent<Level070Button>().bigButton);
 		Run(3.1f);

@@ -91,7 +91,7 @@ public class Levels073_100Tests {
 			doorlock = level.doorlock = Button("Doorlock", -2, 2, level, "openDoor", true).gameObject;
 			icon = Button("ClockIcon", 2, 0, level, "showClock").gameObject;
 			clock = level.clockContainer = Make("Clock", 0, 0).Off();
-			level.leftPozunok = Make("WeightLeft", -1, 0).Under(clock);
+			level.leftPozunok = Make("WeightLeft", -1, 0, typeof(BoxCollider2D)).Under(clock).Swipes(level, null, null, null, "swipePolzunok");
 			level.rightPolzunok = Make("WeightRight", 1, 0).Under(clock);
 			level.mayatnik = Make("Pendulum", 0, -1, typeof(Animator)).Under(clock);
 			level.littleMayatnik = Make("LittlePendulum", 0, 1, typeof(Animator)).Under(clock);
@@ -105,7 +105,7 @@ public class Levels073_100Tests {
 		});
 		Tap(icon);
 		Assert.True(clock.activeSelf);
-		level.swipePolzunok();
+		Swipe(level.leftPozunok, 0, -1);
 		Run(2.1f);
 		Assert.Equal(-0.7f, level.leftPozunok.transform.position.y, 4);
 		Assert.True(level.clockDoor.GetComponent<Animator>().enabled);
@@ -126,7 +126,7 @@ public class Levels073_100Tests {
 			exit = Door();
 			level = Level<Level091Controller>("Desk");
 			level.moveDistance = 1;
-			swipe = level.swipeCollider = Make("SwipeCollider", 0, 0, typeof(BoxCollider2D));
+			swipe = level.swipeCollider = Make("SwipeCollider", 0, 0, typeof(BoxCollider2D)).Swipes(level, "swipeLeft", "swipeRight", "swipeTop", "swipeBottom");
 			diamonds = level.arrDiamonds = new[] { Make("lunka1", 0, 0, typeof(BoxCollider2D)), Make("lunka2", 1, 2, typeof(BoxCollider2D)) };
 			Make("orangeSquare1", 0, 3, typeof(BoxCollider2D));
 			Make("orangeSquare2", 3, 2, typeof(BoxCollider2D));
@@ -138,14 +138,14 @@ public class Levels073_100Tests {
 			ball.GetComponent<Level091Ball>().ballCollider = probe.Off();
 		});
 		Run(0.1f);
-		level.swipeLeft();
+		Swipe(swipe, -1, 0);
 		Run(0.3f);
 		Assert.Equal(new Vector3(0, -2, 0), ball.transform.position);
 		Assert.True(swipe.activeSelf);
-		level.swipeTop();
+		Swipe(swipe, 0, 1);
 		Run(0.6f);
 		Assert.Equal(new Vector3(0, 2, 0), ball.transform.position);
-		level.swipeRight();
+		Swipe(swipe, 1, 0);
 		Run(0.6f);
 		Assert.False(diamonds[0].activeSelf || diamonds[1].activeSelf);
 		Run(3);
@@ -227,6 +227,9 @@ public class Levels073_100Tests {
 			main = level.mainBlock = Make("ButtonMain", 0, 0, typeof(BoxCollider2D), typeof(Level094Button));
 			block = Make("Button1", 0.68f, 0, typeof(BoxCollider2D), typeof(Level094Button));
 			level.arrBlocks = new[] { main, block };
+			foreach (GameObject b in level.arrBlocks) {
+				b.Swipes(level, "swipeLeft", "swipeRight", "swipeTop", "swipeBottom", b);
+			}
 			foreach (GameObject b in new[] { main, block, Make("exit", 1.36f, 0, typeof(BoxCollider2D)) }) {
 				b.GetComponent<BoxCollider2D>().size = new Vector2(0.6f, 0.6f);
 			}
@@ -234,14 +237,14 @@ public class Levels073_100Tests {
 			key = level.key = Item("Key", 1.36f, 1.5f);
 			key.GetComponent<BoxCollider2D>().enabled = false;
 		});
-		level.swipeRight(main);
+		Swipe(main, 1, 0);
 		Run(0.3f);
 		Assert.Equal(Vector3.zero, main.transform.position);
-		level.swipeBottom(block);
+		Swipe(block, 0, -1);
 		Run(0.3f);
-		level.swipeRight(main);
+		Swipe(main, 1, 0);
 		Run(0.3f);
-		level.swipeRight(main);
+		Swipe(main, 1, 0);
 		Run(1.5f);
 		Assert.Equal(-1.4f, key.transform.position.y, 4);
 		Tap(key);
@@ -378,7 +381,7 @@ public class Levels073_100Tests {
 			Make("Settings", 2, 4, typeof(Settings)).GetComponent<Settings>().menu = menu;
 			level = Level<Level100Controller>("Desk");
 			GameObject desk = level.gameObject;
-			desk.Add<BoxCollider2D>();
+			desk.Swipes(level, "goLeft", "goRight", "goTop", "goDown").Add<BoxCollider2D>();
 			level.arrColor = new Color[11];
 			level.arrCell = new CellLevel100[25];
 			for (int i = 0; i < 25; i++) {
@@ -392,13 +395,13 @@ public class Levels073_100Tests {
 		board(i => i < 5 ? top[i] : (i / 5 + i % 5) % 2 == 0 ? 32 : 64);
 		Run(0.6f);
 		Assert.False(menu.activeSelf);
-		level.goLeft();
+		Swipe(level.gameObject, -1, 0);
 		Run(0.2f);
 		Assert.Equal(2, level.arrCell[4].value);
 		Assert.True(menu.activeSelf);
 		board(i => i < 2 ? 128 : 0);
 		Run(0.6f);
-		level.goLeft();
+		Swipe(level.gameObject, -1, 0);
 		Assert.Equal(256, level.arrCell[0].value);
 		Run(3.4f);
 		Assert.False(exit.isOpen);

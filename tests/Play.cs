@@ -122,6 +122,18 @@ public static class Play {
 		return listener;
 	}
 
+	/// <summary>
+	/// A SwipeListener on go running the target's methods named for a swipe left, right, top and
+	/// bottom (null: none), as the scene's inspector wires them.
+	/// </summary>
+	public static GameObject Swipes (this GameObject go, MonoBehaviour target, string left, string right, string top, string bottom, params object[] args) {
+		SwipeListener s = go.Add<SwipeListener>();
+		foreach (var (list, method) in new[] { (s.eventsLeft, left), (s.eventsRight, right), (s.eventsTop, top), (s.eventsBottom, bottom) }.Where(p => p.Item2 != null)) {
+			list.Add(new EventDelegate(target, method, args));
+		}
+		return go;
+	}
+
 	public static void Run (float seconds) {
 		Host.Advance(seconds);
 	}
@@ -161,6 +173,13 @@ public static class Play {
 		Press(go.transform.position);
 		Move(to);
 		Release();
+	}
+
+	/// <summary>
+	/// A finger's swipe on go: pressed on it, moved by (x, y) world units and released.
+	/// </summary>
+	public static void Swipe (GameObject go, float x, float y) {
+		Drag(go, go.transform.position + new Vector3(x, y));
 	}
 
 	public static void Drag (Vector3 from, Vector3 to) {
