@@ -1,5 +1,8 @@
-// Stand-in for the Unity engine: plain 2D physics. Colliders are boxes around their world shape;
-// overlaps begun or ended after a step send OnTriggerEnter2D / OnTriggerExit2D to both objects.
+// Stand-in for the Unity engine: plain 2D physics. Each collider overlaps as its own shape in the
+// world (a box turned with its object, a circle, a convex polygon); overlaps begun or ended after a
+// step send OnTriggerEnter2D / OnTriggerExit2D to both objects. A body that is not kinematic falls
+// and is pushed by forces, and stops where its solid (non-trigger) colliders would overlap another
+// solid collider, losing its velocity that way.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,8 +12,21 @@ namespace UnityEngine {
 		public Vector2 offset;
 		public bool isTrigger;
 
+		/// <summary>
+		/// The outline in the object's own space, before the offset: a unit square unless the kind
+		/// has its own.
+		/// </summary>
 		internal virtual Vector2[] Shape () {
-			return new[] { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, 0.5f) };
+			return Square(new Vector2(1, 1));
+		}
+
+		internal virtual float Radius () {
+			return 0;
+		}
+
+		internal static Vector2[] Square (Vector2 size) {
+			Vector2 h = size * 0.5f;
+			return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) };
 		}
 
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
@@ -30,20 +46,60 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// World bounds: the shape's corners, moved by the offset, through the object's transform.
+		/// The world shape: the outline, moved by the offset, through the object's transform; a
+		/// circle's radius grows with the larger of its scales.
 		/// </summary>
-		internal Bounds WorldBounds () {
-			Vector2[] s = Shape();
-			float minX = s.Min(p => p.x), maxX = s.Max(p => p.x), minY = s.Min(p => p.y), maxY = s.Max(p => p.y);
-			Vector3[] corners = {
-				transform.TransformPoint(new Vector3(minX + offset.x, minY + offset.y, 0)),
-				transform.TransformPoint(new Vector3(maxX + offset.x, minY + offset.y, 0)),
-				transform.TransformPoint(new Vector3(minX + offset.x, maxY + offset.y, 0)),
-				transform.TransformPoint(new Vector3(maxX + offset.x, maxY + offset.y, 0)),
-			};
-			Vector3 min = new Vector3(corners.Min(c => c.x), corners.Min(c => c.y), 0);
-			Vector3 max = new Vector3(corners.Max(c => c.x), corners.Max(c => c.y), 0);
-			return new Bounds((min + max) * 0.5f, max - min);
+		internal Hull World () {
+			Vector3 s = transform.lossyScale;
+			return new Hull(Shape().Select(p => (Vector2)transform.TransformPoint(p + offset)).ToArray(), Radius() * Math.Max(Math.Abs(s.x), Math.Abs(s.y)));
+		}
+	}
+
+	/// <summary>
+	/// A convex shape in the world: its corners (one, the centre, for a circle) grown by a radius.
+	/// </summary>
+	internal class Hull {
+		internal Vector2[] points;
+		internal float radius;
+
+		internal Hull (Vector2[] points, float radius) {
+			this.points = points;
+			this.radius = radius;
+		}
+
+		/// <summary>
+		/// The ways that may part it from other: its edges' normals, and for a lone point (a circle's
+		/// centre) the way to other's nearest corner.
+		/// </summary>
+		internal IEnumerable<Vector2> Axes (Hull other) {
+			if (points.Length == 1) {
+				yield return other.points.OrderBy(p => (p - points[0]).magnitude).First() - points[0];
+			}
+			for (int i = 0; i < points.Length; i++) {
+				Vector2 e = points[(i + 1) % points.Length] - points[i];
+				yield return new Vector2(-e.y, e.x);
+			}
+		}
+
+		internal float Min (Vector2 n) {
+			return points.Min(p => p.x * n.x + p.y * n.y) - radius * n.magnitude;
+		}
+
+		internal float Max (Vector2 n) {
+			return points.Max(p => p.x * n.x + p.y * n.y) + radius * n.magnitude;
+		}
+
+		/// <summary>
+		/// Separating axes: the two overlap unless some axis parts them; with touch, shapes that only
+		/// touch count too.
+		/// </summary>
+		internal bool Overlaps (Hull b, bool touch) {
+			foreach (Vector2 n in Axes(b).Concat(b.Axes(this)).Where(n => n.x != 0 || n.y != 0)) {
+				if (touch ? Max(n) < b.Min(n) || b.Max(n) < Min(n) : Max(n) <= b.Min(n) || b.Max(n) <= Min(n)) {
+					return false;
+				}
+			}
+			return true;
 		}
 	}
 
@@ -51,7 +107,7 @@ namespace UnityEngine {
 		public Vector2 size = new Vector2(1, 1);
 
 		internal override Vector2[] Shape () {
-			return new[] { size * -0.5f, size * 0.5f };
+			return Square(size);
 		}
 	}
 
@@ -59,12 +115,16 @@ namespace UnityEngine {
 		public float radius = 0.5f;
 
 		internal override Vector2[] Shape () {
-			return new[] { new Vector2(-radius, -radius), new Vector2(radius, radius) };
+			return new[] { Vector2.zero };
+		}
+
+		internal override float Radius () {
+			return radius;
 		}
 	}
 
 	public class PolygonCollider2D : Collider2D {
-		public Vector2[] points = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, 0.5f) };
+		public Vector2[] points = Square(new Vector2(1, 1));
 
 		internal override Vector2[] Shape () {
 			return points;
@@ -88,21 +148,15 @@ namespace UnityEngine {
 		internal static HashSet<Tuple<Collider2D, Collider2D>> contacts = new HashSet<Tuple<Collider2D, Collider2D>>();
 
 		/// <summary>
-		/// The enabled colliders on active objects whose bounds hold the point.
+		/// The enabled colliders on active objects whose shape holds the point.
 		/// </summary>
 		public static Collider2D[] OverlapPointAll (Vector2 point) {
-			return Live().Where(c => {
-				Bounds b = c.WorldBounds();
-				return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
-			}).ToArray();
+			Hull at = new Hull(new[] { point }, 0);
+			return Live().Where(c => c.World().Overlaps(at, true)).ToArray();
 		}
 
 		static List<Collider2D> Live () {
 			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.Live).ToList();
-		}
-
-		static bool Overlap (Bounds a, Bounds b) {
-			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y;
 		}
 
 		/// <summary>
@@ -112,17 +166,17 @@ namespace UnityEngine {
 			foreach (Rigidbody2D body in GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
 				if (!body.isKinematic) {
 					body.velocity = body.velocity + (gravity * body.gravityScale + body.force * (1 / body.mass)) * dt;
-					body.transform.position = body.transform.position + (Vector3)(body.velocity * dt);
+					Move(body, body.velocity * dt);
 				}
 				body.force = Vector2.zero;
 			}
 			List<Collider2D> live = Live();
-			Dictionary<Collider2D, Bounds> bounds = live.ToDictionary(c => c, c => c.WorldBounds());
+			Dictionary<Collider2D, Hull> shapes = live.ToDictionary(c => c, c => c.World());
 			Dictionary<Collider2D, Rigidbody2D> bodies = live.ToDictionary(c => c, c => c.attachedRigidbody);
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
-					if (live[i].gameObject != live[j].gameObject && (bodies[live[i]] == null || bodies[live[i]] != bodies[live[j]]) && Overlap(bounds[live[i]], bounds[live[j]])) {
+					if (live[i].gameObject != live[j].gameObject && (bodies[live[i]] == null || bodies[live[i]] != bodies[live[j]]) && shapes[live[i]].Overlaps(shapes[live[j]], false)) {
 						now.Add(Tuple.Create(live[i], live[j]));
 					}
 				}
@@ -135,6 +189,38 @@ namespace UnityEngine {
 					contacts.Add(pair);
 					Send(pair.Item1, "OnTriggerEnter2D", pair.Item2);
 					Send(pair.Item2, "OnTriggerEnter2D", pair.Item1);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Moves a body along x, then along y. Where its solid colliders would come to overlap a solid
+		/// collider of something else, it stops against it and its velocity that way ends; what
+		/// overlaps it already does not hold it.
+		/// </summary>
+		static void Move (Rigidbody2D body, Vector2 move) {
+			List<Collider2D> solid = Live().Where(c => !c.isTrigger).ToList();
+			List<Collider2D> own = solid.Where(c => c.attachedRigidbody == body).ToList();
+			List<Hull> others = solid.Where(c => c.attachedRigidbody != body).Select(c => c.World()).ToList();
+			foreach (Vector2 way in new[] { new Vector2(move.x, 0), new Vector2(0, move.y) }) {
+				Vector3 from = body.transform.position;
+				List<Hull> walls = others.Where(o => !own.Any(c => c.World().Overlaps(o, false))).ToList();
+				Func<float, bool> free = f => {
+					body.transform.position = from + (Vector3)(way * f);
+					return !own.Any(c => walls.Any(o => c.World().Overlaps(o, false)));
+				};
+				if (!free(1)) {
+					// The farthest free part of the move, halved down to a hair.
+					float lo = 0, hi = 1;
+					for (int i = 0; i < 20; i++) {
+						if (free((lo + hi) / 2)) {
+							lo = (lo + hi) / 2;
+						} else {
+							hi = (lo + hi) / 2;
+						}
+					}
+					free(lo);
+					body.velocity = way.x != 0 ? new Vector2(0, body.velocity.y) : new Vector2(body.velocity.x, 0);
 				}
 			}
 		}

@@ -74,6 +74,7 @@ public class Levels012_021Tests {
 			Sc(Make("bottomCollider", 0, -5, typeof(BoxCollider2D)).Under(mg), 6, 0.5f);
 			c.helicopter = Make("helicopter", 0, 0, typeof(Rigidbody2D), typeof(PolygonCollider2D), typeof(Level013Helicopter)).Under(mg);
 			c.helicopter.GetComponent<Rigidbody2D>().isKinematic = true;
+			c.helicopter.GetComponent<PolygonCollider2D>().isTrigger = true;
 			Level013Helicopter h = c.helicopter.GetComponent<Level013Helicopter>();
 			h.lblScore = c.lblScore;
 			h.grass = c.grass;

@@ -73,7 +73,7 @@ public class Levels059_072Tests {
 			GameObject board = c.gameObject;
 			c.screenCollider = Make("ScreenCollider", 0, 0).Off();
 			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
-			point = Make("Point", -1, 1.5f, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(DragListener), typeof(Level060Point)).Under(board);
+			point = Make("Point", 0, 0, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(DragListener), typeof(Level060Point)).Under(board);
 			point.transform.localScale = Vector3.one * 0.4f;
 			point.GetComponent<SpriteRenderer>().sortingOrder = 1;
 			LineRenderer line = Make("line1", 0, 0, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(board).GetComponent<LineRenderer>();
@@ -93,7 +93,9 @@ public class Levels059_072Tests {
 		Tap(preview);
 		Run(0.5f);
 		Assert.True(circles[1].isCollised && !circles[0].isCollised);
-		Drag(point, new Vector3(-1.5f, 2, 0));
+		Drag(point, new Vector3(2, 0.6f, 0));
+		Assert.False(circles[0].isCollised || c.screenCollider.activeSelf);
+		Drag(point, new Vector3(-2, 1, 0));
 		Assert.False(circles[1].isCollised);
 		Assert.Same(pink, circles[1].GetComponent<SpriteRenderer>().sprite);
 		Assert.False(c.screenCollider.activeSelf);
@@ -114,22 +116,24 @@ public class Levels059_072Tests {
 			exit = Door();
 			c = Level<Level061Controller>("Board");
 			GameObject board = c.gameObject;
-			c.timeToBottom = 0.1f;
+			c.timeToBottom = 0.5f;
 			c.bigCollider = Make("BigCollider", 0, 0).Off();
 			preview = c.deskMini = Button("DeskMini", 0, -3, c, "scaleMinigame").gameObject;
-			GameObject Plate (float x) {
-				GameObject p = Box("PlateA_" + x, x, 0, 0.5f, 0.5f, board);
+			GameObject Plate (string name, float x, float y) {
+				GameObject p = Box(name + x, x, y, 0.5f, 0.5f, board);
 				p.GetComponent<BoxCollider2D>().isTrigger = true;
 				p.AddComponent<Rigidbody2D>().isKinematic = true;
 				p.AddComponent<Level061Plate>();
-				Box("collider", x, 0, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
-				Box("miniCollider", x, 0, 1.4f, 0.4f, p).Off();
+				Box("collider", x, y, 0.5f, 0.5f, p).AddComponent<Level061Collider>();
+				Box("miniCollider", x, y, 1.4f, 0.4f, p).Off();
 				return p;
 			}
-			c.arrPlates = new[] { Plate(0), Plate(1.02f) };
+			// Two rows on a floor: A falls past the gap beside its twin, then B drops beside its own.
+			c.arrPlates = new[] { Plate("PlateA_", 0, 0.51f), Plate("PlateA_", 1.02f, 0), Plate("PlateB_", 1.02f, 0.9f), Plate("PlateB_", 1.53f, 0) };
 			p1 = c.arrPlates[0].GetComponent<Level061Plate>();
-			Box("ButtonL", -0.51f, 0, 0.5f, 0.5f, board);
-			Box("ButtonR", 1.53f, 0, 0.5f, 0.5f, board);
+			Box("ButtonL", -0.51f, 0.25f, 0.5f, 1, board);
+			Box("Button0", 0, 0, 0.5f, 0.5f, board);
+			Box("Floor", 0.77f, -0.5f, 3, 0.5f, board);
 			board.Off();
 		});
 		Tap(preview);
@@ -141,7 +145,10 @@ public class Levels059_072Tests {
 		Assert.Equal(0, p1.transform.position.x);
 		Assert.False(p1.isDeleted);
 		p1.swipeRight();
-		Run(0.8f);
+		Run(0.7f);
+		Assert.Equal(new Vector3(0.51f, 0, 0), p1.transform.position);
+		Assert.Equal(new Vector3(1.02f, 0.5f, 0), c.arrPlates[2].transform.position);
+		Run(1.5f);
 		Assert.True(c.arrPlates.All(p => p.GetComponent<Level061Plate>().isDeleted));
 		Run(3.2f);
 		Assert.True(exit.isOpen);
