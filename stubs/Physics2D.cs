@@ -163,14 +163,15 @@ namespace UnityEngine {
 		/// Moves the dynamic bodies, then sends the contacts that began or ended.
 		/// </summary>
 		internal static void Simulate (float dt) {
+			List<Collider2D> live = Live();
+			List<Collider2D> solid = live.Where(c => !c.isTrigger).ToList();
 			foreach (Rigidbody2D body in GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
 				if (!body.isKinematic) {
 					body.velocity = body.velocity + (gravity * body.gravityScale + body.force * (1 / body.mass)) * dt;
-					Move(body, body.velocity * dt);
+					Move(body, body.velocity * dt, solid);
 				}
 				body.force = Vector2.zero;
 			}
-			List<Collider2D> live = Live();
 			Dictionary<Collider2D, Hull> shapes = live.ToDictionary(c => c, c => c.World());
 			Dictionary<Collider2D, Rigidbody2D> bodies = live.ToDictionary(c => c, c => c.attachedRigidbody);
 			HashSet<Tuple<Collider2D, Collider2D>> now = new HashSet<Tuple<Collider2D, Collider2D>>();
@@ -198,8 +199,7 @@ namespace UnityEngine {
 		/// collider of something else, it stops against it and its velocity that way ends; what
 		/// overlaps it already does not hold it.
 		/// </summary>
-		static void Move (Rigidbody2D body, Vector2 move) {
-			List<Collider2D> solid = Live().Where(c => !c.isTrigger).ToList();
+		static void Move (Rigidbody2D body, Vector2 move, List<Collider2D> solid) {
 			List<Collider2D> own = solid.Where(c => c.attachedRigidbody == body).ToList();
 			List<Hull> others = solid.Where(c => c.attachedRigidbody != body).Select(c => c.World()).ToList();
 			foreach (Vector2 way in new[] { new Vector2(move.x, 0), new Vector2(0, move.y) }) {

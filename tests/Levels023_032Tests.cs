@@ -385,9 +385,9 @@ public class Levels023_032Tests {
 			Bag(2);
 			pieces = Enumerable.Range(0, 2).Select(i => Item("Piece", i - 2, -2).GetComponent<Entity>().Wire(c, "entityToInvenory").gameObject).ToArray();
 			bleach = c.bleachWithSponge = Item("Bleach", 2, -2).Off();
-			spots = Enumerable.Range(0, 6).Select(i => Sized(Make("Spot", i - 2.5f, 1, typeof(TouchListener)), 0.8f)).ToArray();
+			spots = Enumerable.Range(0, 6).Select(i => Sized(Make("Spot", i - 2.5f, 1), 0.8f)).ToArray();
 			foreach (GameObject spot in spots) {
-				spot.GetComponent<TouchListener>().Wire(c, "removeSpot", spot).Set("isTouch", false).item = bleach;
+				spot.Listener(c, "removeSpot", bleach, spot);
 			}
 			radio = Button("Radio", 2, -1, c, "playMusik").gameObject;
 			c.musik = Make("Musik", 2, -1).Off();
