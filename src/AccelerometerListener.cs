@@ -16,7 +16,7 @@ public class AccelerometerListener : MonoBehaviour {
 		isDesktop = ExtraManager.isDesktop;
 	}
 
-	void Update () {
+	void FixedUpdate () {
 		if (isDesktop) {
 			force = Vector2.zero;
 			if (Input.GetKey(KeyCode.LeftArrow)) {
@@ -43,7 +43,7 @@ public class AccelerometerListener : MonoBehaviour {
 		if (!isY) {
 			force.y = 0;
 		}
-		// Force is added every frame, so its effect depends on the frame rate.
+		// Force is added every physics step, so its effect does not depend on the frame rate.
 		GetComponent<Rigidbody2D>().AddForce(force);
 	}
 }

@@ -22,7 +22,7 @@ public class BackButtonListener : MonoBehaviour
                 gameObject.GetComponent<Settings>().OnClick();
             }
         }catch (Exception e) {
-            Debug.Log("ExitGame.class Error");
+            Debug.Log("ExitGame.class Error: " + e);
         }
     }
 }

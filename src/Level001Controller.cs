@@ -72,8 +72,9 @@ public class Level001Controller : MonoBehaviour {
             }
         }
 
-        // Steam needs the hot tap alone with the stopper in; opening cold too skips it, and each
-        // qualifying call schedules another showPar.
+        // Steam needs the hot tap alone with the stopper in; opening cold too skips it, and any
+        // change drops the steam still pending, so only the last qualifying call schedules showPar.
+        CancelInvoke("showPar");
         if (isHotCraneOpen && !isColCraneOpen && isStoperToRakovina) {
             Invoke("showPar", 1.5f);
         }

@@ -24,6 +24,7 @@ public class Level002WateringCan : MonoBehaviour {
 	}
 
 	void OnTouchDown (Vector2 pos) {
+		CancelInvoke ("setOrderInLayer");
 		TweenPosition.Begin (gameObject, 0f, gameObject.transform.position);
 
 		if (!isCollisedWithWater) {

@@ -93,6 +93,8 @@ public class Level003Controller : MonoBehaviour {
 		// shown gives help3.
 		if (blackPoint.activeSelf) {
 			help1.SetActive (true);
+			help2.SetActive (false);
+			help3.SetActive (false);
 		} else if (!key.activeSelf) {
 			help2.SetActive (true);
 			help1.SetActive (false);

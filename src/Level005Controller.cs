@@ -60,7 +60,7 @@ public class Level005Controller : MonoBehaviour {
 
 	/// <summary>
 	/// The door opens 1 s after the ropes go, 2 s after the ninth item. The switch is disabled and
-	/// the lights are turned off.
+	/// the lights, with the dirt they show, are turned off.
 	/// </summary>
 	private void hideRope () {
 		rope1.SetActive (false);
@@ -69,6 +69,8 @@ public class Level005Controller : MonoBehaviour {
 		lamp.transform.Find ("LampLight").gameObject.SetActive (false);
 		vikl.GetComponent<BoxCollider2D> ().enabled = false;
 		light1.SetActive (false);
+		dirt1.SetActive (false);
+		dirt2.SetActive (false);
 	}
 
 	public void openDoor () {

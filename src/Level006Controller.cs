@@ -61,8 +61,12 @@ public class Level006Controller : MonoBehaviour
 		if (isFinish) {
 			return;
 		}
-		// Cancels a sequence still playing so two Invoke chains never run at once.
+		// Cancels a sequence still playing so two Invoke chains never run at once, and puts out its
+		// lit lamp.
 		CancelInvoke ();
+		if (previosLamp != null) {
+			previosLamp.SetActive (false);
+		}
 		for (int i = 0; i < arrSquares.Length; i++) {
 			arrSquares [i].GetComponent<BoxCollider2D> ().enabled = false;
 			arrSquares [i].transform.Find ("light").gameObject.SetActive (false);

@@ -34,9 +34,8 @@ public class Level013Helicopter : MonoBehaviour {
 			// it kinematic so restart can reuse it.
 			Destroy (gameObject.GetComponent<Rigidbody2D>());
 			Invoke("disableTrubaAnimator",2f);
-			// The y value is taken from the target's x position, not its y, so the final spot
-			// depends on where "you_win" sits horizontally.
-			gameObject.transform.position = new Vector3(col.gameObject.transform.position.x , col.gameObject.transform.position.x - 1.2f , transform.position.z);
+			// The helicopter settles 1.2 below the "you_win" object.
+			gameObject.transform.position = new Vector3(col.gameObject.transform.position.x , col.gameObject.transform.position.y - 1.2f , transform.position.z);
 		}
 		if (col.gameObject.name.Contains("truba") || col.gameObject.name == "bottomCollider"){
 			controller.trubi.GetComponent<Animator>().speed = 0;

@@ -71,16 +71,15 @@ public class Level021Controller : MonoBehaviour
 		minigameOnPC.SetActive (true);
 	}
 	/// <summary>
-	/// Counts open non-empty cells until the first open empty cell. For example, with 9 cells and 3
-	/// flagged empty, it finishes only when 6 non-empty cells are open and no empty cell is open
-	/// before them in the array.
+	/// Counts open non-empty cells; any open empty cell ends the check. For example, with 9 cells and
+	/// 3 flagged empty, it finishes only when the 6 non-empty cells are open and no empty cell is.
 	/// </summary>
 	public void checkFinish()
 	{
 		int countOfOpenEmptyCell = 0;
 		for (int i = 0; i < arrSquare.Length; i++) {
 			if (arrSquare [i].GetComponent<Level021Square> ().isCellOpen && arrSquare [i].GetComponent<Level021Square> ().сellEmpty)
-				break;
+				return;
 			else if (arrSquare [i].GetComponent<Level021Square> ().isCellOpen && !arrSquare [i].GetComponent<Level021Square> ().сellEmpty)
 				countOfOpenEmptyCell++;
 		}

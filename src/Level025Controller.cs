@@ -48,7 +48,7 @@ public class Level025Controller : MonoBehaviour {
         if (circle.name == CircleTop.name) {
             // A target of 360 is sent as 359.9 so the tween does not take the short way back to 0;
             // enableCircleColliders then snaps it to 0.
-            if (CircleTop.transform.rotation.eulerAngles.z + 45 == 360)
+            if (Mathf.RoundToInt(CircleTop.transform.rotation.eulerAngles.z + 45) == 360)
             {
                 TweenRotation.Begin(CircleTop, 0.6f, Quaternion.Euler(new Vector3(0, 0, 359.9f)));
             }
@@ -58,7 +58,7 @@ public class Level025Controller : MonoBehaviour {
                
 
         } else if (circle.name == CircleCenter.name) {
-            if (CircleCenter.transform.rotation.eulerAngles.z + 45 == 360)
+            if (Mathf.RoundToInt(CircleCenter.transform.rotation.eulerAngles.z + 45) == 360)
             {
                 TweenRotation.Begin(CircleCenter, 0.6f, Quaternion.Euler(new Vector3(0, 0, 359.9f)));
             }
@@ -67,7 +67,7 @@ public class Level025Controller : MonoBehaviour {
             }
               
         } else if (circle.name == CircleBottom.name) {
-            if (CircleBottom.transform.rotation.eulerAngles.z + 45 == 360)
+            if (Mathf.RoundToInt(CircleBottom.transform.rotation.eulerAngles.z + 45) == 360)
             {
                 TweenRotation.Begin(CircleBottom, 0.6f, Quaternion.Euler(new Vector3(0, 0, 359.9f)));
             }
@@ -95,15 +95,15 @@ public class Level025Controller : MonoBehaviour {
 
     void enableCircleColliders() {
         clickAudioLoop.Stop();
-        // Exact float match on the 359.9 target set by clickToCircle.
-        if (CircleTop.transform.rotation.eulerAngles.z == 359.9f) {
+        // The 359.9 target set by clickToCircle rounds to 360.
+        if (Mathf.RoundToInt(CircleTop.transform.rotation.eulerAngles.z) == 360) {
             TweenRotation.Begin(CircleTop, 0, Quaternion.Euler(new Vector3(0, 0, 0)));
         }
-        if(CircleBottom.transform.rotation.eulerAngles.z == 359.9f)
+        if(Mathf.RoundToInt(CircleBottom.transform.rotation.eulerAngles.z) == 360)
         {
             TweenRotation.Begin(CircleBottom, 0, Quaternion.Euler(new Vector3(0, 0, 0)));
         }
-        if (CircleCenter.transform.rotation.eulerAngles.z == 359.9f) {
+        if (Mathf.RoundToInt(CircleCenter.transform.rotation.eulerAngles.z) == 360) {
             TweenRotation.Begin(CircleCenter, 0, Quaternion.Euler(new Vector3(0, 0, 0)));
         }
 

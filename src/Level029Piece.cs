@@ -73,7 +73,7 @@ public class Level029Piece : MonoBehaviour {
 		if (isTouchDown) {
 			// Same placement rule as the arrow's own: below the piece unless that falls under
 			// -1.1.
-			if (transform.position.y < -1.1f) {
+			if (transform.position.y - gameObject.GetComponent<SpriteRenderer>().bounds.size.y/2 - 0.2f < -1.1f) {
 				controller.arrow.transform.position = new Vector3(transform.position.x, transform.position.y + gameObject.GetComponent<SpriteRenderer>().bounds.size.y/2 + 0.2f, controller.arrow.transform.position.z);
 			} else {
 				controller.arrow.transform.position = new Vector3(transform.position.x, transform.position.y - gameObject.GetComponent<SpriteRenderer>().bounds.size.y/2 - 0.2f, controller.arrow.transform.position.z);

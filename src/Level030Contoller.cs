@@ -31,21 +31,33 @@ public class Level030Contoller : MonoBehaviour {
 	}	
 
 	public void swipeTop (GameObject go) {
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeTop = true;
 		enableCollider (go);
 	}
 
 	public void swipeBottom (GameObject go) {
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeBottom = true;
 		enableCollider (go);
 	}
 
 	public void swipeLeft (GameObject go) {
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeLeft = true;
 		enableCollider (go);
 	}
 
 	public void swipeRight (GameObject go) {
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeRight = true;
 		enableCollider(go);
 	}

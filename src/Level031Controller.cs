@@ -13,13 +13,13 @@ public class Level031Controller : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An icon counts only at exactly 0 degrees; Level031Icon rounds angles to whole degrees so
-	/// this compare can hold.
+	/// An icon counts when upright; a full turn may read back just under 360 or just over 0, so
+	/// the angle is rounded first.
 	/// </summary>
 	public void checkFinish () {
 		int rotateCount = 0;
 		for (int i = 0; i < arrIcons.Length; i++) {
-			if (arrIcons[i].transform.rotation.eulerAngles.z == 0) {
+			if (Mathf.RoundToInt(arrIcons[i].transform.rotation.eulerAngles.z) % 360 == 0) {
 				rotateCount++;
 			}
 		}

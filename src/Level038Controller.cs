@@ -25,6 +25,10 @@ public class Level038Controller : MonoBehaviour {
 	/// </summary>
 	public void clickToButton (GameObject button)
 	{
+		// A click during a sweep is ignored; collidersChildIndex is back to 1 once it is checked.
+		if (collidersChildIndex > 1) {
+			return;
+		}
 		clickAudio.Play();
 		colliders.transform.position = button.transform.position;
 		colliders.GetComponent<Level038Collider> ().arrCircles.Clear ();
@@ -40,9 +44,9 @@ public class Level038Controller : MonoBehaviour {
 			if (colliders.transform.GetChild (i).gameObject.name == "colider" + collidersChildIndex) {
 				colliders.transform.GetChild (i).gameObject.SetActive (true);
 				Invoke ("enableColiders", .02f);
-				// After the last child, pending invokes are cancelled and checkCircles runs.
+				// After the last child, the pending enableColiders is cancelled and checkCircles runs.
 				if (collidersChildIndex == colliders.transform.childCount) {
-					CancelInvoke ();
+					CancelInvoke ("enableColiders");
 					Invoke ("checkCircles", .2f);
 				}
 				collidersChildIndex++;

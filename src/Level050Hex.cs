@@ -55,10 +55,12 @@ public class Level050Hex : MonoBehaviour
 
 	private void OnTriggerExit2D(Collider2D col)
 	{
-		// The link is released only by the hex recorded on that hexagon, matched by name.
+		// The link is released only by the hex recorded on that hexagon, matched by name; the hex
+		// stays linked if it has already claimed another hexagon.
 		if (col.gameObject.name.Contains ("hexagon") && gameObject.name == col.gameObject.GetComponent<Level050Hexagon>().collisedObj.name) 
 		{
-			this.isCollised = false;		
+			if (collisedObj == col.gameObject)
+				this.isCollised = false;		
 			col.gameObject.GetComponent<Level050Hexagon> ().isCollised = false;
 		}
 	}

@@ -59,6 +59,7 @@ public class Level055Slider : MonoBehaviour {
 		touchDragStartPos = dragStartPos - Camera.main.ScreenToWorldPoint (pos);
 		isLimited = isLimit ();
     oldPosY = pos.y;
+    deltaY = 0;
   }
 
   private void OnTouchDrag(Vector2 pos) {

@@ -88,8 +88,9 @@ public class Level059Controller : MonoBehaviour {
 			}
 		}
 
-		// An empty array gives 0 == 0 and counts as solved.
-		if (trueCount == arrMoveObjects.Length) {
+		// An empty array gives 0 == 0 and counts as solved. Every ball that moved checks, so the
+		// finish runs only once.
+		if (trueCount == arrMoveObjects.Length && !IsInvoking ("hideDesk")) {
 			magicAudio.Play ();
 			Invoke ("hideDesk", 0.8f);
 		}

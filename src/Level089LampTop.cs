@@ -38,7 +38,7 @@ public class Level089LampTop : MonoBehaviour {
     {
 		// With the light on the key stays shown but cannot be tapped; with it off it is hidden
 		// too.
-		if ((col.gameObject.name == "lampCollider") && !key.activeSelf)
+		if ((col.gameObject.name == "lampCollider") && key.activeSelf)
         {
             if (!light1.activeSelf)
             {

@@ -155,7 +155,7 @@ public class Level091Ball : MonoBehaviour {
         {
             moveTime = 0.1f;
         }
-        else if (moveDist > (controller.moveDistance * 2) && moveDist < (controller.moveDistance * 4f))
+        else if (moveDist >= (controller.moveDistance * 2) && moveDist < (controller.moveDistance * 4f))
         {
             moveTime = 0.2f;
         }

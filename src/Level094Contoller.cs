@@ -34,6 +34,9 @@ public class Level094Contoller : MonoBehaviour {
 
 	public void swipeTop(GameObject go)
 	{
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeTop = true;
 		enableCollider (go);
 	}
@@ -41,18 +44,27 @@ public class Level094Contoller : MonoBehaviour {
 	
 	public void swipeBottom(GameObject go)
 	{
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeBottom = true;
 		enableCollider (go);
 	}
 
 	public void swipeLeft(GameObject go)
 	{
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeLeft = true;
 		enableCollider (go);
 	}
 
 	public void swipeRight(GameObject go)
 	{
+		if (IsInvoking ("move")) {
+			return;
+		}
 		isSwipeRight = true;
 		enableCollider (go);
 	}

@@ -180,7 +180,7 @@ public class Level095Point : MonoBehaviour {
 
 			// The line turns back to magenta only when its last overlap ends; with more overlaps
 			// it just drops this one.
-			if(arrCollisedObjects.Count == 1)
+			if(arrCollisedObjects.Count == 1 && arrCollisedObjects.Contains(col.gameObject))
 			{
 				ln1.startColor = Color.magenta;
 				ln1.endColor = Color.magenta;
@@ -200,17 +200,18 @@ public class Level095Point : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Builds a thin quad around the line, offset ±0.01 on both axes, so the trigger follows it;
-	/// e.g. (0,0)-(1,0) gives (0.01,0.01),(-0.01,-0.01),(0.99,-0.01),(1.01,0.01).
+	/// Builds a thin quad around the line, offset ±0.01 across it, so the trigger follows it;
+	/// e.g. (0,0)-(1,0) gives (0,0.01),(0,-0.01),(1,-0.01),(1,0.01).
 	/// </summary>
 	private void setCollider()
 	{
 		positions.Clear ();
 		col = ln1.gameObject.GetComponent<PolygonCollider2D> ();
-		positions.Add (new Vector2 (ln1.GetPosition (0).x + delta, ln1.GetPosition (0).y + delta));
-		positions.Add (new Vector2 (ln1.GetPosition (0).x - delta, ln1.GetPosition (0).y - delta));
-		positions.Add (new Vector2 (ln1.GetPosition (1).x - delta, ln1.GetPosition (1).y - delta));
-		positions.Add (new Vector2 (ln1.GetPosition (1).x + delta, ln1.GetPosition (1).y + delta));
+		Vector2 side = new Vector2 (ln1.GetPosition (0).y - ln1.GetPosition (1).y, ln1.GetPosition (1).x - ln1.GetPosition (0).x).normalized * delta;
+		positions.Add (new Vector2 (ln1.GetPosition (0).x + side.x, ln1.GetPosition (0).y + side.y));
+		positions.Add (new Vector2 (ln1.GetPosition (0).x - side.x, ln1.GetPosition (0).y - side.y));
+		positions.Add (new Vector2 (ln1.GetPosition (1).x - side.x, ln1.GetPosition (1).y - side.y));
+		positions.Add (new Vector2 (ln1.GetPosition (1).x + side.x, ln1.GetPosition (1).y + side.y));
 		col.points = positions.ToArray ();
 	}
 

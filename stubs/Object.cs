@@ -133,6 +133,14 @@ namespace UnityEngine {
 			Host.invokes.RemoveAll(p => p.target == (object)this);
 		}
 
+		public void CancelInvoke (string methodName) {
+			Host.invokes.RemoveAll(p => p.target == (object)this && p.method == methodName);
+		}
+
+		public bool IsInvoking (string methodName) {
+			return Host.invokes.Any(p => p.target == (object)this && p.method == methodName);
+		}
+
 		public static void print (object message) {
 			Debug.Log(message);
 		}

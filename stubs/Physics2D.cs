@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine: plain 2D physics. Each collider overlaps as its own shape in the
-// world (a box turned with its object, a circle, a convex polygon); overlaps begun or ended after a
-// step send OnTriggerEnter2D / OnTriggerExit2D to both objects. A body that is not kinematic falls
-// and is pushed by forces, and stops where its solid (non-trigger) colliders would overlap another
-// solid collider, losing its velocity that way.
+// world (a box turned with its object, a circle, a convex polygon; a polygon with no area has none);
+// overlaps begun or ended after a step send OnTriggerEnter2D / OnTriggerExit2D to both objects. A
+// body that is not kinematic falls and is pushed by forces, and stops where its solid (non-trigger)
+// colliders would overlap another solid collider, losing its velocity that way.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +29,7 @@ namespace UnityEngine {
 			return new[] { new Vector2(-h.x, -h.y), new Vector2(h.x, -h.y), new Vector2(h.x, h.y), new Vector2(-h.x, h.y) };
 		}
 
-		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
+		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy && Shape().Length > 0; } }
 
 		/// <summary>
 		/// The Rigidbody2D on this object or the nearest parent holding one.
@@ -126,8 +126,16 @@ namespace UnityEngine {
 	public class PolygonCollider2D : Collider2D {
 		public Vector2[] points = Square(new Vector2(1, 1));
 
+		/// <summary>
+		/// Points that enclose no area (all on one line) make no shape, so the collider meets nothing.
+		/// </summary>
 		internal override Vector2[] Shape () {
-			return points;
+			float area = 0;
+			for (int i = 0; i < points.Length; i++) {
+				Vector2 a = points[i], b = points[(i + 1) % points.Length];
+				area += a.x * b.y - b.x * a.y;
+			}
+			return area != 0 ? points : new Vector2[0];
 		}
 	}
 

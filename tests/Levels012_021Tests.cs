@@ -115,6 +115,7 @@ public class Levels012_021Tests {
 		fly(() => !area.activeSelf, true);
 		Assert.Equal("2/30", score.text);
 		Assert.Null(c.helicopter.GetComponent<Rigidbody2D>());
+		Assert.Equal(-1.2f, At(c.helicopter).y, 4);
 		Run(2.1f);
 		Assert.False(pipes.enabled);
 	}

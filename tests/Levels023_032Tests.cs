@@ -333,7 +333,15 @@ public class Levels023_032Tests {
 
 		Swipe(blocker, 0, -1);
 		Run(0.4f);
-		for (int i = 0; i < 3; i++) {
+		// A swipe on another block while the first one's move is pending is ignored.
+		Swipe(main, 1, 0);
+		Press(blocker.transform.position);
+		Move(blocker.transform.position + new Vector3(0, 1), 1);
+		Release();
+		Run(0.4f);
+		Assert.Equal(new Vector3(0, 0, 0), main.transform.position);
+		Assert.Equal(new Vector3(0.96f, -0.96f, 0), blocker.transform.position);
+		for (int i = 0; i < 2; i++) {
 			Swipe(main, 1, 0);
 			Run(0.4f);
 		}

@@ -120,6 +120,10 @@ public class Levels046_057Tests {
 		});
 		Drag(hex[3], new Vector3(0, -3));
 		Assert.Equal(new Vector3(2.25f, -1.5f), hex[3].transform.position);
+		Drag(hex[3], c.arrHexagons[2].transform.position);
+		Run(0.5f);
+		Drag(hex[3], c.arrHexagons[3].transform.position);
+		Assert.Equal(c.arrHexagons[3].transform.position, hex[3].transform.position);
 		for (int i = 0; i < 4; i++) {
 			Drag(hex[i], c.arrHexagons[i].transform.position);
 			Run(0.5f);

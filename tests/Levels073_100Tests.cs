@@ -253,32 +253,40 @@ public class Levels073_100Tests {
 		Assert.True(exit.isOpen);
 	}
 
-	[Fact]
-	public void Level095_OneStrokeLoopOfAlternatingSigns () {
-		Exit exit = null;
-		GameObject main = null;
-		Level095Point[] points = new Level095Point[4];
+	/// <summary>
+	/// The line game's scene: the points plus1, minuse2, plus3 and minuse4 at the given places, each
+	/// with its line, on a kinematic body that takes its line's overlaps, and the drag handle.
+	/// </summary>
+	static Level095Controller Points095 (Level095Point[] points, params Vector2[] at) {
 		Level095Controller level = null;
 		Scene(() => {
-			exit = Door();
+			Door();
 			level = Level<Level095Controller>("Desk");
 			level.dontClickColider = Make("DontClick", 0, 0);
-			main = level.mainColider = Make("MainCollider", 0, 0);
+			level.mainColider = Make("MainCollider", 0, 0);
 			GameObject handle = Make("colliderMain", 0, -3, typeof(BoxCollider2D), typeof(Level095Collider));
 			handle.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
 			string[] names = { "plus1", "minuse2", "plus3", "minuse4" };
 			for (int i = 0; i < 4; i++) {
-				GameObject p = Make(names[i], i % 3 == 0 ? -1 : 1, i < 2 ? -1 : 1, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level095Point));
+				GameObject p = Make(names[i], at[i].x, at[i].y, typeof(SpriteRenderer), typeof(CircleCollider2D), typeof(Level095Point));
+				p.AddComponent<Rigidbody2D>().isKinematic = true;
 				p.GetComponent<CircleCollider2D>().radius = 0.2f;
 				p.GetComponent<SpriteRenderer>().sortingOrder = 1;
 				points[i] = p.GetComponent<Level095Point>();
 				points[i].colliderMain = handle;
-				points[i].ln1 = Make("line" + (i + 1), p.transform.position.x, p.transform.position.y, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(p).GetComponent<LineRenderer>();
+				points[i].ln1 = Make("line" + (i + 1), 0, 0, typeof(LineRenderer), typeof(PolygonCollider2D)).Under(p).GetComponent<LineRenderer>();
 				points[i].ln1.positionCount = 2;
 			}
 			level.arrCircles = Array.ConvertAll(points, p => p.gameObject);
 		});
 		level.updatePointsInStart();
+		return level;
+	}
+
+	[Fact]
+	public void Level095_OneStrokeLoopOfAlternatingSigns () {
+		Level095Point[] points = new Level095Point[4];
+		Level095Controller level = Points095(points, new Vector2(-1, -1), new Vector2(1, -1), new Vector2(1, 1), new Vector2(-1, 1));
 		Run(1.1f);
 		Assert.False(level.dontClickColider.activeSelf);
 		Press(points[0].transform.position);
@@ -288,9 +296,29 @@ public class Levels073_100Tests {
 			Move(points[i].transform.position);
 		}
 		Release();
-		Assert.False(main.activeSelf);
+		Assert.False(level.mainColider.activeSelf);
 		Run(3.3f);
-		Assert.True(exit.isOpen);
+		Assert.True(GameObject.Find("Exit").GetComponent<Exit>().isOpen);
+	}
+
+	[Fact]
+	public void Level095_LineOnAcrossItsOwnSignCannotJoin () {
+		Level095Point[] points = new Level095Point[4];
+		Points095(points, new Vector2(-2, -2), new Vector2(0, 0), new Vector2(3, 3), new Vector2(1, 1));
+		Run(1.1f);
+		Press(points[0].transform.position);
+		Move(points[1].transform.position);
+		Run(0.1f);
+		Assert.True(points[0].isUsed && points[1].isLn1Active);
+		// The new line bends off the one just drawn, then runs on along it across minuse4.
+		Move(new Vector3(-0.4f, 0.4f, 0));
+		Move(new Vector3(2, 2, 0));
+		Run(0.1f);
+		Assert.True(points[1].isLineCollised);
+		Move(points[2].transform.position);
+		Run(0.1f);
+		Release();
+		Assert.False(points[1].isUsed || points[2].isLn1Active);
 	}
 
 	[Fact]

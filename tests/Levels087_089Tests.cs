@@ -92,6 +92,7 @@ public class Levels087_089Tests {
 		Tap(lightSwitch);
 		Run(0.3f);
 		Assert.True(key.activeSelf);
+		Assert.False(key.GetComponent<BoxCollider2D>().enabled);
 		Drag(lamp, new Vector3(2, 2.5f, 0));
 		Assert.Equal(new Vector3(2, 2.5f, 0), lamp.transform.position);
 		Tap(key);
