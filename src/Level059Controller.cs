@@ -88,8 +88,8 @@ public class Level059Controller : MonoBehaviour {
 			}
 		}
 
-		// An empty array gives 0 == 0 and counts as solved. Every ball that moved checks, so the
-		// finish runs only once.
+		// An empty array gives 0 == 0 and counts as solved. Every ball that moved calls this, so a
+		// finish already pending is not scheduled again.
 		if (trueCount == arrMoveObjects.Length && !IsInvoking ("hideDesk")) {
 			magicAudio.Play ();
 			Invoke ("hideDesk", 0.8f);
