@@ -100,7 +100,7 @@ public class Level002Controller : MonoBehaviour {
 			waterFromRakovinaInBottom.SetActive (false);
 			TweenScale.Begin (waterInRakovina, 2f, Vector3.zero);
 			TweenPosition.Begin (waterInRakovina, 2f, new Vector3 (-0.4f, -1.8f, waterInRakovina.transform.position.z));
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 			waterAudio.Play();
 			// Closes 0.2 s after the 2 s drain tweens finish.
 			Invoke ("hideMinigame", 2.2f);	

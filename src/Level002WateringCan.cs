@@ -20,7 +20,7 @@ public class Level002WateringCan : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startPos = transform.position;
-		controller = FindObjectOfType<Level002Controller> ().GetComponent<Level002Controller> ();
+		controller = FindObjectOfType<Level002Controller> ();
 	}
 
 	void OnTouchDown (Vector2 pos) {

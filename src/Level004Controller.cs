@@ -50,7 +50,7 @@ public class Level004Controller : MonoBehaviour {
 		// picked up.
 		if (paper.activeSelf) {
 			waterFromWc.SetActive (false);
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 			hideWaterAudio.Play();
 			towel.GetComponent<BoxCollider2D> ().enabled = true;
 		}

@@ -21,7 +21,7 @@ public class Level005Clothings : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startPos = transform.position;
-		controller = FindObjectOfType<Level005Controller> ().GetComponent<Level005Controller> ();
+		controller = FindObjectOfType<Level005Controller> ();
 	}
 
 	void OnTouchDown (Vector2 pos) {

@@ -69,7 +69,7 @@ public class Level009Controller : MonoBehaviour
 			}
 		}
 		remoteCap.SetActive (false);
-		FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+		FindObjectOfType<Inventory> ().removeActiveEntity ();
 		magnit.GetComponent<Entity> ().clickToPickUpTurnOn ();
 	}
 
@@ -79,7 +79,7 @@ public class Level009Controller : MonoBehaviour
 		if (isMagnitInInventory) {
 			bateriesInRemote.SetActive (true);
 			magicAudio.Play ();
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 			light.GetComponent<SpriteRenderer> ().sprite = sprLightFire;
 			Invoke ("hideMinigame", 1f);
 		}

@@ -40,7 +40,7 @@ public class Level012Controller : MonoBehaviour
 			wires.SetActive (false);
 			digitalLock.GetComponent<BoxCollider2D> ().enabled=true;
 			sparks.SetActive (false);
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 		}
 	}
 

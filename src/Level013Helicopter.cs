@@ -16,7 +16,7 @@ public class Level013Helicopter : MonoBehaviour {
 	private Level013Controller controller;
 	
 	void Start () {
-		controller = FindObjectOfType<Level013Controller>().GetComponent<Level013Controller> ();
+		controller = FindObjectOfType<Level013Controller>();
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){

@@ -109,7 +109,7 @@ public class Level014Controller : MonoBehaviour {
 			// The lead works only while the dog faces the flipped way (negative x scale), so the
 			// player must time the tap.
 			if(dogNormal.transform.localScale.x < 0){
-				FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+				FindObjectOfType<Inventory>().removeActiveEntity();
 				dogToLestnica.SetActive(true)	;
 				// Stops the flipping loop and any pending light or dog callbacks on this
 				// component.

@@ -41,7 +41,7 @@ public class Level015Controller :  MonoBehaviour {
 			sparks.SetActive(false);
 			akvarium_green.GetComponent<AudioSource>().Play();
 			TweenColor.Begin (akvarium_green,5,new Color(1,1,1,0));
-			FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+			FindObjectOfType<Inventory>().removeActiveEntity();
 			// The collider is disabled only after the 5 s fade ends, so the green tank can be
 			// tapped while fading.
 			Invoke ("disableAkvariumCollider",5);
@@ -67,7 +67,7 @@ public class Level015Controller :  MonoBehaviour {
 		// Umbrella is consumed only after the key is visible; earlier use keeps the item in the
 		// inventory.
 		if (key.activeSelf) {
-			FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+			FindObjectOfType<Inventory>().removeActiveEntity();
 			umbrellaWithKey.GetComponent<SpriteRenderer>().enabled = true;
 			umbrellaWithKey.GetComponent<Animator>().enabled = true;
 			key.GetComponent<BoxCollider2D>().enabled = true;

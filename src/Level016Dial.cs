@@ -25,7 +25,7 @@ public class Level016Dial : MonoBehaviour {
 		itemPos = Camera.main.WorldToScreenPoint(transform.position);
 		
 		requiredMinutesAngle = transform.localRotation;
-		controller = FindObjectOfType<Level016Controller>().GetComponent<Level016Controller>();
+		controller = FindObjectOfType<Level016Controller>();
 	}
 
 	void OnTouchDown(Vector2 pos)

@@ -8,7 +8,7 @@ public class Level016LineCollider : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level016Controller>().GetComponent<Level016Controller>();
+		controller = FindObjectOfType<Level016Controller>();
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){

@@ -21,7 +21,7 @@ public class Level017Circle : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startPos = transform.localPosition;
-		controller = FindObjectOfType<Level017Controller>().GetComponent<Level017Controller>();
+		controller = FindObjectOfType<Level017Controller>();
 	}
 	
 	void OnTouchDown(Vector2 pos){

@@ -52,7 +52,7 @@ public class Level018Controller : MonoBehaviour {
 	public void cornToMicroWawe(){
 		if (trief.transform.position.x > 3 || trief.transform.position.x < -3) {
 			fire.SetActive(true);
-			FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+			FindObjectOfType<Inventory>().removeActiveEntity();
 			Invoke ("playFireAudio",2);
 			
 		}

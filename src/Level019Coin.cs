@@ -10,7 +10,7 @@ public class Level019Coin : MonoBehaviour {
 	private Level019Controller controller;
 	void Start () {
 		startPos = transform.localPosition;
-		controller = FindObjectOfType<Level019Controller>(). GetComponent<Level019Controller>();
+		controller = FindObjectOfType<Level019Controller>();
 	}
 	public void moveRight()
 	{

@@ -9,7 +9,7 @@ public class Level019Ship : MonoBehaviour {
 	private Level019Controller controller;
 	void Start () {
 		previosRot = transform.rotation;
-		controller = FindObjectOfType<Level019Controller>(). GetComponent<Level019Controller>();
+		controller = FindObjectOfType<Level019Controller>();
 	}
 	void OnTouchUp() {
 		GetComponent<CircleCollider2D> ().enabled = false;

@@ -9,7 +9,7 @@ public class Level020Button : MonoBehaviour {
 	private bool isTouchDown;
 	public bool isWordWriting;
 	void Start () {
-		controller = FindObjectOfType <Level020Controller> ().GetComponent<Level020Controller> ();
+		controller = FindObjectOfType <Level020Controller> ();
 
 	}
 	void OnTouchDown(Vector2 pos) {

@@ -7,7 +7,7 @@ public class Level020WordCollider : MonoBehaviour {
 	public Sprite sprButtonBlue;
 	private Level020Controller controller;
 	void Start () {
-		controller = FindObjectOfType <Level020Controller> ().GetComponent<Level020Controller> ();
+		controller = FindObjectOfType <Level020Controller> ();
 	}
 	void OnTriggerEnter2D(Collider2D col) {
 		if (col.gameObject.name.Contains ("Button")) {

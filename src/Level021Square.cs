@@ -9,7 +9,7 @@ public class Level021Square : MonoBehaviour {
 	public bool isCellOpen;
 	private Level021Controller controller;
 	void Start () {
-		controller = FindObjectOfType<Level021Controller> ().GetComponent<Level021Controller> ();
+		controller = FindObjectOfType<Level021Controller> ();
 	}
 	void OnTouchDown(Vector2 pos) {
 		gameObject.GetComponent<SpriteRenderer> ().enabled = !gameObject.GetComponent<SpriteRenderer> ().enabled;

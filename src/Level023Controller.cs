@@ -92,7 +92,7 @@ public class Level023Controller : MonoBehaviour
 		// is.
 		CancelInvoke ();
 		triefKilled.GetComponent <AudioSource> ().Play ();
-		FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+		FindObjectOfType<Inventory> ().removeActiveEntity ();
 		Invoke ("openDoor", 2f);
 	}
 	public void openDoor()

@@ -16,9 +16,7 @@ public class Level025Cell : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        // FindObjectOfType already returns the controller component; the extra GetComponent call
-        // is harmless.
-        controller = FindObjectOfType<Level025Controller>().GetComponent<Level025Controller>();
+        controller = FindObjectOfType<Level025Controller>();
     }
 
     void OnTouchDown(Vector2 pos)

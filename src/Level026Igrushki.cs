@@ -14,7 +14,7 @@ public class Level026Igrushki : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         startPos = transform.position;
-        controller = FindObjectOfType<Level026Controller>().GetComponent<Level026Controller>();
+        controller = FindObjectOfType<Level026Controller>();
 	}
 
     void OnTouchDown(Vector2 pos) {

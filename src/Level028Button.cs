@@ -8,7 +8,7 @@ public class Level028Button : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        controller = FindObjectOfType<Level028Controller>().GetComponent<Level028Controller>();
+        controller = FindObjectOfType<Level028Controller>();
         // The value is read from the label text, so the label must hold a plain integer or
         // int.Parse throws.
         chislo = int.Parse(gameObject.transform.Find("Canvas").gameObject.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text);

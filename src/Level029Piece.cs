@@ -22,7 +22,7 @@ public class Level029Piece : MonoBehaviour {
 	void Start () {
 		// Local start position, so a failed drop tweens back within the parent.
 		startPos = gameObject.transform.localPosition;
-		controller = FindObjectOfType<Level029Controller> ().GetComponent<Level029Controller> ();
+		controller = FindObjectOfType<Level029Controller> ();
 	}
 
 	void OnTouchDown (Vector2 pos) {

@@ -16,7 +16,7 @@ public class Level031Icon : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level031Controller> ().GetComponent<Level031Controller> ();
+		controller = FindObjectOfType<Level031Controller> ();
 	}
 	
 	void OnTouchUp () {

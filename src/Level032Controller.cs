@@ -41,9 +41,9 @@ public class Level032Controller : MonoBehaviour {
 		bleachWithSponge.SetActive (true);
 		// Every filled inventory slot is emptied before the bleach is picked up, so it becomes the
 		// only held item.
-		for (int i = 0; i < FindObjectOfType<Inventory> ().GetComponent<Inventory> ().getEntity.Length; i++) {
-			if (FindObjectOfType<Inventory> ().GetComponent<Inventory> ().getEntity[i].gameObject.GetComponent<InventorySlot> ().get() != null) {
-				FindObjectOfType<Inventory> ().GetComponent<Inventory> ().getEntity[i].remove();
+		for (int i = 0; i < FindObjectOfType<Inventory> ().getEntity.Length; i++) {
+			if (FindObjectOfType<Inventory> ().getEntity[i].get() != null) {
+				FindObjectOfType<Inventory> ().getEntity[i].remove();
 			}
 		}
 		bleachWithSponge.GetComponent<Entity> ().PickUp ();
@@ -54,7 +54,7 @@ public class Level032Controller : MonoBehaviour {
 		spotCount++;
 		// On the sixth spot the held item is taken away and the second cook becomes touchable.
 		if (spotCount == 6) {
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 			cook2.GetComponent<BoxCollider2D>().enabled = true;
 		}
 	}

@@ -11,7 +11,7 @@ public class Level033Collider : MonoBehaviour {
 
 	void Start () {
 		coliderStartPos = gameObject.transform.position;
-		controller = FindObjectOfType<Level033Controller> ().GetComponent<Level033Controller> ();
+		controller = FindObjectOfType<Level033Controller> ();
 	}
 
 	void OnTriggerEnter2D(Collider2D col) {

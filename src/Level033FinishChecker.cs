@@ -6,7 +6,7 @@ public class Level033FinishChecker : MonoBehaviour {
 	Level030Contoller controller; 
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level030Contoller> ().GetComponent<Level030Contoller> ();
+		controller = FindObjectOfType<Level030Contoller> ();
 	}
 
 

@@ -23,7 +23,7 @@ public class Level033Romb : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level033Controller> ().GetComponent<Level033Controller> ();
+		controller = FindObjectOfType<Level033Controller> ();
 		// The label must hold an integer at start, or int.Parse throws.
 		startIndex = int.Parse (label.text);
 		controller.totallSqareCount += startIndex;

@@ -14,7 +14,7 @@ public class Level033Square : MonoBehaviour {
 	void Start ()
 	{
 
-		controller = FindObjectOfType<Level033Controller>().GetComponent<Level033Controller>();
+		controller = FindObjectOfType<Level033Controller>();
 	}
 
 	void OnTouchDown (Vector2 pos)

@@ -11,7 +11,7 @@ public class Level039Square : MonoBehaviour {
 
 	void Start ()
 	{
-		controller = FindObjectOfType<Level039Controller> ().GetComponent<Level039Controller> ();
+		controller = FindObjectOfType<Level039Controller> ();
 	}
 
 	/// <summary>

@@ -15,7 +15,7 @@ public class Level040Cell : MonoBehaviour {
 
 	void Start ()
 	{
-		controller = FindObjectOfType<Level040Controller> ().GetComponent<Level040Controller> ();
+		controller = FindObjectOfType<Level040Controller> ();
 	}
 
 	void OnTouchDown (Vector2 pos)

@@ -10,7 +10,7 @@ public class Level042Soap : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level042Controller> ().GetComponent<Level042Controller> ();
+		controller = FindObjectOfType<Level042Controller> ();
 	}
     
 	void OnTouchUp ()

@@ -9,7 +9,7 @@ public class Level043Arrow : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		controller = FindObjectOfType<Level043Controller> ().GetComponent<Level043Controller> ();
+		controller = FindObjectOfType<Level043Controller> ();
 	}
 	
 	void OnTouchDown (Vector2 pos) 

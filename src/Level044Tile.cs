@@ -9,7 +9,7 @@ public class Level044Tile : MonoBehaviour {
 	private Level044Controller controller;
 	// Use this for initialization
 	void Start () {
-		controller = FindObjectOfType<Level044Controller> ().GetComponent<Level044Controller> ();
+		controller = FindObjectOfType<Level044Controller> ();
 	}
 	
 	void OnTouchUp ()

@@ -15,7 +15,7 @@ public class Level045Detail : MonoBehaviour
 	void Start () 
 	{
 		startPos = transform.position;
-		controller = FindObjectOfType<Level045Controller> ().GetComponent<Level045Controller>();
+		controller = FindObjectOfType<Level045Controller> ();
 	}
 
 	private void OnTouchDown(Vector2 pos)

@@ -14,7 +14,7 @@ public class Level046Hexagon : MonoBehaviour
 		// of 0 to 300 in steps of 60.
 		angle = arrRorations [Random.Range (0, arrRorations.Length - 1)];
 		transform.rotation = Quaternion.Euler (new Vector3 (0, 0, angle));
-		controller = FindObjectOfType<Level046Controller> ().GetComponent<Level046Controller>();
+		controller = FindObjectOfType<Level046Controller> ();
 	}
 
 	private void OnTouchDown(Vector2 pos)

@@ -10,7 +10,7 @@ public class Level048Icon : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		controller = FindObjectOfType<Level048Controller> ().GetComponent<Level048Controller>();
+		controller = FindObjectOfType<Level048Controller> ();
 		// The draw uses the shrinking pool, so this index is only a position in that pool.
 		colorNumber = Random.Range (0, controller.arrStartColors.Count);
 

@@ -15,7 +15,7 @@ public class Level050Hex : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		controller = FindObjectOfType<Level050Controller> ().GetComponent<Level050Controller>();
+		controller = FindObjectOfType<Level050Controller> ();
 	}
 
 	private void OnTouchDown(Vector2 pos)

@@ -11,7 +11,7 @@ public class Level052Rock : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		controller = FindObjectOfType<Level052Controller> ().GetComponent<Level052Controller>();
+		controller = FindObjectOfType<Level052Controller> ();
 	}
 
 	private void OnTouchDown(Vector2 pos)

@@ -12,7 +12,7 @@ public class Level053Clothes : MonoBehaviour
 	void Start () 
 	{
 		startPos = transform.position;
-		controller = FindObjectOfType<Level053Controller> ().GetComponent<Level053Controller>();
+		controller = FindObjectOfType<Level053Controller> ();
 		startOrderInLayer = gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
 	}
 

@@ -40,7 +40,7 @@ public class Level053Controller : MonoBehaviour
 		// Requires all 4 clothes to be washed; otherwise the active inventory item is kept.
 		if (clothesCount == 4) 
 		{
-			FindObjectOfType<Inventory> ().GetComponent<Inventory> ().removeActiveEntity ();
+			FindObjectOfType<Inventory> ().removeActiveEntity ();
 			women1.SetActive (false);
 			women2.SetActive (true);
 			Invoke ("showArtifacts", 0.5f);

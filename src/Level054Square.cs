@@ -11,7 +11,7 @@ public class Level054Square : MonoBehaviour {
 	void Start () {
     // Assumes exactly one Level054Controller in the scene; with none the lookup returns null and
     // every touch handler throws.
-    controller = GameObject.FindObjectOfType<Level054Controller>().GetComponent<Level054Controller>();
+    controller = GameObject.FindObjectOfType<Level054Controller>();
 	}
 
 

@@ -25,7 +25,7 @@ public class Level055Controller : MonoBehaviour {
         return;
       }
     }
-    FindObjectOfType<Exit>().GetComponent<Exit>().openDelayed_05();
+    FindObjectOfType<Exit>().openDelayed_05();
     gameObject.GetComponent<AudioSource>().Play();
     // Once set, lights no longer switch off and sliders stop responding.
     isLevelComplete = true;

@@ -12,7 +12,7 @@ public class Level055LightColider : MonoBehaviour {
     // Starts fully transparent; alpha 1 marks a lit marker.
     TweenColor.Begin(gameObject, 0, new Color(1, 1, 1, 0));
     this.isOpened = false;
-    controller = FindObjectOfType<Level055Controller>().GetComponent<Level055Controller>();
+    controller = FindObjectOfType<Level055Controller>();
     clickAudio = gameObject.GetComponent<AudioSource>();
 	}
 	

@@ -46,7 +46,7 @@ public class Level055Slider : MonoBehaviour {
     secondObjSlider = secondObj.GetComponent<Level055Slider> ();
 
 		startPosX = gameObject.transform.position.x;
-    controller = FindObjectOfType<Level055Controller>().GetComponent<Level055Controller>();
+    controller = FindObjectOfType<Level055Controller>();
 	}
 
 	private void OnTouchDown (Vector2 pos) {

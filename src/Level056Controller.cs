@@ -42,7 +42,7 @@ public class Level056Controller : MonoBehaviour {
   /// </summary>
   public void katridjToPrinter() {
     if (number.GetComponent<SpriteRenderer>().sprite.name.Contains("0")) {
-      GameObject.FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+      GameObject.FindObjectOfType<Inventory>().removeActiveEntity();
       number.GetComponent<SpriteRenderer>().sprite = sprNum2;
     }
   }
@@ -50,7 +50,7 @@ public class Level056Controller : MonoBehaviour {
   public void cardToLock() {
     // The card works only once the cartridge is gone and the counter is back to zero.
     if (!katridj.activeSelf && number.GetComponent<SpriteRenderer>().sprite.name.Contains("0")) {
-      GameObject.FindObjectOfType<Inventory>().GetComponent<Inventory>().removeActiveEntity();
+      GameObject.FindObjectOfType<Inventory>().removeActiveEntity();
       card2.SetActive(true);
       // Timed chain: beep at 0.2 s, man leaves at 1 s, door opens 1 s later.
       Invoke("playBeedAudio", 0.2f);

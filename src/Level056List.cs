@@ -11,7 +11,7 @@ public class Level056List : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-    controller = FindObjectOfType<Level056Controller>().GetComponent<Level056Controller>();
+    controller = FindObjectOfType<Level056Controller>();
 	}
 
   void OnTouchDown(Vector2 pos) {

@@ -14,7 +14,7 @@ public class Level057Collider : MonoBehaviour {
 
 	// Use this for initialization
   void Start () {
-    controller = FindObjectOfType<Level057Controller>().GetComponent<Level057Controller>();
+    controller = FindObjectOfType<Level057Controller>();
 
 	}
 

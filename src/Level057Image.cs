@@ -10,7 +10,7 @@ public class Level057Image : MonoBehaviour {
 	// Use this for initialization
   void Start () {
     miniCollider = gameObject.transform.Find("collider").gameObject;
-    controller = FindObjectOfType<Level057Controller>().GetComponent<Level057Controller>();
+    controller = FindObjectOfType<Level057Controller>();
 	}
 
   void OnTouchDown(Vector2 pos) {

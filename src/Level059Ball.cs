@@ -16,7 +16,7 @@ public class Level059Ball : MonoBehaviour {
 
 	// Use this for initialization
   void Start () {
-    controller = FindObjectOfType<Level059Controller>().GetComponent<Level059Controller>();
+    controller = FindObjectOfType<Level059Controller>();
 	}
 
   public void moveLeft() {
@@ -181,7 +181,7 @@ public class Level059Ball : MonoBehaviour {
   }
 
   private void showMenu() {
-    FindObjectOfType<Settings>().GetComponent<Settings>().OnClick();
+    FindObjectOfType<Settings>().OnClick();
   }
 
   void OnTriggerExit2D(Collider2D col) {

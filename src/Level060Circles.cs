@@ -16,7 +16,7 @@ public class Level060Circles : MonoBehaviour {
 	private List<GameObject> arrCollisedLines = new List<GameObject>();
 
 	void Start () {
-		controller = FindObjectOfType<Level060Controller> ().GetComponent<Level060Controller> ();
+		controller = FindObjectOfType<Level060Controller> ();
 	}
 
 	void OnTriggerEnter2D(Collider2D col) {

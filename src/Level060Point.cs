@@ -16,7 +16,7 @@ public class Level060Point : MonoBehaviour {
 	private List<Vector2> positions = new List<Vector2>();
 
 	void Start () {
-		controller = FindObjectOfType<Level060Controller> ().GetComponent<Level060Controller> ();
+		controller = FindObjectOfType<Level060Controller> ();
 		// ln1 must have a PolygonCollider2D; ln2 is optional and skipped when null.
 		col = ln1.gameObject.GetComponent<PolygonCollider2D> ();
 		setCollider ();

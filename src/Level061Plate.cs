@@ -23,7 +23,7 @@ public class Level061Plate : MonoBehaviour {
 	private Level061Controller controller;
 
 	void Start () {
-		controller = FindObjectOfType<Level061Controller> ().GetComponent<Level061Controller> ();
+		controller = FindObjectOfType<Level061Controller> ();
 		collider = this.gameObject.transform.Find ("collider").gameObject;
 	}
 

@@ -15,7 +15,7 @@ public class Level067Image : MonoBehaviour {
 
 	void Start () {
 		startPos = this.transform.position;
-		controller = FindObjectOfType<Level067Controller> ().GetComponent <Level067Controller>();
+		controller = FindObjectOfType<Level067Controller> ();
 	}
 
 	void OnTouchDown(Vector2 pos) {

@@ -12,8 +12,8 @@ public class Level069Objects : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Assumes exactly one Level069Controller in the scene; none would make this throw.
-		controller = FindObjectOfType<Level069Controller> ().GetComponent<Level069Controller>();
+		// Assumes exactly one Level069Controller in the scene.
+		controller = FindObjectOfType<Level069Controller> ();
 		// Local position, because the return tween is given this same value.
 		startPos = transform.localPosition;
 	}

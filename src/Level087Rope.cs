@@ -19,7 +19,7 @@ public class Level087Rope : MonoBehaviour {
     void Start ()
     {
 		startPos = transform.position;
-        controller = FindObjectOfType<Level087Controller>().GetComponent<Level087Controller>();
+        controller = FindObjectOfType<Level087Controller>();
     }
 
     void OnTouchDown (Vector2 pos)

@@ -11,7 +11,7 @@ public class Level088FinishChecker : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-		controller = FindObjectOfType<Level088Controller>().GetComponent<Level088Controller>();
+		controller = FindObjectOfType<Level088Controller>();
 	}
 	
 	// Update is called once per frame

@@ -36,7 +36,7 @@ public class Level088Slider : MonoBehaviour
         objectStartPos = transform.position;
         startPosX = gameObject.transform.position.x;
         startPos = transform.position;
-        controller = FindObjectOfType<Level088Controller>().GetComponent<Level088Controller>();
+        controller = FindObjectOfType<Level088Controller>();
     }
 
     void OnTouchDown (Vector2 pos)

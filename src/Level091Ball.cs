@@ -22,7 +22,7 @@ public class Level091Ball : MonoBehaviour {
     // Use this for initialization
 
     void Start() {
-      controller = FindObjectOfType<Level091Controller> ().GetComponent<Level091Controller> ();
+      controller = FindObjectOfType<Level091Controller> ();
     }
 
    public void moveLeft ()
@@ -220,7 +220,7 @@ public class Level091Ball : MonoBehaviour {
 
     void showMenu ()
     {
-        FindObjectOfType<Settings>().GetComponent<Settings>().OnClick();
+        FindObjectOfType<Settings>().OnClick();
     }
 
 	// Update is called once per frame

@@ -20,7 +20,7 @@ public class Level095Point : MonoBehaviour {
 	public Vector3 distance;
 	void Start () {
 		// Assumes exactly one Level095Controller in the scene.
-		controller = FindObjectOfType<Level095Controller> ().GetComponent<Level095Controller>();
+		controller = FindObjectOfType<Level095Controller> ();
 		col = ln1.gameObject.GetComponent<PolygonCollider2D> ();
 		updateLine ();
 	}

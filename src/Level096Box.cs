@@ -16,7 +16,7 @@ public class Level096Box : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		startPos = this.transform.localPosition;
-		controller = FindObjectOfType<Level096Controller> ().GetComponent<Level096Controller>();
+		controller = FindObjectOfType<Level096Controller> ();
 	}
 	
 	// Update is called once per frame

@@ -82,7 +82,7 @@ public class Level097Ball : MonoBehaviour {
 
 	public void restartLevel()
 	{
-		FindObjectOfType<RestartLevel> ().GetComponent<RestartLevel> ().restartLevel ();
+		FindObjectOfType<RestartLevel> ().restartLevel ();
 	}
 
 	private void hideMinigame()

@@ -241,7 +241,7 @@ public class Level100Controller : MonoBehaviour {
 		stepCount = getStepCount (arrCell) + getStepCount (arrCellClone);
 		if (stepCount == 0) {
 			errorAudio.Play();
-			FindObjectOfType<Settings>().GetComponent<Settings>().OnClick();
+			FindObjectOfType<Settings>().OnClick();
 		}
 	}
 
