@@ -47,9 +47,9 @@ public class Level044Controller : MonoBehaviour
 
 	void moveTriengle()
 	{
-		Vector3 activeSoasuccesspPos = activeTriengle.transform.position;
+		Vector3 activeTrienglePos = activeTriengle.transform.position;
 		TweenPosition.Begin (activeTriengle, 0.2f, secondTriengle.transform.position);
-		TweenPosition.Begin (secondTriengle, 0.2f, activeSoasuccesspPos);
+		TweenPosition.Begin (secondTriengle, 0.2f, activeTrienglePos);
 		activeTriengle.GetComponent<SpriteRenderer> ().color = Color.white;
 		secondTriengle.GetComponent<SpriteRenderer> ().color = Color.white;
 		// Waits for the 0.2 s tweens so tile triggers update before checking.
