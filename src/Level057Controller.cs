@@ -83,8 +83,8 @@ public class Level057Controller : MonoBehaviour {
 
   private void showFinishImages() {
     // Both finishing images rise by one grid step, 0.96.
-    TweenPosition.Begin(finishImage1, 0.3f, new Vector3(finishImage1.transform.localPosition.x, finishImage1.transform.localPosition.y + 0.96f, finishImage1.transform.localPosition.z));
-    TweenPosition.Begin(finishImage2, 0.3f, new Vector3(finishImage2.transform.localPosition.x, finishImage2.transform.localPosition.y + 0.96f, finishImage2.transform.localPosition.z));
+    TweenPosition.Begin(finishImage1, 0.3f, new Vector3(finishImage1.transform.localPosition.x, finishImage1.transform.localPosition.y + moveDistance, finishImage1.transform.localPosition.z));
+    TweenPosition.Begin(finishImage2, 0.3f, new Vector3(finishImage2.transform.localPosition.x, finishImage2.transform.localPosition.y + moveDistance, finishImage2.transform.localPosition.z));
 
     Invoke("hideMinigame", 2.3f);
   }
