@@ -36,10 +36,10 @@ public class Level060Point : MonoBehaviour {
 		// Each line becomes a thin quad: both endpoints offset by ±0.05 across the line, e.g.
 		// endpoints (0,0) and (1,0) give (0,0.05), (0,-0.05), (1,-0.05), (1,0.05).
 		Vector2 side = new Vector2(ln1.GetPosition (0).y - ln1.GetPosition (1).y, ln1.GetPosition (1).x - ln1.GetPosition (0).x).normalized * 0.05f;
-		positions.Add(new Vector2((float)ln1.GetPosition (0).x + side.x, (float)ln1.GetPosition (0).y + side.y));
-		positions.Add(new Vector2((float)ln1.GetPosition (0).x - side.x, (float)ln1.GetPosition (0).y - side.y));
-		positions.Add(new Vector2((float)ln1.GetPosition (1).x - side.x, (float)ln1.GetPosition (1).y - side.y));
-		positions.Add(new Vector2((float)ln1.GetPosition (1).x + side.x, (float)ln1.GetPosition (1).y + side.y));
+		positions.Add(new Vector2(ln1.GetPosition (0).x + side.x, ln1.GetPosition (0).y + side.y));
+		positions.Add(new Vector2(ln1.GetPosition (0).x - side.x, ln1.GetPosition (0).y - side.y));
+		positions.Add(new Vector2(ln1.GetPosition (1).x - side.x, ln1.GetPosition (1).y - side.y));
+		positions.Add(new Vector2(ln1.GetPosition (1).x + side.x, ln1.GetPosition (1).y + side.y));
 		col.points = positions.ToArray();
 		// Cleared between lines so ln2's polygon does not include ln1's four points.
 		positions.Clear ();
@@ -47,10 +47,10 @@ public class Level060Point : MonoBehaviour {
 		if (ln2 != null) {
 			col = ln2.gameObject.GetComponent<PolygonCollider2D> ();
 			side = new Vector2(ln2.GetPosition (0).y - ln2.GetPosition (1).y, ln2.GetPosition (1).x - ln2.GetPosition (0).x).normalized * 0.05f;
-			positions.Add(new Vector2((float)ln2.GetPosition (0).x + side.x, (float)ln2.GetPosition (0).y + side.y));
-			positions.Add(new Vector2((float)ln2.GetPosition (0).x - side.x, (float)ln2.GetPosition (0).y - side.y));
-			positions.Add(new Vector2((float)ln2.GetPosition (1).x - side.x, (float)ln2.GetPosition (1).y - side.y));
-			positions.Add(new Vector2((float)ln2.GetPosition (1).x + side.x, (float)ln2.GetPosition (1).y + side.y));
+			positions.Add(new Vector2(ln2.GetPosition (0).x + side.x, ln2.GetPosition (0).y + side.y));
+			positions.Add(new Vector2(ln2.GetPosition (0).x - side.x, ln2.GetPosition (0).y - side.y));
+			positions.Add(new Vector2(ln2.GetPosition (1).x - side.x, ln2.GetPosition (1).y - side.y));
+			positions.Add(new Vector2(ln2.GetPosition (1).x + side.x, ln2.GetPosition (1).y + side.y));
 			col.points = positions.ToArray();
 		}
 	}

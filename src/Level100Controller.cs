@@ -111,7 +111,7 @@ public class Level100Controller : MonoBehaviour {
 	}
 
 	public void moveLineLeft(int cellNumber, CellLevel100[] currentArr, int iteration){
-		int lineStart = (int)(cellNumber / matrixSize);
+		int lineStart = cellNumber / matrixSize;
 		
 		for (int k = 0; k < iteration; k++) {
 			// The last cell of the line is excluded because i + 1 is read.
@@ -146,7 +146,7 @@ public class Level100Controller : MonoBehaviour {
 	}
 	
 	public void moveLineRight(int cellNumber, CellLevel100[] currentArr, int iteration){
-		int lineStart = (int)(cellNumber / matrixSize);
+		int lineStart = cellNumber / matrixSize;
 		
 		for (int k = 0; k < iteration; k++) {
 			for (int i = lineStart * matrixSize + matrixSize - 1; i > lineStart * matrixSize; i--) {
